@@ -1,0 +1,14 @@
+namespace MonetData.Enum
+{
+    /// <summary>
+    /// Starts at 1, so default(PreviewType) is not a member.
+    /// </summary>
+    public enum PreviewType
+    {
+        Calendar = 1,
+        CalendarCell,
+        CustomColor,
+        CustomShape,
+        Dimensions
+    }
+}

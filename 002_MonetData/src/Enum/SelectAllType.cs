@@ -1,0 +1,17 @@
+namespace MonetData.Enum
+{
+    /// <summary>
+    /// Object categories that a select-all command can target.
+    /// </summary>
+    public enum SelectAllType
+    {
+        SelectAllObjects,
+        SelectAllGraphics,
+        SelectAllText,
+        SelectAllTitles,
+        SelectAllLines,
+        SelectAllShapes,
+        SelectAllSymbols,
+        SelectAllItems
+    }
+}

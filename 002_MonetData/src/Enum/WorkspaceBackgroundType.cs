@@ -1,0 +1,14 @@
+namespace MonetData.Enum
+{
+    /// <summary>
+    /// Ways the workspace background can be drawn.
+    /// </summary>
+    public enum WorkspaceBackgroundType
+    {
+        Solid,
+        Pattern,
+        Image,
+        LinearGradient,
+        RadialGradient
+    }
+}

@@ -1,0 +1,14 @@
+using MonetData.Enum;
+using MonetData.Property;
+
+namespace MonetData.Struct
+{
+    /// <summary>
+    /// Carries the printer name along with a flag for the envelope animation.
+    /// </summary>
+    public class EnvelopeAnimationInfo
+    {
+        public bool bReturnContinue { get; set; }
+        public string PrinterName { get; set; }
+    }
+}

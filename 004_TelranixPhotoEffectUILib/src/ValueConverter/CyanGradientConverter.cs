@@ -1,0 +1,31 @@
+using Telranix.PhotoEffectUILib.Controls;
+
+namespace Telranix.PhotoEffectUILib.ValueConverter
+{
+	/// <summary>
+	/// Converter class that creates a linear gradient brush for the 
+	/// cyan slider in the CMYK color editor.
+	/// </summary>
+	public class CyanGradientConverter : BaseGradientConverter
+	{
+		/// <summary>
+		/// Updates the end color for the slider gradient.
+		/// </summary>
+		/// <param name="model">Color model used for the end color</param>
+		protected override void UpdateModelForGradientMax(ColorModel model)
+		{
+			// Only Cyan changes, 0 at the left to 1 at the right; the other components come from
+			// the bound model.
+			model.Cyan = 1;
+		}
+
+		/// <summary>
+		/// Updates the start color for the slider gradient.
+		/// </summary>
+		/// <param name="model">Color model used for the start color</param>
+		protected override void UpdateModelForGradientMin(ColorModel model)
+		{
+			model.Cyan = 0;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+using Telranix.AddressBook;
+
+namespace Telranix.AddressBook.DataLayer.Schedule
+{
+}

@@ -1,0 +1,10 @@
+namespace EngineInterop
+{
+    public class ObjectGroupControllerInterop : ControllerBaseInterop
+    {
+        unsafe public ObjectGroupControllerInterop(app_BasicView* lpView)
+            : base(lpView)
+        {
+        }
+    }
+}

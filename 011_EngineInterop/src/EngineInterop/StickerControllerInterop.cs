@@ -1,0 +1,10 @@
+namespace EngineInterop
+{
+    public class StickerControllerInterop: ControllerBaseInterop
+    {
+        unsafe public StickerControllerInterop(app_BasicView* lpView)
+            : base(lpView)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace EngineInterop
+{
+    public class TabStopsControllerInterop: ControllerBaseInterop
+    {
+        unsafe public TabStopsControllerInterop(app_BasicView* lpView)
+            : base(lpView)
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace std;
+
+using System.Runtime.CompilerServices;
+using System.Security;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+internal struct NativeHandleSix
+{
+	/// <summary>
+	/// Copies one native handle into another through the native copy routine; both pointers must be
+	/// valid.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void CopyFrom(NativeHandleSix* target, NativeHandleSix* source)
+	{
+		Module1.CopyHandleSix(target, source);
+	}
+}
