@@ -1,5 +1,4 @@
 using MonetData.Enum;
-using MonetData.Property;
 using System.Collections.Generic;
 using System.Windows;
 

@@ -1,5 +1,4 @@
 using MonetData.Enum;
-using MonetData.Utilities;
 
 namespace MonetData.Struct
 {

@@ -4,7 +4,7 @@ using MonetData.ObjectProperty.Base;
 using System;
 using MonetData.Struct;
 using System.Windows;
-using MonetCalendar;
+using static MonetData.ObjectProperty.ElementProperty.MonetCalendar;
 
 namespace MonetData.ObjectProperty.ElementProperty
 {

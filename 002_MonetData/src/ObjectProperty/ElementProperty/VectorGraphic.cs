@@ -2,7 +2,6 @@ using MonetData.Enum;
 using MonetData.Event;
 using MonetData.ObjectProperty.Base;
 using MonetData.ObjectProperty.PropertyStruct;
-using MonetData.Property;
 using MonetData.Struct;
 using System.Collections.Generic;
 
