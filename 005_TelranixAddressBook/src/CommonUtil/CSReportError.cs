@@ -18,7 +18,7 @@ namespace Telranix.AddressBook.CommonUtil
 	/// can overwrite that file with a system report. State lives in static fields, so
 	/// InitializeCSReportError must run before anything is written.
 	/// </summary>
-	internal class CSReportError
+	public class CSReportError
 	{
         //This is value from winbase.h file.
         private const long WAIT_OBJECT_0 = ((System.UInt32)0x00000000L);
@@ -958,5 +958,13 @@ namespace Telranix.AddressBook.CommonUtil
             }
             return bFound;
         }
+	}
+}
+
+namespace Welridex
+{
+	// The same error reporter under the name 006 and 013 call it by.
+	public class CSReportError : Telranix.AddressBook.CommonUtil.CSReportError
+	{
 	}
 }
