@@ -30,6 +30,9 @@ namespace ShareModule.Facebook
             // The browser can close itself from page script; routing that into the cancel callback
             // lets the wizard leave this page instead of showing an empty host.
             webBrowser.Closing += new ClosingEventHandler(browserControl_Closing);
+            webBrowser.Navigating += new WebBrowserNavigatingEventHandler(webBrowser_Navigating);
+            webBrowser.Navigated += new WebBrowserNavigatedEventHandler(webBrowser_Navigated);
+            webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
         }
 
         #region Public/Internals
