@@ -1,0 +1,37 @@
+// Native types that 011_EngineInterop names both with and without their C++ namespace (or under two names):
+// one type, two spellings.
+
+global using AllocatorRebind = std.AllocatorRebind;
+global using ChunkIterator = std.ChunkIterator;
+global using ColorMap = std.ColorMap;
+global using ColorPointerIterator = std.ColorPointerIterator;
+global using DataSourceSizeView = std.DataSourceSizeView;
+global using DocumentHolder = std.DocumentHolder;
+global using EcardFaceIterator = std.EcardFaceIterator;
+global using EcardFaceIteratorBase = std.EcardFaceIteratorBase;
+global using EcardList = std.EcardList;
+global using EngineHolder = std.EngineHolder;
+global using EntryList = std.EntryList;
+global using IntList = std.IntList;
+global using ItemList = std.ItemList;
+global using ListSizeInfo = std.ListSizeInfo;
+global using NativeHandleFive = std.NativeHandleFive;
+global using NativeHandleFour = std.NativeHandleFour;
+global using NativeHandleThree = std.NativeHandleThree;
+global using PointerAdvancer = std.PointerAdvancer;
+global using PointerAssigner = std.PointerAssigner;
+global using PointerExchanger = std.PointerExchanger;
+global using PointerFiller = std.PointerFiller;
+global using PointerIterator = std.PointerIterator;
+global using PointerRelocator = std.PointerRelocator;
+global using PointerReverser = std.PointerReverser;
+global using PointerRotator = std.PointerRotator;
+global using PointerSwapper = std.PointerSwapper;
+global using PreviewHolder = std.PreviewHolder;
+global using ShortStorage = std.ShortStorage;
+global using StringIterator = std.StringIterator;
+global using StringIteratorBase = std.StringIteratorBase;
+global using TagAllocator = std.TagAllocator;
+global using ToolTipHolder = std.ToolTipHolder;
+global using _Container_base_aux = std._Container_base_aux;
+global using _Iterator_base_aux = std._Iterator_base_aux;
