@@ -10,5 +10,15 @@ namespace Telranix.PhotoEffectUILib.Adorners
         DrawTool = 2,
         CloneTool = 3,
         Resizing = 4,
+
+        // Names other versions of the editor use for the same adorners.
+        RubberSelector = Crop,
+        RUBBER_SELECTOR = Crop,
+        RubberBand = Crop,
+        PositionChanging = Point,
+        DRAWING = DrawTool,
+        CLONE = CloneTool,
+        REDEYE = Resizing,
+        Crosshair = Resizing,
     }
 }

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Telranix.PhotoEffectUILib.Helper;
 using CommonUtilLibrary.UI;
 using System.Windows;
-using CommonUtilLibrary.Helper;
 using Telranix.PhotoEffectLibrary;
 
 namespace Telranix.PhotoEffectUILib.Base

@@ -10,7 +10,6 @@ using Telranix.PhotoEffectLibrary.WPFEffects;
 using Telranix.PhotoEffectUILib.Base;
 using Telranix.PhotoEffectUILib.Controls;
 using Telranix.PhotoEffectUILib.Helper;
-using Telranix.PhotoEffectUILib.Resources;
 
 namespace Telranix.PhotoEffectUILib.ControlPanels
 {

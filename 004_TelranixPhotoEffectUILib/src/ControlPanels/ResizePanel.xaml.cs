@@ -6,7 +6,6 @@ using System.Windows.Media.Imaging;
 using Telranix.PhotoEffectUILib.Base;
 using Telranix.PhotoEffectLibrary.ShaderEffects;
 using Telranix.PhotoEffectLibrary.WPFEffects;
-using Telranix.PhotoEffectUILib.Dialogs;
 
 using Effect = Telranix.PhotoEffectLibrary.WPFEffects.EffectBase;
 
