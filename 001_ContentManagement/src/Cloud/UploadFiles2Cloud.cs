@@ -74,7 +74,7 @@ namespace ContentManagement.Cloud
                     if (files.Length < 1)
                         break;
 
-                    FileInfo[] rfiles = files.Reverse().ToArray();
+                    FileInfo[] rfiles = files.AsEnumerable().Reverse().ToArray();
 
                     UploadFilesOneTime(cloudHelper, rfiles, sFolder);
                 }
