@@ -1,7 +1,7 @@
 namespace ElvoTia
 {
     using ControlSystem;
-    using HCSPopUps;
+
     using Helpers;
     using MaterialSkin;
     using MaterialSkin.Controls;

@@ -19,7 +19,7 @@ using UCMController;
 
 using Utils;
 
-using static Helpers;
+using Helpers;
 using static ElvoTia.ElvoTiaHelpers;
 using static ElvoTia.REF_Display;
 using static Utils.DataConvertUtils;

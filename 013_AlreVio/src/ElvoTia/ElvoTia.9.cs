@@ -37,7 +37,7 @@ namespace ElvoTia
         /// <param name="roundNumber">Rounds number to nearest resolution</param>
         /// <exception cref="ArgumentException"></exception>
 
-        private string FormatNumber(object input, double? readibility, bool? addOneDecimal = null, bool roundNumber = false)
+        private string FormatNumber(object input, double? readibility = null, bool? addOneDecimal = null, bool roundNumber = false)
         {
             if (input is string && input == "") { return ""; }
             // Only a double or a numeric string is accepted. Any other type, such as an int,

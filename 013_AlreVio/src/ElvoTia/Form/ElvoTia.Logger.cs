@@ -1,0 +1,10 @@
+using NLog;
+
+namespace ElvoTia
+{
+    public partial class ElvoTia
+    {
+        /// <summary>The form's log (NLog; where it writes is set in Program.Main).</summary>
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    }
+}

@@ -1,0 +1,358 @@
+// Stand-in for MaterialSkin.2's controls (MaterialSkin.Controls), which no package registry serves: the members
+// ElvoTia uses, each over the matching WinForms control, coloured from the MaterialSkinManager's scheme.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MaterialSkin.Controls
+{
+    public class MaterialForm : Form
+    {
+        [Browsable(false)]
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+    }
+
+    public class MaterialButton : Button, IMaterialControl
+    {
+        public enum MaterialButtonType { Text, Outlined, Contained }
+        public enum MaterialButtonDensity { Default, Dense }
+
+        public MaterialButton()
+        {
+            AutoSize = true;
+            FlatStyle = FlatStyle.Flat;
+            FlatAppearance.BorderSize = 0;
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public MaterialButtonDensity Density { get; set; }
+        public MaterialButtonType Type { get; set; } = MaterialButtonType.Contained;
+        public bool HighEmphasis { get; set; } = true;
+        public bool UseAccentColor { get; set; }
+        public Color NoAccentTextColor { get; set; }
+        public Image Icon { get => Image; set => Image = value; }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            // Contained buttons take the scheme's colour unless the form painted them itself.
+            if (Type == MaterialButtonType.Contained && BackColor == SystemColors.Control)
+            {
+                BackColor = UseAccentColor ? SkinManager.ColorScheme.AccentColor : SkinManager.ColorScheme.PrimaryColor;
+                ForeColor = SkinManager.ColorScheme.TextColor;
+            }
+            Font = SkinManager.getFontByType(MaterialSkinManager.fontType.Button);
+        }
+    }
+
+    public class MaterialCard : Panel, IMaterialControl
+    {
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+    }
+
+    public class MaterialLabel : Label, IMaterialControl
+    {
+        private MaterialSkinManager.fontType _fontType = MaterialSkinManager.fontType.Body1;
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public bool HighEmphasis { get; set; }
+
+        public MaterialSkinManager.fontType FontType
+        {
+            get => _fontType;
+            set { _fontType = value; Font = SkinManager.getFontByType(value); }
+        }
+    }
+
+    public class MaterialCheckbox : CheckBox, IMaterialControl
+    {
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public Point MouseLocation { get; set; }
+        public bool Ripple { get; set; }
+
+        public bool ReadOnly
+        {
+            get => AutoCheck == false;
+            set => AutoCheck = !value;
+        }
+    }
+
+    public class MaterialCheckedListBox : Panel, IMaterialControl
+    {
+        public MaterialCheckedListBox()
+        {
+            Items = new ItemsList(this);
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public ItemsList Items { get; set; }
+        public bool Striped { get; set; }
+        public Color StripeDarkColor { get; set; }
+
+        /// <summary>The check boxes of the list; adding or removing one adds or removes its control.</summary>
+        public class ItemsList : List<MaterialCheckbox>
+        {
+            private readonly Panel _parent;
+
+            public ItemsList(Panel parent) { _parent = parent; }
+
+            public void Add(string text) => Add(text, false);
+
+            public void Add(string text, bool defaultValue)
+            {
+                var checkbox = new MaterialCheckbox { Text = text, Checked = defaultValue, AutoSize = true };
+                Add(checkbox);
+            }
+
+            public new void Add(MaterialCheckbox value)
+            {
+                base.Add(value);
+                value.Dock = DockStyle.Top;
+                _parent.Controls.Add(value);
+                value.BringToFront();
+            }
+
+            public new bool Remove(MaterialCheckbox value)
+            {
+                _parent.Controls.Remove(value);
+                return base.Remove(value);
+            }
+        }
+    }
+
+    public class MaterialComboBox : ComboBox, IMaterialControl
+    {
+        public MaterialComboBox()
+        {
+            DropDownStyle = ComboBoxStyle.DropDownList;
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public string Hint { get; set; } = "";
+        public bool AutoResize { get; set; }
+        public int StartIndex { get; set; }
+        public bool UseAccent { get; set; }
+        public bool UseTallSize { get; set; } = true;
+    }
+
+    /// <summary>The text box inside MaterialTextBox2 and MaterialMultiLineTextBox2; handlers receive it as sender.</summary>
+    [ToolboxItem(false)]
+    public class BaseTextBox : TextBox
+    {
+    }
+
+    /// <summary>A text box with a hint line above it; the input is a BaseTextBox whose events it forwards.</summary>
+    public class MaterialTextBox2 : Control, IMaterialControl
+    {
+        protected readonly BaseTextBox baseTextBox = new BaseTextBox();
+        private readonly Label hintLabel = new Label();
+        private string _hint = "";
+        private string _prefixSuffixText;
+
+        public enum PrefixSuffixTypes { None, Prefix, Suffix }
+
+        public MaterialTextBox2()
+        {
+            hintLabel.Dock = DockStyle.Top;
+            hintLabel.Height = 16;
+            hintLabel.Font = new Font(SystemFonts.DefaultFont.FontFamily, 9f, FontStyle.Regular, GraphicsUnit.Pixel);
+            hintLabel.ForeColor = Color.FromArgb(138, 0, 0, 0);
+            baseTextBox.Dock = DockStyle.Fill;
+            baseTextBox.BorderStyle = BorderStyle.FixedSingle;
+            Controls.Add(baseTextBox);
+            Controls.Add(hintLabel);
+            baseTextBox.TextChanged += (s, e) => OnTextChanged(e);
+            Size = new Size(250, 48);
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public bool AnimateReadOnly { get; set; }
+        public Image LeadingIcon { get; set; }
+        public Image TrailingIcon { get; set; }
+        public PrefixSuffixTypes PrefixSuffix { get; set; }
+
+        public string Hint
+        {
+            get => _hint;
+            set { _hint = value ?? ""; hintLabel.Text = _hint; }
+        }
+
+        public string PrefixSuffixText
+        {
+            get => _prefixSuffixText;
+            set => _prefixSuffixText = value;
+        }
+
+        public override string Text
+        {
+            get => baseTextBox.Text;
+            set => baseTextBox.Text = value;
+        }
+
+        public override Font Font
+        {
+            get => baseTextBox.Font;
+            set { base.Font = value; baseTextBox.Font = value; }
+        }
+
+        public bool ReadOnly { get => baseTextBox.ReadOnly; set => baseTextBox.ReadOnly = value; }
+        public int MaxLength { get => baseTextBox.MaxLength; set => baseTextBox.MaxLength = value; }
+        public char PasswordChar { get => baseTextBox.PasswordChar; set => baseTextBox.PasswordChar = value; }
+        public bool UseSystemPasswordChar { get => baseTextBox.UseSystemPasswordChar; set => baseTextBox.UseSystemPasswordChar = value; }
+        public bool HideSelection { get => baseTextBox.HideSelection; set => baseTextBox.HideSelection = value; }
+        public CharacterCasing CharacterCasing { get => baseTextBox.CharacterCasing; set => baseTextBox.CharacterCasing = value; }
+        public string SelectedText { get => baseTextBox.SelectedText; set => baseTextBox.SelectedText = value; }
+        public int SelectionLength { get => baseTextBox.SelectionLength; set => baseTextBox.SelectionLength = value; }
+        public int SelectionStart { get => baseTextBox.SelectionStart; set => baseTextBox.SelectionStart = value; }
+        public bool ShortcutsEnabled { get => baseTextBox.ShortcutsEnabled; set => baseTextBox.ShortcutsEnabled = value; }
+        public HorizontalAlignment TextAlign { get => baseTextBox.TextAlign; set => baseTextBox.TextAlign = value; }
+        public ScrollBars ScrollBars { get => baseTextBox.ScrollBars; set => baseTextBox.ScrollBars = value; }
+
+        public new bool Focus() => baseTextBox.Focus();
+
+        public new event EventHandler Leave { add => baseTextBox.Leave += value; remove => baseTextBox.Leave -= value; }
+        public new event EventHandler Enter { add => baseTextBox.Enter += value; remove => baseTextBox.Enter -= value; }
+        public new event CancelEventHandler Validating { add => baseTextBox.Validating += value; remove => baseTextBox.Validating -= value; }
+        public new event EventHandler Validated { add => baseTextBox.Validated += value; remove => baseTextBox.Validated -= value; }
+        public new event KeyPressEventHandler KeyPress { add => baseTextBox.KeyPress += value; remove => baseTextBox.KeyPress -= value; }
+        public new event KeyEventHandler KeyDown { add => baseTextBox.KeyDown += value; remove => baseTextBox.KeyDown -= value; }
+        public new event KeyEventHandler KeyUp { add => baseTextBox.KeyUp += value; remove => baseTextBox.KeyUp -= value; }
+    }
+
+    public class MaterialMultiLineTextBox2 : MaterialTextBox2
+    {
+        public MaterialMultiLineTextBox2()
+        {
+            baseTextBox.Multiline = true;
+            baseTextBox.ScrollBars = ScrollBars.Vertical;
+        }
+    }
+
+    /// <summary>The older single-box text field.</summary>
+    public class MaterialTextBox : TextBox, IMaterialControl
+    {
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public bool AnimateReadOnly { get; set; }
+        public string Hint { get; set; } = "";
+        public Image LeadingIcon { get; set; }
+        public Image TrailingIcon { get; set; }
+    }
+
+    public class MaterialSlider : TrackBar, IMaterialControl
+    {
+        public MaterialSlider()
+        {
+            Minimum = 0;
+            Maximum = 100;
+            Value = 50;
+            TickStyle = TickStyle.None;
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public bool ShowText { get; set; }
+        public bool ShowValue { get; set; } = true;
+        public int RangeMin { get => Minimum; set => Minimum = value; }
+        public int RangeMax { get => Maximum; set => Maximum = value; }
+    }
+
+    public class MaterialTabControl : TabControl, IMaterialControl
+    {
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+    }
+
+    /// <summary>A strip of tab names for a MaterialTabControl; clicking a name selects its page.</summary>
+    public class MaterialTabSelector : Control, IMaterialControl
+    {
+        public enum CustomCharacterCasing { Normal, AllCaps, LowerCase, ProperCase }
+
+        private MaterialTabControl _baseTabControl;
+
+        public MaterialTabSelector()
+        {
+            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            Height = 48;
+        }
+
+        public int Depth { get; set; }
+        public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
+        public MouseState MouseState { get; set; }
+        public CustomCharacterCasing CharacterCasing { get; set; } = CustomCharacterCasing.AllCaps;
+
+        public MaterialTabControl BaseTabControl
+        {
+            get => _baseTabControl;
+            set
+            {
+                _baseTabControl = value;
+                if (_baseTabControl == null) return;
+                _baseTabControl.Selected += (s, e) => Invalidate();
+                _baseTabControl.ControlAdded += (s, e) => Invalidate();
+                _baseTabControl.ControlRemoved += (s, e) => Invalidate();
+            }
+        }
+
+        private string Caption(string text)
+        {
+            switch (CharacterCasing)
+            {
+                case CustomCharacterCasing.AllCaps: return text.ToUpper();
+                case CustomCharacterCasing.LowerCase: return text.ToLower();
+                default: return text;
+            }
+        }
+
+        private Rectangle TabRect(int index, int count) => new Rectangle(index * Width / count, 0, Width / count, Height);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var g = e.Graphics;
+            g.Clear(SkinManager.ColorScheme.PrimaryColor);
+            if (_baseTabControl == null || _baseTabControl.TabCount == 0) return;
+            int count = _baseTabControl.TabCount;
+            using (var brush = new SolidBrush(SkinManager.ColorScheme.TextColor))
+            using (var accent = new SolidBrush(SkinManager.ColorScheme.AccentColor))
+            using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    var rect = TabRect(i, count);
+                    g.DrawString(Caption(_baseTabControl.TabPages[i].Text), Font, brush, rect, format);
+                    if (i == _baseTabControl.SelectedIndex) g.FillRectangle(accent, rect.X, rect.Bottom - 2, rect.Width, 2);
+                }
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (_baseTabControl == null) return;
+            for (int i = 0; i < _baseTabControl.TabCount; i++)
+            {
+                if (TabRect(i, _baseTabControl.TabCount).Contains(e.Location)) _baseTabControl.SelectedIndex = i;
+            }
+            Invalidate();
+        }
+    }
+}
