@@ -141,7 +141,7 @@ namespace HotCopy_Shell
 				ExecProc.EnableRaisingEvents = true;
 				//Advanced start
 				//run hotcopy
-				ExecProc.StartInfo.FileName = ProgramFolder + "\\hotcopy.exe ";
+				ExecProc.StartInfo.FileName = ProgramFolder + "\\hotcopy.exe";
 				ExecProc.StartInfo.Arguments = BuildCommand(Source, Destination, Servername,
 					Nettype, Dbtest, Consistencycheck, OSAuthentication, UserID, Password, Description, Email);
 				ExecProc.Start();
