@@ -44,7 +44,8 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 
         private void OnReset(object sender, RoutedEventArgs e)
         {
-
+            // Back to the picture as it was before this panel's changes.
+            BitmapSourceMgr.CancelChange();
         }
     }
 }
