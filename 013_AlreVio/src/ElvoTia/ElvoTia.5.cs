@@ -20,8 +20,6 @@ using UCMController;
 using Utils;
 
 using Helpers;
-using static ElvoTia.ElvoTiaHelpers;
-using static ElvoTia.REF_Display;
 using static Utils.DataConvertUtils;
 using static Utils.DataConvertUtils.DataTableToListConverters;
 using static Utils.DataConvertUtils.ListToDataTableConverters;

@@ -20,7 +20,6 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using static ControlSystem.SoftwareSolenoidController;
-using static ElvoTia.exporter_controller;
 using static Spreadsheet.Spreadsheet;
 
 using Logger = NLog.Logger;

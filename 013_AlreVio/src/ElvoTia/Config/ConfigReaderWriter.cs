@@ -8,56 +8,22 @@ namespace ProgramInt
     /// <summary>
     /// The system configuration file (HCS.config in fileDir): one line per setting, "Name=value"
     /// with a setting of several values separated by '|'. A setting missing from the file, or a
-    /// missing file, reads as its default, and the defaults are written back so the file is
-    /// complete from then on. Machine, cell and sequence files are kept in the same folder.
+    /// missing file, reads as its default, and the default is written back so the file is
+    /// complete from then on. The program's other data files are kept in the same folder.
     /// </summary>
     public static class ConfigReaderWriter
     {
         public enum ConfigurationDataTypes
         {
             EnableManualControls,
-            DefaultUnit,
-            DefaultMachine,
-            SupervisorPassword,
-            AllowableOvershootFraction,
-            SettleRangeFraction,
-            SettleRangeReadingFraction,
-            PressureBuildTimeoutSeconds,
-            UutSafeOverload,
-            NumberOfAverageReadings,
-            ReachSetPointForReading,
-            UseDefaultRefResolution,
-            ReferenceDisplayResolutionLbs,
-            ReferenceDisplayFilterTime,
-            ReferenceZeroCorrection,
-            UUTLoadCorrection,
-            AutoTareUUTs,
-            References,
         }
 
         private static readonly Dictionary<ConfigurationDataTypes, List<string>> Defaults = new Dictionary<ConfigurationDataTypes, List<string>>
         {
             { ConfigurationDataTypes.EnableManualControls, new List<string> { "False" } },
-            { ConfigurationDataTypes.DefaultUnit, new List<string> { "lbf" } },
-            { ConfigurationDataTypes.DefaultMachine, new List<string> { "" } },
-            { ConfigurationDataTypes.SupervisorPassword, new List<string> { "" } },
-            { ConfigurationDataTypes.AllowableOvershootFraction, new List<string> { "0.005" } },
-            { ConfigurationDataTypes.SettleRangeFraction, new List<string> { "0.001" } },
-            { ConfigurationDataTypes.SettleRangeReadingFraction, new List<string> { "0.0005" } },
-            { ConfigurationDataTypes.PressureBuildTimeoutSeconds, new List<string> { "30" } },
-            { ConfigurationDataTypes.UutSafeOverload, new List<string> { "1.1" } },
-            { ConfigurationDataTypes.NumberOfAverageReadings, new List<string> { "5" } },
-            { ConfigurationDataTypes.ReachSetPointForReading, new List<string> { "True" } },
-            { ConfigurationDataTypes.UseDefaultRefResolution, new List<string> { "True" } },
-            { ConfigurationDataTypes.ReferenceDisplayResolutionLbs, new List<string> { "1" } },
-            { ConfigurationDataTypes.ReferenceDisplayFilterTime, new List<string> { "0" } },
-            { ConfigurationDataTypes.ReferenceZeroCorrection, new List<string> { "None" } },
-            { ConfigurationDataTypes.UUTLoadCorrection, new List<string> { "False" } },
-            { ConfigurationDataTypes.AutoTareUUTs, new List<string> { "False" } },
-            { ConfigurationDataTypes.References, new List<string>() },
         };
 
-        /// <summary>Folder of the configuration, machine, reference cell and sequence files.</summary>
+        /// <summary>Folder of the configuration file and of the program's other data files.</summary>
         public static string fileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "HCS");
 
         private static string ConfigFile => Path.Combine(fileDir, "HCS.config");
@@ -98,7 +64,7 @@ namespace ProgramInt
                 if (separator < 0) continue;
                 if (!Enum.TryParse(line.Substring(0, separator).Trim(), out ConfigurationDataTypes type)) continue;
                 string value = line.Substring(separator + 1);
-                config[type] = value.Length == 0 && Defaults[type].Count == 0 ? new List<string>() : value.Split('|').ToList();
+                config[type] = value.Split('|').ToList();
             }
             return config;
         }
