@@ -1,7 +1,5 @@
 using System;
 using System.Data.SqlServerCe;
-using Telranix.AddressBook.DataLayer.DataAccess;
-using Telranix.AddressBook.Common;
 
 namespace Telranix.AddressBook
 {

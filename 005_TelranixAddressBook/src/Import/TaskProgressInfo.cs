@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Telranix.AddressBook.CommonUtil.FileFormat;
 using Telranix.AddressBook.DataLayer.DataObject;
 using Telranix.AddressBook.DataLayer.BusinessObject;
 using Telranix.AddressBook.DataLayer.Helper;

@@ -186,11 +186,9 @@ namespace Telranix.AddressBook.DataLayer.DataObject
                             DbCommand command = DbCommandFactory.InsertCommand(conn, ContactTableSchema.TableName
                                 , GetFieldValueList(contact), new KeyValuePair<string, int>(ContactTableSchema.ContactIDField.Name, id));
                             command.ExecuteNonQuery();
-                            // ContactID is set and InsertContactEvent raised before Commit, so
-                            // listeners see contacts that are rolled back if a later row fails.
+                            // ContactID is set before Commit; the catch below resets it if a later
+                            // row fails.
                             contact.ContactID = id;
-                            if (InsertContactEvent != null)
-                                InsertContactEvent(contact);
                             if (progress != null)
                             {
                                 // Progress runs from 1/Count up to 1.0; recordCount is a double so
@@ -201,6 +199,11 @@ namespace Telranix.AddressBook.DataLayer.DataObject
                             id++;
                         }
                         t.Commit();
+                        // As in Insert, the events follow the Commit: the reminder handler writes
+                        // on connections of its own, which the open transaction would lock out.
+                        if (InsertContactEvent != null)
+                            foreach (Contact contact in contacts)
+                                InsertContactEvent(contact);
                     }
                     catch (Exception ex)
                     {

@@ -175,17 +175,13 @@ namespace Telranix.AddressBook.DataLayer.Schedule
                         //task time only extends to minute,
                         //doesn't take second and millisecond into account
                         DateTime nowMinute = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
-                        if (task.Trigger.OcurrsWhen <= nowMinute)
+                        // A task still running from an earlier check is not dispatched again.
+                        if (task.Trigger.OcurrsWhen <= nowMinute && !IsTaskRunning(task))
                         {
                             //dispatch task
                             DispatchTask(task);
 
-                            // _runningTasks holds each task at most once, even when a still-due
-                            // task is dispatched on a later check.
-                            if (!_runningTasks.Contains(task))
-                            {
-                                _runningTasks.Add(task);
-                            }
+                            _runningTasks.Add(task);
                         }
                     }
                 }
