@@ -19,8 +19,15 @@ namespace Telranix.PhotoEffectLibrary
             {
                 return;
             }
-            foreach (PathFigure figure in geometry.Figures)
+            for (int f = 0; f < geometry.Figures.Count; f++)
             {
+                PathFigure figure = geometry.Figures[f];
+                if (figure.IsFrozen)
+                {
+                    // A frozen figure can't change; its copy takes its place in the same geometry.
+                    figure = figure.Clone();
+                    geometry.Figures[f] = figure;
+                }
                 figure.StartPoint = matrix.Transform(figure.StartPoint);
                 foreach (PathSegment segment in figure.Segments)
                 {
