@@ -35,8 +35,8 @@ internal partial class Module1 {
         return result;
     }
     internal static unsafe FloatRect* SetRectBounds(FloatRect* self, int left, int top, int right, int bottom) {
-        ConvertIntPointToFloat((FloatPoint*)self, left, top);
-        ConvertIntPointToFloat((FloatPoint*)((nint)self + 8), right, bottom);
+        InitFloatPoint((FloatPoint*)self, left, top);
+        InitFloatPoint((FloatPoint*)((nint)self + 8), right, bottom);
         return self;
     }
     internal static unsafe void SwapContainerAux(std._Container_base_aux* self, std._Container_base_aux* _Right) {

@@ -14,7 +14,7 @@ internal unsafe partial class Module1
     /// destruction; only the memory block is freed, and that happens elsewhere.
     /// </summary>
     internal static void ClearRangeScalar(int* _First, int* _Last, PointerAdvancer* _Al,
-        std._Scalar_ptr_iterator_tag tag)
+        std._Scalar_ptr_iterator_tag tag = default)
     {
     }
 
@@ -780,7 +780,7 @@ internal unsafe partial class Module1
     }
 
     internal static void DestroyUshortRange(ushort* _First, ushort* _Last, PointerRotator* _Al,
-        std._Scalar_ptr_iterator_tag tag)
+        std._Scalar_ptr_iterator_tag tag = default)
     {
     }
 
@@ -1011,7 +1011,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int GetButtonCheck(CButton* button)
     {
-        return SendMessage(*(int*) ((int) button + 32), 240, 0, 0);
+        return SendMessage((WindowHandle*)*(int*) ((int) button + 32), 240, 0, 0);
     }
 
     /// <summary>

@@ -916,9 +916,9 @@ unsafe static partial class Module1
     {
         _devicemodeW *pDevMode;
         void* pDevModeInPtr;
-        void* pDevNamesInPtr = printerSetting.DevNamesPtr;
+        void* pDevNamesInPtr = (void*)printerSetting.DevNamesPtr;
 
-        pDevModeInPtr = printerSetting.DevModePtr;
+        pDevModeInPtr = (void*)printerSetting.DevModePtr;
         // Both blocks are locked before the result is known. Each successful lock must be paired
         // with an unlock on every path, which is why the failure branch unlocks them one at a
         // time.
@@ -1158,8 +1158,8 @@ unsafe static partial class Module1
         }
         else
         {
-            setting.DevNamesPtr = hDevNames;
-            setting.DevModePtr = hDevMode;
+            setting.DevNamesPtr = (int)hDevNames;
+            setting.DevModePtr = (int)hDevMode;
             // The DEVNAMES offset at 0x2 counts wide characters from the start of the block.
             // Multiplying by 2 gives the byte offset. The name is read up to its terminating null.
             setting.PrinterName = new string((char *)((uint)pDevNames+(*(ushort*)((uint)pDevNames+0x2))*2));

@@ -966,7 +966,7 @@ internal unsafe partial class Module1
     MailMergeDocumentOp.MailMergeTag* _First,
     MailMergeDocumentOp.MailMergeTag* _Last,
     std.TagAllocator* _Al,
-    std._Nonscalar_ptr_iterator_tag _3)
+    std._Nonscalar_ptr_iterator_tag _3 = default)
   {
     // The loop steps 32 bytes per tag and destroys each one. An empty range, where First equals
     // Last, does nothing.
@@ -999,7 +999,7 @@ internal unsafe partial class Module1
     std.DataSourceSizeView* _First,
     std.DataSourceSizeView* _Last,
     std.PointerSwapper* _Al,
-    std._Nonscalar_ptr_iterator_tag _3)
+    std._Nonscalar_ptr_iterator_tag _3 = default)
   {
     // The loop steps 24 bytes per entry.
     while (_First != _Last)
@@ -1018,7 +1018,7 @@ internal unsafe partial class Module1
     typ_String* _First,
     typ_String* _Last,
     std.ListSizeInfo* _Al,
-    std._Nonscalar_ptr_iterator_tag _3)
+    std._Nonscalar_ptr_iterator_tag _3 = default)
   {
     // The loop steps 28 bytes per string.
     while (_First != _Last)

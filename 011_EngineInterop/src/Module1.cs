@@ -614,7 +614,7 @@ internal partial class Module1
 
     internal static unsafe app_BasicDocument.ReportTypeEnum GetReportType(app_BasicDocument* b)
     {
-        return (app_BasicDocument.ReportTypeEnum)*((int*)((byte*)b + 280));
+        return (app_BasicDocument.ReportTypeEnum)(*((int*)((byte*)b + 280)));
     }
 
     internal static unsafe PrintDocument* GetPrintDocument(app_BasicDocument* b)

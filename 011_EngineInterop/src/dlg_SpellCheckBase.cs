@@ -60,7 +60,7 @@ internal partial class dlg_SpellCheckBase : IDisposable
 		// disabled.
 		if (m_userlexid < 0)
 		{
-			m_rAddToDictionaryButton.SetEnable(bEnable: false);
+			m_rAddToDictionaryButton.SetEnable(enabled: false);
 		}
 		bool check = Module1.GetIgnoreNumbersOption(true);
 		m_rIgnoreNumbersButton.SetCheck(check);

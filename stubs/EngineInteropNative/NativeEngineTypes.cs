@@ -2,8 +2,6 @@
 // through pointers (views, documents, controllers, tables, mail merge, e-card, printing, ...).
 // Empty structs: the code only passes them around as pointers and reads fields by offset.
 
-public partial struct AtlSimpleString { }
-public partial struct AtlSlot { }
 public partial struct BrokerGuid { }
 public partial struct ColorBrokerId { }
 public partial struct ColorEffectId { }
@@ -45,6 +43,7 @@ public partial struct IntPoint { }
 public partial struct IntRect { }
 public partial struct IntVector { }
 public partial struct IteratorBaseWrapper { }
+public partial struct LayerUICommand { }
 public partial struct ListContainer
 {
     public partial struct ListIterator2 { }
@@ -98,18 +97,10 @@ public partial struct SelectionListNodes
 {
     public partial struct _Node { }
 }
-public partial struct StringListNodes
-{
-    public partial struct _Node { }
-}
 public partial struct TemplateHolder { }
 public partial struct TreeList
 {
     public partial struct const_iterator { }
-}
-public partial struct TreeNodes
-{
-    public partial struct _Node { }
 }
 public partial struct TreeValue { }
 public partial struct aca { }
@@ -130,6 +121,7 @@ public partial struct app_BasicDocument
     public partial struct XPrintDialogSetting { }
 }
 public partial struct app_BasicView { }
+public partial struct app_DocumentWindow { }
 public partial struct app_PPreview { }
 public partial struct app_ViewDropTarget { }
 public partial struct avm_AVIFile { }
@@ -225,11 +217,13 @@ public partial struct umm_RangeOfFacesOperator { }
 public partial struct umm_ReplacePerFaceOperator { }
 public partial struct umm_ReplaceTagsOperator { }
 public partial struct umm_TranslateObjectOperator { }
+public partial struct vcw_BasicTextView { }
 public partial struct vcw_ContainingView { }
 public partial struct vcw_DisplayBuffer { }
 public partial struct vcw_Selection { }
 public partial struct vcw_SelectionRecord { }
 public partial struct vcw_TextView { }
+public partial struct vcw_TextWrapView { }
 public partial struct vcw_ViewContext
 {
     public partial struct Event { }

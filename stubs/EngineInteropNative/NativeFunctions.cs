@@ -4,6 +4,31 @@
 
 using System.Runtime.InteropServices;
 
+public partial struct LayerUICommand
+{
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoChangeToLayer(doc_CommandController* p0, short p1);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoMoveLayerPos(doc_CommandController* p0, short p1, short p2);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoRemoveLayer(doc_CommandController* p0, short p1);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoToggleEditAllLayers(doc_CommandController* p0);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoToggleLayerLocked(doc_CommandController* p0, int p1);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoToggleLayerPrintable(doc_CommandController* p0, int p1);
+    [DllImport(NativeLibrary.Engine)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool DoToggleLayerVisible(doc_CommandController* p0, int p1);
+}
+
 internal partial class Module1
 {
     [DllImport(NativeLibrary.Engine)]
@@ -39,7 +64,7 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int* AllocateIntStorageArray(uint p0, void* p1);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe StringListNodes._Node* AllocateNodeStorage(uint p0, int p1);
+    internal static extern unsafe std.ListNodeHolder._Node* AllocateNodeStorage(uint p0, int p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe AtlSlot* AllocateSlots(uint p0, int p1);
     [DllImport(NativeLibrary.Engine)]
@@ -93,6 +118,8 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void ClearPrimaryListItems(std.PrimaryListCore* p0);
     [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void ClearRecords(std.ItemList* p0);
+    [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void ClearSecondaryListItems(std.SecondaryListCore* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int CompareStrings(ATL.AtlSlot* p0, char* p1);
@@ -117,11 +144,19 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void CopyHandleTwo(boost.NativeHandleTwo* p0, boost.NativeHandleTwo* p1);
     [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int* CopyInts(int p0, int p1, int p2);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int* CopyInts(int p0, int* p1, int p2);
+    [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int* CopyIntsUninitialized(int* p0, int* p1, int* p2, std.PointerAdvancer* p3);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void CopyListIterator(ListIterator2* p0, ListIterator* p1);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe std.DataSourceSizeView* CopyRecords(int p0, int* p1, int p2);
+    internal static extern unsafe std.DataSourceSizeView* CopyRecords(int p0, int p1, int p2);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void CopyRecords(int p0, std.DataSourceSizeView* p1, int p2);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int* CopyRecords(int* p0, int* p1, int* p2);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe std.DataSourceSizeView* CopyRecordsUninitialized(std.DataSourceSizeView* p0, std.DataSourceSizeView* p1, std.DataSourceSizeView* p2, std.PointerSwapper* p3);
     [DllImport(NativeLibrary.Engine)]
@@ -132,6 +167,8 @@ internal partial class Module1
     internal static extern unsafe MailMergeDocumentOp.MailMergeTag* CopyTagsUninitialized(std.ChunkIterator p0, std.ChunkIterator p1, MailMergeDocumentOp.MailMergeTag* p2, std.TagAllocator* p3);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe typ_String* CopyTextBlock(int p0, int p1, int p2);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void CopyTextBlock(int p0, typ_String* p1, int p2);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe typ_String* CopyTextIterRange(std.StringIterator p0, std.StringIterator p1, typ_String* p2, std.ListSizeInfo* p3);
     [DllImport(NativeLibrary.Engine)]
@@ -160,6 +197,10 @@ internal partial class Module1
     internal static extern unsafe void DestroyCommonDialog(CCommonDialog* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void DestroyCountedBase(boost.detail.sp_counted_base* p0);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void DestroyIntRange(ATL.AtlSlot* p0, ATL.AtlSlot* p1, std.PointerReverser* p2);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void DestroyIntRange(int* p0, int* p1, std.PointerRelocator* p2);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void DestroyKsValue(std.DataSourceSizeView* p0);
     [DllImport("user32.dll")]
@@ -207,6 +248,8 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void FillUshortsUninitialized(ushort* p0, uint p1, ushort* p2, std.PointerRotator* p3);
     internal static int[] FitInWindowZoom = new int[1];
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void FreeIntRange(IntVector* p0, int* p1, int* p2);
     [DllImport("kernel32.dll")]
     internal static extern unsafe void FreeLibrary(int p0);
     [DllImport(NativeLibrary.Engine)]
@@ -221,6 +264,8 @@ internal partial class Module1
     internal static extern unsafe void GetClientRect(WindowHandle* p0, tagRECT* p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe doc_CommandController* GetCommandControllerOfContext(vcw_ViewContext* p0);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void* GetContainer(std._Iterator_base_aux* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe System.Collections.Generic.List<MonetData.Enum.SelectionType> GetContainerType(app_BasicView* p0);
     [DllImport(NativeLibrary.Engine)]
@@ -243,9 +288,11 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool GetIgnoreNumbersOption(bool p0);
     [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe uint GetIntCapacity(IntVector* p0);
+    [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe typ_String* GetItemAt(std.DataSourceSizeView* p0, uint p1);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe int GetItemCount(std.DataSourceSizeView* p0);
+    internal static extern unsafe uint GetItemCount(std.DataSourceSizeView* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int GetIteratorContainer(std._Iterator_base_aux* p0);
     [DllImport("kernel32.dll")]
@@ -256,6 +303,8 @@ internal partial class Module1
     internal static extern unsafe WindowHandle* GetParent(WindowHandle* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe WindowHandle* GetSafeHwnd(CWnd* p0);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void GetSelf(std.NativeHandleEight* p0, std.NativeHandleEight* p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe char* GetStringData(ATL.SimpleString* p0);
     [DllImport("user32.dll")]
@@ -291,6 +340,8 @@ internal partial class Module1
     internal static extern unsafe void InitStringIterator(std.StringIterator* p0, int p1, std._Container_base_aux* p2);
     [DllImport("user32.dll")]
     internal static extern unsafe void InvalidateRect(int p0, int p1, int p2);
+    [DllImport("user32.dll")]
+    internal static extern unsafe void InvalidateRect(WindowHandle* p0, tagRECT* p1, int p2);
     [DllImport(NativeLibrary.Engine)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool IsDatabaseOpen();
@@ -325,7 +376,9 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void MonetPreviewWnd_SetRadialGradient(MonetPreviewWnd* p0, uint p1, uint p2);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe std.DataSourceSizeView* MoveRecordsUninitialized(void* p0, void* p1, void* p2, void* p3);
+    internal static extern unsafe std.DataSourceSizeView* MoveRecordsUninitialized(std.DataSourceSizeView* p0, std.DataSourceSizeView* p1, std.DataSourceSizeView* p2, std.PointerSwapper* p3);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int* MoveRecordsUninitialized(int* p0, int* p1, int* p2, std.PointerRelocator* p3);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe AtlSlot* MoveSlotsUninitialized(AtlSlot* p0, AtlSlot* p1, AtlSlot* p2, std.PointerReverser* p3);
     [DllImport(NativeLibrary.Engine)]
@@ -336,6 +389,8 @@ internal partial class Module1
     internal static extern unsafe ushort* MoveUshortsUninitialized(ushort* p0, ushort* p1, ushort* p2, std.PointerRotator* p3);
     [DllImport("kernel32.dll")]
     internal static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, int p4, int p5);
+    [DllImport("kernel32.dll")]
+    internal static extern unsafe int MultiByteToWideChar(uint p0, int p1, sbyte* p2, int p3, void* p4, int p5);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void NotifyShowModeChanged(uint p0);
     [DllImport(NativeLibrary.Engine)]
@@ -358,6 +413,8 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void RaiseUshortLengthError();
     [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe umm_DataSource* ReadDataSource(std.ko* p0);
+    [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe cui_RulerControl.Unit ReadRulerUnit();
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe cui_RulerControl.Unit ReadStoredUnit();
@@ -372,7 +429,9 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void RegisterObserver(typ_Observer* p0);
     [DllImport("user32.dll")]
-    internal static extern unsafe int ReleaseDC(int p0, HDC__* p1);
+    internal static extern unsafe int ReleaseDC(int p0, int p1);
+    [DllImport("user32.dll")]
+    internal static extern unsafe void ReleaseDC(WindowHandle* p0, HDC__* p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void ReleaseHandleTwo(boost.NativeHandleTwo* p0);
     [DllImport("user32.dll")]
@@ -429,7 +488,7 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void SetIteratorContainer(std._Iterator_base_aux* p0, std._Container_base_aux* p1);
     [DllImport("gdi32.dll")]
-    internal static extern unsafe void SetPolyFillMode(HDC__* p0, int p1);
+    internal static extern unsafe int SetPolyFillMode(HDC__* p0, int p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void SetTitleBase(CDocument* p0, char* p1);
     [DllImport(NativeLibrary.Engine)]
@@ -491,6 +550,8 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool UpdateSelection(app_BasicView* p0, bool p1);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void ValidateIntIterator(std.mc* p0);
     [DllImport("oleaut32.dll")]
     internal static extern unsafe void VariantClear(tagVARIANT* p0);
     [DllImport(NativeLibrary.Engine)]
@@ -618,8 +679,8 @@ internal partial class Module1
     internal static extern unsafe void doc_CommandController_ScrollViewport(doc_CommandController* p0, int p1, int p2);
     internal static double dxu;
     internal static double dxw;
-    internal static EventPlanner.CEventList* eventList;
-    internal static EventPlanner.CFamilyList* familyList;
+    internal static unsafe EventPlanner.CEventList* eventList;
+    internal static unsafe EventPlanner.CFamilyList* familyList;
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void free(void* p0);
     internal static bool isPrintDialogOpen;
@@ -661,7 +722,7 @@ internal partial class Module1
     internal static extern unsafe void nlw(CObject* p0, CArchive* p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe prs_PersistentObject* nrh(BrokerGuid* p0);
-    internal static EventPlanner.CPersonList* personList;
+    internal static unsafe EventPlanner.CPersonList* personList;
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void pkh(std.LdHolder* p0);
     [DllImport(NativeLibrary.Engine)]
@@ -722,7 +783,7 @@ internal partial class Module1
     internal static extern unsafe std.oa* qnz(uint p0, std.oa* p1);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe AFX_MSGMAP* qof();
-    internal static EventPlanner.CReminderList* reminderList;
+    internal static unsafe EventPlanner.CReminderList* reminderList;
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int rpr(doc_DocDocument* p0, PAPERSTOCK_INFO* p1);
     [DllImport(NativeLibrary.Engine)]
@@ -818,13 +879,13 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe byte* vwv(std.vl._Node* p0);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe int* vwx(std.vl._Node* p0);
-    [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int* vwx(int p0);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe int* vwy(std.vl._Node* p0);
+    internal static extern unsafe int* vwx(std.vl._Node* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int* vwy(int p0);
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int* vwy(std.vl._Node* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int* vxb(std.TreeContainer* p0);
     [DllImport(NativeLibrary.Engine)]
@@ -862,7 +923,7 @@ internal partial class Module1
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void xji(PhotoFramePreviewWnd* p0);
     [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe void* xjs(std.EditorHolder* p0);
+    internal static extern unsafe pf_Editor* xjs(std.EditorHolder* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void xkk(int p0);
     [DllImport(NativeLibrary.Engine)]
@@ -1037,6 +1098,12 @@ internal partial class Module1
     internal static extern unsafe int zxa(AtlSlot* p0, char* p1);
 }
 
+public partial struct app_DocumentWindow
+{
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe void UpdateSelectInfo(vcw_ViewContext* p0, void* p1);
+}
+
 public partial struct doc_CommandController
 {
     [DllImport(NativeLibrary.Engine)]
@@ -1049,6 +1116,18 @@ public partial struct uip_OptionsProfile
     internal static extern unsafe double converter(int p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe int options_profile_unit();
+}
+
+public partial struct vcw_BasicTextView
+{
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe vcw_WrapView* GetWrapView(vcw_TextView* p0);
+}
+
+public partial struct vcw_TextWrapView
+{
+    [DllImport(NativeLibrary.Engine)]
+    internal static extern unsafe int GetOffscreenWindowHandle(vcw_WrapView* p0);
 }
 
 public partial struct vcw_ViewContext

@@ -38,7 +38,6 @@ public partial struct CRgn { }
 public partial struct CRuntimeClass { }
 public partial struct CScrollBar { }
 public partial struct CSize { }
-public partial struct CTime { }
 public partial struct CToolTipCtrl { }
 public partial struct CView { }
 public partial struct CWinApp { }

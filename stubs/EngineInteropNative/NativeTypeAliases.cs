@@ -2,6 +2,9 @@
 // one type, two spellings.
 
 global using AllocatorRebind = std.AllocatorRebind;
+global using AtlSimpleString = ATL.SimpleString;
+global using AtlSlot = ATL.AtlSlot;
+global using CTime = ATL.CTime;
 global using ChunkIterator = std.ChunkIterator;
 global using ColorMap = std.ColorMap;
 global using ColorPointerIterator = std.ColorPointerIterator;
@@ -12,7 +15,7 @@ global using EcardFaceIteratorBase = std.EcardFaceIteratorBase;
 global using EcardList = std.EcardList;
 global using EngineHolder = std.EngineHolder;
 global using EntryList = std.EntryList;
-global using IntList = std.IntList;
+global using IntList = IntVector;
 global using ItemList = std.ItemList;
 global using ListSizeInfo = std.ListSizeInfo;
 global using NativeHandleFive = std.NativeHandleFive;
@@ -31,7 +34,9 @@ global using PreviewHolder = std.PreviewHolder;
 global using ShortStorage = std.ShortStorage;
 global using StringIterator = std.StringIterator;
 global using StringIteratorBase = std.StringIteratorBase;
+global using StringListNodes = std.ListNodeHolder;
 global using TagAllocator = std.TagAllocator;
 global using ToolTipHolder = std.ToolTipHolder;
+global using TreeNodes = std.jd;
 global using _Container_base_aux = std._Container_base_aux;
 global using _Iterator_base_aux = std._Iterator_base_aux;

@@ -6,6 +6,8 @@ namespace MonetData.Enum
     public enum PreferenceChangeType
     {
         Unknown,
-        DisplayLogo
+        DisplayLogo,
+        // Object snapping while moving was switched on or off (EngineInterop, 011).
+        MOVING_OBJECT_SNAP
     }
 }

@@ -9,6 +9,8 @@ namespace MonetData.Enum
         CalendarCell,
         CustomColor,
         CustomShape,
-        Dimensions
+        Dimensions,
+        // The preview of a whole document (EngineInterop, 011).
+        eDocumentPreview
     }
 }

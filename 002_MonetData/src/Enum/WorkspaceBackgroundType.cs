@@ -9,6 +9,8 @@ namespace MonetData.Enum
         Pattern,
         Image,
         LinearGradient,
-        RadialGradient
+        RadialGradient,
+        // The name EngineInterop (011) uses for a plain one-colour background.
+        SingleColor = Solid
     }
 }
