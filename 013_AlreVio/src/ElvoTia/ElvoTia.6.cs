@@ -2,7 +2,6 @@ using Helpers;
 using MaterialSkin.Controls;
 using NLog;
 using ProgramInt;
-using ProgramInterface;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

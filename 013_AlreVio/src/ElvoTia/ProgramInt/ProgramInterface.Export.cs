@@ -117,7 +117,8 @@ namespace ProgramInt
                 header.Add($"Actual Load ({displayUnit}) Run {run + 1}");
                 for (int u = 0; u < CalDataListRaw.Count; u++)
                 {
-                    var (units, uut, _) = CalDataListRaw[u][run];
+                    var uut = CalDataListRaw[u][run].UUT;
+                    var units = u < UUTs.Count ? UUTs[u].UUT.Units : "";
                     header.Add($"{uut} Run {run + 1} ({units})");
                     header.Add($"{uut} Run {run + 1}; Corrected To Target Load ({units})");
                 }

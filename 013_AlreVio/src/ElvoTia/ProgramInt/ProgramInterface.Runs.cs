@@ -42,8 +42,8 @@ namespace ProgramInt
         /// <summary>Steps of the present run: load (lbf) and hold time (s).</summary>
         public List<(double LoadSetting, double LoadTime)> Sequence { get; private set; } = new List<(double LoadSetting, double LoadTime)>();
 
-        /// <summary>Raw data: [UUT][run] = (units the UUT reads, UUT description, points).</summary>
-        public List<List<(string units, string UUT, List<CalData> Data)>> CalDataListRaw { get; } = new List<List<(string units, string UUT, List<CalData> Data)>>();
+        /// <summary>Raw data: [UUT][run] = (readability of the UUT's meter, which the form formats its readings with; UUT description; points).</summary>
+        public List<List<(double units, string UUT, List<CalData> Data)>> CalDataListRaw { get; } = new List<List<(double units, string UUT, List<CalData> Data)>>();
         /// <summary>The same points with the reference zero correction and, when UUTLoadCorrection, UUT readings scaled to the target load: [UUT][run][point].</summary>
         public List<List<List<CalData>>> CalDataListReferenceAndUUTReadingsCorrected { get; } = new List<List<List<CalData>>>();
 
@@ -412,7 +412,7 @@ namespace ProgramInt
             {
                 if (CalDataListRaw.Count <= u)
                 {
-                    CalDataListRaw.Add(new List<(string units, string UUT, List<CalData> Data)>());
+                    CalDataListRaw.Add(new List<(double units, string UUT, List<CalData> Data)>());
                     CalDataListReferenceAndUUTReadingsCorrected.Add(new List<List<CalData>>());
                 }
                 var runs = CalDataListRaw[u];
@@ -421,7 +421,7 @@ namespace ProgramInt
                     runs.RemoveAt(runs.Count - 1);
                     CalDataListReferenceAndUUTReadingsCorrected[u].RemoveAt(CalDataListReferenceAndUUTReadingsCorrected[u].Count - 1);
                 }
-                runs.Add((uuts[u].UUT.Units, uuts[u].UUTDescription, new List<CalData>()));
+                runs.Add((uuts[u].UUT.Readability, uuts[u].UUTDescription, new List<CalData>()));
                 CalDataListReferenceAndUUTReadingsCorrected[u].Add(new List<CalData>());
             }
         }
