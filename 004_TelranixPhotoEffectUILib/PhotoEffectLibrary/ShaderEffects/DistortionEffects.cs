@@ -44,75 +44,83 @@ namespace Telranix.PhotoEffectLibrary.ShaderEffects
     }
 
     /// <summary>
-    /// Pinches the picture towards Center (texture coordinates) within Radius (share of the
-    /// width); a negative Strength bulges it instead. AspectRatio stretches the area vertically.
+    /// A distortion around Center (texture coordinates): each pixel takes the colour found along
+    /// the same line from the centre, at its distance times ScaleAt(distance). AspectRatio
+    /// stretches the distances vertically.
     /// </summary>
-    public class PinchEffect : SamplingEffectBase
+    public abstract class CentredDistortionBase : SamplingEffectBase
     {
         public Point Center { get; set; }
-        public double Radius { get; set; }
         public double AspectRatio { get; set; }
-        public double Strength { get; set; }
 
-        public PinchEffect()
+        protected CentredDistortionBase()
         {
             Center = new Point(0.5, 0.5);
-            Radius = 0.25;
             AspectRatio = 1.0;
-            Strength = 0.5;
         }
+
+        protected abstract double ScaleAt(double distance);
 
         internal override void ShadePixel(PixelImage source, double u, double v, double[] bgra)
         {
             double aspect = AspectRatio > 0.0 ? AspectRatio : 1.0;
             double dx = u - Center.X;
             double dy = (v - Center.Y) / aspect;
-            double distance = Math.Sqrt(dx * dx + dy * dy);
-            double scale = 1.0;
-            if (Radius > 0.0 && distance < Radius)
-            {
-                double t = 1.0 - distance / Radius;
-                scale = Math.Max(0.0, 1.0 + Strength * t * t);
-            }
+            double scale = ScaleAt(Math.Sqrt(dx * dx + dy * dy));
             source.SampleUV(Center.X + dx * scale, Center.Y + dy * scale * aspect, bgra);
         }
     }
 
     /// <summary>
-    /// Concentric waves around Center (texture coordinates): Amplitude (share of the width),
-    /// Frequency and Phase of the wave, fading out one width away. AspectRatio stretches the rings
-    /// vertically.
+    /// Pinches the picture towards Center within Radius (share of the width); a negative Strength
+    /// bulges it instead.
     /// </summary>
-    public class Ripple : SamplingEffectBase
+    public class PinchEffect : CentredDistortionBase
     {
-        public Point Center { get; set; }
+        public double Radius { get; set; }
+        public double Strength { get; set; }
+
+        public PinchEffect()
+        {
+            Radius = 0.25;
+            Strength = 0.5;
+        }
+
+        protected override double ScaleAt(double distance)
+        {
+            if (Radius <= 0.0 || distance >= Radius)
+            {
+                return 1.0;
+            }
+            double t = 1.0 - distance / Radius;
+            return Math.Max(0.0, 1.0 + Strength * t * t);
+        }
+    }
+
+    /// <summary>
+    /// Concentric waves around Center: Amplitude (share of the width), Frequency and Phase of the
+    /// wave, fading out one width away.
+    /// </summary>
+    public class Ripple : CentredDistortionBase
+    {
         public double Amplitude { get; set; }
-        public double AspectRatio { get; set; }
         public double Phase { get; set; }
         public double Frequency { get; set; }
 
         public Ripple()
         {
-            Center = new Point(0.5, 0.5);
             Amplitude = 0.02;
-            AspectRatio = 1.0;
             Frequency = 40.0;
         }
 
-        internal override void ShadePixel(PixelImage source, double u, double v, double[] bgra)
+        protected override double ScaleAt(double distance)
         {
-            double aspect = AspectRatio > 0.0 ? AspectRatio : 1.0;
-            double dx = u - Center.X;
-            double dy = (v - Center.Y) / aspect;
-            double distance = Math.Sqrt(dx * dx + dy * dy);
-            if (distance > 0.0)
+            if (distance <= 0.0)
             {
-                double falloff = Math.Max(0.0, 1.0 - distance);
-                double moved = distance + Amplitude * Math.Sin(Frequency * distance + Phase) * falloff * falloff;
-                dx = dx / distance * moved;
-                dy = dy / distance * moved;
+                return 1.0;
             }
-            source.SampleUV(Center.X + dx, Center.Y + dy * aspect, bgra);
+            double falloff = Math.Max(0.0, 1.0 - distance);
+            return (distance + Amplitude * Math.Sin(Frequency * distance + Phase) * falloff * falloff) / distance;
         }
     }
 

@@ -69,44 +69,34 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
         /// <summary>Runs the kernel along the rows, then along the columns.</summary>
         public static double[] Separable(double[] planes, int width, int height, double[] kernel)
         {
-            int radius = kernel.Length / 2;
             double[] rows = new double[planes.Length];
             double[] result = new double[planes.Length];
-            for (int y = 0; y < height; y++)
-            {
-                for (int x = 0; x < width; x++)
-                {
-                    int o = (y * width + x) * 4;
-                    for (int k = -radius; k <= radius; k++)
-                    {
-                        int sx = Math.Min(width - 1, Math.Max(0, x + k));
-                        int s = (y * width + sx) * 4;
-                        double w = kernel[k + radius];
-                        rows[o] += planes[s] * w;
-                        rows[o + 1] += planes[s + 1] * w;
-                        rows[o + 2] += planes[s + 2] * w;
-                        rows[o + 3] += planes[s + 3] * w;
-                    }
-                }
-            }
-            for (int y = 0; y < height; y++)
-            {
-                for (int x = 0; x < width; x++)
-                {
-                    int o = (y * width + x) * 4;
-                    for (int k = -radius; k <= radius; k++)
-                    {
-                        int sy = Math.Min(height - 1, Math.Max(0, y + k));
-                        int s = (sy * width + x) * 4;
-                        double w = kernel[k + radius];
-                        result[o] += rows[s] * w;
-                        result[o + 1] += rows[s + 1] * w;
-                        result[o + 2] += rows[s + 2] * w;
-                        result[o + 3] += rows[s + 3] * w;
-                    }
-                }
-            }
+            KernelPass(planes, rows, width, height, kernel, true);
+            KernelPass(rows, result, width, height, kernel, false);
             return result;
+        }
+
+        private static void KernelPass(double[] from, double[] to, int width, int height, double[] kernel, bool alongRows)
+        {
+            int radius = kernel.Length / 2;
+            int lines = alongRows ? height : width;
+            int length = alongRows ? width : height;
+            for (int line = 0; line < lines; line++)
+            {
+                for (int p = 0; p < length; p++)
+                {
+                    int o = Offset(line, p, width, alongRows);
+                    for (int k = -radius; k <= radius; k++)
+                    {
+                        int s = Offset(line, Math.Min(length - 1, Math.Max(0, p + k)), width, alongRows);
+                        double w = kernel[k + radius];
+                        for (int c = 0; c < 4; c++)
+                        {
+                            to[o + c] += from[s + c] * w;
+                        }
+                    }
+                }
+            }
         }
 
         /// <summary>
