@@ -3,7 +3,7 @@
 // This one copies the source file(s) into the destination folder and reports, as the tool does, to
 // the Application event log under the source "HotCopy", one tab-separated entry from "Backup started"
 // on, which is what myProgram.ExecuteHotCopy reads back. Server, net type, consistency check, database
-// test and e-mail need the database server or mail and are listed in the report as not done.
+// test, e-mail and user need the database server or mail and are listed in the report as not done.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
