@@ -140,16 +140,24 @@ namespace ContentManagement.Client
                     }
                     catch (SqlCeException sqlex)
                     {
-                        MessageBox.Show("A problem was encountered accessing the SQL database. SqlCeException = " + sqlex.Message);
+                        ShowMessage("A problem was encountered accessing the SQL database. SqlCeException = " + sqlex.Message);
                     }
                 }
             }
             catch (Exception e)
             {
-                MessageBox.Show("A problem was encountered accessing the SQL database. Exception = " + e.Message);
+                ShowMessage("A problem was encountered accessing the SQL database. Exception = " + e.Message);
             }
 
             return root;
+        }
+
+        // The message box is shown from a method of its own, so that Load itself needs WinForms only
+        // when it reports an error (the catalogue is also loaded where WinForms is not there).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShowMessage(string text)
+        {
+            MessageBox.Show(text);
         }
     }
 }

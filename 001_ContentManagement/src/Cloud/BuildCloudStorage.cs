@@ -82,7 +82,7 @@ namespace ContentManagement.Cloud
 
         public bool DumpImage(string name, bool isZipped, byte[] data)
         {
-            string filePath = DumpFolder + "\\" + name;
+            string filePath = DumpFolder + Path.DirectorySeparatorChar + name;
 
             // A non-thumbnail .lyt file gets ".zip" appended, and thumbnails get ".thumb", so the
             // two never overwrite each other.

@@ -66,7 +66,7 @@ namespace ContentManagement.Cloud
 
             if (FileLogger == null)
             {
-                string fileLogger = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\";
+                string fileLogger = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar;
                 fileLogger += string.Format("uploadCloudLog_{0:D2}{1:D2}{2:D4}_{3:D2}{4:D2}{5:D2}.txt", DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Year, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 
                 FileLogger = new FileLogger(fileLogger);
