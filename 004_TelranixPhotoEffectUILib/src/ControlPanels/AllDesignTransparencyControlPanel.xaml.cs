@@ -38,6 +38,12 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 
         void UpdateUI(BitmapSource source)
         {
+            // Formats without an alpha channel (a JPEG's Bgr24) are read as Bgra32, where every
+            // pixel is opaque, so the alpha offset below always exists.
+            if (source.Format != System.Windows.Media.PixelFormats.Bgra32)
+            {
+                source = new FormatConvertedBitmap(source, System.Windows.Media.PixelFormats.Bgra32, null, 0);
+            }
             int width = source.PixelWidth;
             int height = source.PixelHeight;
             // Bytes per pixel, rounded up to whole bytes: 32 bpp gives 4, 24 bpp gives 3.
