@@ -205,12 +205,6 @@ namespace MaterialSkin.Controls
             set => baseTextBox.Text = value;
         }
 
-        public override Font Font
-        {
-            get => baseTextBox.Font;
-            set { base.Font = value; baseTextBox.Font = value; }
-        }
-
         public bool ReadOnly { get => baseTextBox.ReadOnly; set => baseTextBox.ReadOnly = value; }
         public int MaxLength { get => baseTextBox.MaxLength; set => baseTextBox.MaxLength = value; }
         public char PasswordChar { get => baseTextBox.PasswordChar; set => baseTextBox.PasswordChar = value; }
