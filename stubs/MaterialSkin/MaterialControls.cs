@@ -70,6 +70,25 @@ namespace MaterialSkin.Controls
             get => _fontType;
             set { _fontType = value; Font = SkinManager.getFontByType(value); }
         }
+
+        /// <summary>
+        /// Measures the text on the label's own graphics, as the library does; like there (on
+        /// Windows a window's parents get their windows first), laying out an auto-sized label
+        /// creates its window handle and those of the controls it sits in. Mono leaves the parents
+        /// without one, so they are created here from the top down.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            var chain = new List<Control>();
+            for (Control control = this; control != null; control = control.Parent) chain.Add(control);
+            for (int i = chain.Count - 1; i > 0; i--) _ = chain[i].Handle;
+            using (var graphics = CreateGraphics())
+            {
+                var size = graphics.MeasureString(Text, Font);
+                return new Size((int)Math.Ceiling(size.Width) + Padding.Horizontal, (int)Math.Ceiling(size.Height) + Padding.Vertical);
+            }
+        }
     }
 
     public class MaterialCheckbox : CheckBox, IMaterialControl
@@ -147,6 +166,19 @@ namespace MaterialSkin.Controls
         public int StartIndex { get; set; }
         public bool UseAccent { get; set; }
         public bool UseTallSize { get; set; } = true;
+
+        /// <summary>The library draws its combo boxes itself (the forms set an owner-draw mode): each item as its text.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            }
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     /// <summary>The text box inside MaterialTextBox2 and MaterialMultiLineTextBox2; handlers receive it as sender.</summary>
