@@ -374,6 +374,8 @@ namespace ProgramInt
         /// <summary>The saved machine of this name, or null when there is none.</summary>
         public MachineParameters LoadMachineParas(string name)
         {
+            // the editors ask with an empty name while no machine exists yet
+            if (string.IsNullOrEmpty(name)) return null;
             string path = FilePath(name, ".machine");
             if (!File.Exists(path)) return null;
             var v = ReadKeyValues(path);
