@@ -57,7 +57,7 @@ namespace Backend.Tests.ContentManagement
                 var contents = archives.GetAllContent(tmp["Graphics"]);
 
                 Assert.Equal(new[] { "Cat.png", "Dog.png" }, contents.Select(c => c.Name));
-                Assert.Equal(@"Animals\Cat.png", archives.QualifyPathForMedusa(contents[0].Path, tmp["Graphics"]).Replace('/', '\\'));
+                Assert.Equal(@"Animals\Cat.png", archives.QualifyPathForMedusa(contents[0].Path, tmp["Graphics"]));
                 var category = archives.GetRootCategory(tmp["Graphics"]).GetCategoryChildren().Single(c => c.Name != "Sub");
                 Assert.Equal("Animals", category.Name);
                 Assert.Equal(new[] { 0, 1 }, category.GetContentChildren().Select(c => c.Index));
