@@ -720,8 +720,6 @@ internal partial class Module1
     internal static extern unsafe void nls(CObject* p0);
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void nlw(CObject* p0, CArchive* p1);
-    [DllImport(NativeLibrary.Engine)]
-    internal static extern unsafe prs_PersistentObject* nrh(BrokerGuid* p0);
     internal static unsafe EventPlanner.CPersonList* personList;
     [DllImport(NativeLibrary.Engine)]
     internal static extern unsafe void pkh(std.LdHolder* p0);
