@@ -1,6 +1,7 @@
 // Stand-in for the native document/rendering engine's own C++ types that 011_EngineInterop handles only
 // through pointers (views, documents, controllers, tables, mail merge, e-card, printing, ...).
-// Empty structs: the code only passes them around as pointers and reads fields by offset.
+// Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
+// casts to and from int.
 
 public partial struct BrokerGuid { }
 public partial struct ColorBrokerId { }

@@ -1,6 +1,7 @@
 // Stand-in for the native MFC classes (CWnd, CView, CDocument, CDC, ...) that 011_EngineInterop handles
 // only through pointers. The real ones live in the native engine image.
-// Empty structs: the code only passes them around as pointers and reads fields by offset.
+// Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
+// casts to and from int.
 
 public partial struct AFX_CLASSINIT { }
 public partial struct AFX_EXCEPTION_LINK { }

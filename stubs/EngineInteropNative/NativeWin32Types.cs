@@ -1,5 +1,6 @@
 // Stand-in for the Win32 SDK / CRT structures that 011_EngineInterop handles only through pointers.
-// Empty structs: the code only passes them around as pointers and reads fields by offset.
+// Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
+// casts to and from int.
 
 public partial struct HBRUSH__ { }
 public partial struct HDC__ { }
