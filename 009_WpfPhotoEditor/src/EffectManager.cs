@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Telranix.PhotoEffectLibrary.CommonInterfaces;
-using Telranix.PhotoEffectLibrary.EffectImplementations;
-using Telranix.PhotoEffectLibrary.PhotoModels;
 using Telranix.PhotoEffectLibrary.Base ;
 
 namespace WpfPhotoEditor 
