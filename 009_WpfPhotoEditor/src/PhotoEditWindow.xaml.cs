@@ -196,7 +196,7 @@ namespace WpfPhotoEditor
             _mode = mode;
             _showingAsDialog = false;
             _bmpSourceMgr = BmpSourceMgr.SingletonInstance;
-            // The XAML binds photoViewer.BitmapSource to the manager's BitmapSource, so every
+            // The XAML binds photoViewer's Source to the manager's ActiveBitmapSource, so every
             // load, undo or redo through the manager updates the viewer.
             this.DataContext = _bmpSourceMgr;
             
