@@ -313,7 +313,7 @@ namespace ElvoTia
 
         private async void pressureSensorCalButton_Click(object? sender, EventArgs e)
         {
-            _ = await BeginCalAsync(RunType.Pressure, true);
+            await BeginCalAsync(RunType.Pressure, true);
         }
 
         /// <summary>

@@ -446,7 +446,7 @@ namespace ElvoTia
             }
         }
 
-        private async Task BeginCalAsync(ProgramInterface.RunType type, bool displayConfirmation)
+        private async Task BeginCalAsync(ProgramInterface.RunType type, bool displayConfirmation = true)
         {
             await Task.CompletedTask;
             // Nothing is asked of the operator until the controller, machine and reference are
@@ -653,7 +653,7 @@ namespace ElvoTia
 
         private bool CalRunConfirmationMessage(ProgramInterface.RunType type)
         {
-            var MessageBody = new String("");
+            var MessageBody = "";
             switch (type)
             {
                 case ProgramInterface.RunType.Automated:
