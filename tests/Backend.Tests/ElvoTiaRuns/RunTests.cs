@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using ProgramInt;
+using UCMController;
+using Xunit;
+using static ProgramInt.ProgramInterface;
+
+namespace Backend.Tests.ElvoTiaRuns
+{
+    /// <summary>Runs through ProgramInterface on the stand-in machine (one machine, so these run one at a time).</summary>
+    [Collection("ElvoTia stand-in machine")]
+    public class RunTests
+    {
+        private static List<RunState> RecordStates(ProgramInterface pi)
+        {
+            var states = new List<RunState>();
+            pi.RunStateChanged += (s, e) => { lock (states) states.Add(pi.CurrentRunState); };
+            return states;
+        }
+
+        [Fact]
+        public async Task CalibrationRun_StepsThroughSequence_RecordsPointsAndCorrectedReadings()
+        {
+            var pi = StandInMachine.Open();
+            var states = RecordStates(pi);
+            int points = 0;
+            pi.NewCalPointAvailable += (s, e) => points++;
+
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (2000, 0.1), (5000, 0.1) }, true);
+
+            Assert.Equal(new[] { RunState.Idle, RunState.Stopping, RunState.Stopped }, states);
+            Assert.Equal(2, points);
+            var raw = pi.CalDataListRaw[0][0];
+            Assert.Equal("UUT-A", raw.UUT);
+            Assert.Equal(new[] { 2000.0, 5000.0 }, raw.Data.Select(x => x.TargetLoadApplied));
+            var band = pi.SettleRangeFraction * pi.ReferenceCapacity;
+            foreach (var (point, corrected) in raw.Data.Zip(pi.CalDataListReferenceAndUUTReadingsCorrected[0][0]))
+            {
+                Assert.InRange(point.ActualLoadApplied, point.TargetLoadApplied - band, point.TargetLoadApplied + band);
+                // the UUT cell gives 2 mV/V at 10000 lbf
+                Assert.Equal(point.ActualLoadApplied / 10000 * 2, point.Reading, 3);
+                Assert.Equal(point.Reading * point.TargetLoadApplied / point.ActualLoadApplied, corrected.Reading, 9);
+            }
+            Assert.True(TestRig.Instance.Force < 0.01 * 10000, "the run ends unloaded");
+        }
+
+        [Fact]
+        public async Task SecondRun_AddsARun_AndUutLoadCorrectionOffKeepsRawReadings()
+        {
+            var pi = StandInMachine.Open();
+            pi.UUTLoadCorrection = false;
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (3000, 0) }, true);
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (3000, 0) }, true);
+
+            Assert.Equal(2, pi.CalDataListRaw[0].Count);
+            for (int run = 0; run < 2; run++)
+                Assert.Equal(pi.CalDataListRaw[0][run].Data[0].Reading, pi.CalDataListReferenceAndUUTReadingsCorrected[0][run][0].Reading);
+        }
+
+        [Fact]
+        public async Task ExerciseRun_LoadsToCapacityEachRun_AndSafetyPointRefusalCancels()
+        {
+            var pi = StandInMachine.Open();
+            var states = RecordStates(pi);
+            int runsDone = 0;
+            double peak = 0;
+            pi.ExerciseRunComplete += (s, e) => runsDone++;
+            pi.NewDataAvailable += (s, e) => peak = Math.Max(peak, pi.StandardLoads.Sum(x => x.Item2));
+
+            await pi.StartRunAsync(RunType.Exercising, 4000, false, 2, TimeSpan.Zero, true);
+
+            Assert.Equal(RunState.Stopped, states.Last());
+            Assert.Equal(2, runsDone);
+            Assert.Equal(2, pi.CurrentExerciseRun);
+            Assert.InRange(peak, 4000 - 25, 4000 * 1.05);
+            Assert.Empty(pi.CalDataListRaw[0][0].Data);
+
+            states.Clear();
+            pi.ExerciseSafetyPoint += (s, e) => pi.ExerciseSafetyPointComplete(false);
+            await pi.StartRunAsync(RunType.Exercising, 4000, true, 1, TimeSpan.Zero, true);
+            Assert.Equal(new[] { RunState.Idle, RunState.Canceling, RunState.Canceled }, states);
+            Assert.Equal(0, pi.CurrentExerciseRun);
+        }
+
+        [Fact]
+        public async Task StopRun_MidHold_CancelsAndUnloads()
+        {
+            var pi = StandInMachine.Open();
+            var states = RecordStates(pi);
+            var run = pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (6000, 30), (8000, 30) }, true);
+            Assert.True(await StandInMachine.WaitFor(() => pi.SystemSettled && pi.TotalSetPointLbs == 6000));
+
+            pi.StopRun();
+            await run;
+
+            Assert.Equal(new[] { RunState.Idle, RunState.Canceling, RunState.Canceled }, states);
+            Assert.Empty(pi.CalDataListRaw[0][0].Data);
+            Assert.True(TestRig.Instance.Force < 0.01 * 10000);
+        }
+
+        [Fact]
+        public async Task Tares_ZeroTheStandardAndOnlyTheNamedUuts()
+        {
+            var pi = StandInMachine.Open(twoUuts: true);
+            TestRig.Instance.MovePlunger(1000 / TestRig.Instance.PlungerStiffness);
+            await pi.TareStandard();
+            await pi.TareUUTs(new List<string> { "1A02" });
+            Assert.True(await StandInMachine.WaitFor(() => pi.CurrentUUTsReadings.Count == 2));
+            await Task.Delay(50);
+
+            Assert.InRange(pi.StandardLoads.Sum(x => x.Item2), -1, 1);
+            var readings = pi.CurrentUUTsReadings.ToDictionary(x => x.Item1, x => x.Item2);
+            Assert.InRange(readings["UUT-A"], -0.0005, 0.0005);
+            Assert.Equal(1000.0 / 10000 * 2, readings["UUT-B"], 3);
+            TestRig.Instance.Reset();
+        }
+
+        [Fact]
+        public async Task CsvExports_WriteOneRowPerPoint_AndRefuseEmptyData()
+        {
+            var pi = StandInMachine.Open();
+            string csv = Path.Combine(pi.DataDirectory, "cal.csv");
+            Assert.Throws<ArgumentException>(() => pi.SaveCalDataToCSV(csv, "lbf"));
+
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (2000, 0), (4000, 0) }, true);
+            pi.SaveCalDataToCSV(csv, "kN");
+            pi.SaveSimpleCalDataToCSV(Path.Combine(pi.DataDirectory, "simple.csv"), "lbf");
+
+            var lines = File.ReadAllLines(csv);
+            var header = lines.First(l => l.StartsWith("Target Load")).Split(',');
+            Assert.Equal(new[] { "Target Load (kN)", "Hold Time Run 1 (s)", "Step Time Run 1 (s)", "Overshoot Run 1 (% of Min FS)",
+                "Actual Load (kN) Run 1", "UUT-A Run 1 (mV/V)", "UUT-A Run 1; Corrected To Target Load (mV/V)" }, header);
+            var rows = lines.SkipWhile(l => !l.StartsWith("Target Load")).Skip(1).Select(l => l.Split(',')).ToList();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(4000 * 0.004448222, double.Parse(rows[1][0], System.Globalization.CultureInfo.InvariantCulture), 3);
+
+            var simple = File.ReadAllLines(Path.Combine(pi.DataDirectory, "simple.csv"));
+            Assert.Equal("Target Load (lbf),UUT-A Run 1,UUT-A Run 1; Corrected To Target Load", simple[0]);
+            Assert.Equal("2000", simple[1].Split(',')[0]);
+            Assert.Equal(3, simple.Length);
+        }
+    }
+}
