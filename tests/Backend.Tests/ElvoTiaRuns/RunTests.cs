@@ -142,5 +142,69 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Equal("2000", simple[1].Split(',')[0]);
             Assert.Equal(3, simple.Length);
         }
+            [Fact]
+        public async Task ManualLoadControl_TakesReadingsAtEachLoad_AndStopEndsTheRun()
+        {
+            var pi = StandInMachine.Open();
+            var states = RecordStates(pi);
+            var run = pi.StartRunAsync(RunType.ManualLoadControl, new List<(double, double)> { (3000, double.PositiveInfinity) }, true);
+            Assert.True(await StandInMachine.WaitFor(() => pi.SystemSettled));
+            await pi.TakeSingleReadingManual();
+            Assert.Same(run, pi.StartRunAsync(RunType.ManualLoadControl, new List<(double, double)> { (6000, double.PositiveInfinity) }, true));
+            Assert.True(await StandInMachine.WaitFor(() => pi.SystemSettled && pi.TotalSetPointLbs == 6000));
+            await pi.TakeSingleReadingManual();
+            pi.StopRun();
+            await run;
+
+            Assert.Equal(new[] { RunState.Idle, RunState.Stopping, RunState.Stopped }, states);
+            Assert.Equal(new[] { 3000.0, 6000.0 }, pi.CalDataListRaw[0][0].Data.Select(x => x.TargetLoadApplied));
+            Assert.Equal(new[] { 3000.0, 6000.0 }, pi.Sequence.Select(x => x.LoadSetting));
+        }
+
+        [Fact]
+        public async Task LoadOverTheUutSafeOverload_AbortsTheRunAndLetsTheLoadOff()
+        {
+            var pi = StandInMachine.Open();
+            var states = RecordStates(pi);
+            string error = null;
+            pi.FatalError += (s, e) => error = e.message;
+
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (13000, 0) }, true);
+
+            Assert.Equal(RunState.Canceled, states.Last());
+            Assert.Contains("safe overload", error);
+            Assert.True(TestRig.Instance.Force < 0.01 * 10000);
+            Assert.Empty(pi.CalDataListRaw[0][0].Data);
+        }
+
+        [Fact]
+        public async Task TuningRun_MeasuresTheMachinesSoftness()
+        {
+            var pi = StandInMachine.Open();
+            await pi.StartRunAsync(RunType.ImmediateTuning, 10000, true);
+
+            var rig = TestRig.Instance;
+            // the pump slows as the load nears the rig's limit: its mean rate from 2% to 50% of 10000 lbf
+            double pumpRate = rig.PumpRate * (1 - 2600 / rig.MaxForce);
+            void Near(double expected, double actual) => Assert.InRange(actual, expected * 0.9, expected * 1.1);
+            Near(10000 * 0.5 / pumpRate, pi.MeasuredPumpSoftness);
+            Near(1 / (rig.PlungerStiffness * 1e-8), pi.MeasuredPlungerSoftness);
+            Near(2 / rig.ValveRate, pi.MeasuredValveSoftness);
+            Near(8 / rig.ValveBurstRate, pi.MeasuredValveBurstSoftness);
+        }
+
+        [Fact]
+        public async Task PressureSensorRun_CalibratesThePressureToTheReferenceLoad()
+        {
+            var pi = StandInMachine.Open();
+            await pi.StartRunAsync(RunType.PressureSensorTuning, 8000, true);
+            Assert.InRange(pi.PressureSensorCalSecondPressure * pi.Machine.JackArea, 8000 - 25, 8000 + 25);
+            pi.UpdatePressureSensorCalibration();
+
+            TestRig.Instance.MovePlunger(3000 / TestRig.Instance.PlungerStiffness);
+            await Task.Delay(100);
+            Assert.Equal(1, pi.Pressure * pi.Machine.JackArea / pi.StandardLoads.Sum(x => x.Item2), 2);
+            TestRig.Instance.Reset();
+        }
     }
 }

@@ -60,8 +60,12 @@ namespace ProgramInt
         {
             PressureSensorCalZeroReading = double.NaN;
             await Unload();
+            // valves open to the tank while the zero is read
+            controller.Valve(true);
+            controller.BurstValve(true);
             await Task.Delay(SamplePeriodMs * 5, token);
             double zero = await AveragePressureReading(token);
+            controller.AllOff();
             await ReachSetPoint(capacity, token);
             double load = (await AverageReadings(token)).Load;
             PressureSensorCalSecondReading = await AveragePressureReading(token);

@@ -569,18 +569,19 @@ namespace ProgramInt
             async Task<(double Seconds, double From, double To)> Time(Action start, Func<double, bool> done, Func<double, bool> begin)
             {
                 var clock = Stopwatch.StartNew();
-                double from = double.NaN, t0 = 0, load;
+                double from = double.NaN, t0 = 0, t, load;
                 start();
                 while (true)
                 {
                     load = (await ReadStandard()).Load;
-                    if (double.IsNaN(from) && begin(load)) { from = load; t0 = clock.Elapsed.TotalSeconds; }
+                    t = clock.Elapsed.TotalSeconds;
+                    if (double.IsNaN(from) && begin(load)) { from = load; t0 = t; }
                     if (!double.IsNaN(from) && done(load)) break;
-                    if (clock.Elapsed.TotalSeconds > timeout) break;
+                    if (t > timeout) break;
                     await NextSample(token);
                 }
                 controller.AllOff();
-                return (clock.Elapsed.TotalSeconds - t0, from, load);
+                return (t - t0, from, load);
             }
 
             // pump: from 2% to half of the capacity
@@ -598,15 +599,15 @@ namespace ProgramInt
             if (change > 2 * ReadingBandLbs)
                 MeasuredPlungerSoftness = travel / (change * SoftwareSolenoidController.PlungerTravelPerLbf);
 
-            // valve, then burst valve: each from the load they find down to half of it
+            // valve, then burst valve: each from the load they find down to a quarter of it
             double start = (await ReadStandard()).Load;
-            var valve = await Time(() => controller.Valve(true), l => l <= start / 2, l => true);
+            var valve = await Time(() => controller.Valve(true), l => l <= start / 4, l => true);
             if (valve.Seconds > 0 && valve.To > 0 && valve.From > valve.To)
                 MeasuredValveSoftness = SoftwareSolenoidController.ValveLoadFractionPerSecond / (Math.Log(valve.From / valve.To) / valve.Seconds);
             await ReachSetPoint(capacity / 2, token);
             controlActive = false;
             start = (await ReadStandard()).Load;
-            var burst = await Time(() => controller.BurstValve(true), l => l <= start / 2, l => true);
+            var burst = await Time(() => controller.BurstValve(true), l => l <= start / 4, l => true);
             if (burst.Seconds > 0 && burst.To > 0 && burst.From > burst.To)
                 MeasuredValveBurstSoftness = SoftwareSolenoidController.ValveBurstLoadFractionPerSecond / (Math.Log(burst.From / burst.To) / burst.Seconds);
         }
