@@ -1,9 +1,10 @@
 namespace Parameters
 {
-    /// <summary>A meter (load-cell indicator) as the parameter files name it: its model name and serial number.</summary>
+    /// <summary>
+    /// A meter as the parameter files know it. The form names this type in a using alias only
+    /// (the meters it works with are Meters.IMeters), so it has no members yet.
+    /// </summary>
     public class Meter
     {
-        public string Name { get; set; }
-        public string SerialNumber { get; set; }
     }
 }
