@@ -14,7 +14,7 @@ namespace MaterialSkin.Controls
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
     }
 
-    public class MaterialButton : Button, IMaterialControl
+    public class MaterialButton : Button
     {
         public enum MaterialButtonType { Text, Outlined, Contained }
         public enum MaterialButtonDensity { Default, Dense }
@@ -49,21 +49,20 @@ namespace MaterialSkin.Controls
         }
     }
 
-    public class MaterialCard : Panel, IMaterialControl
+    public class MaterialCard : Panel
     {
         public int Depth { get; set; }
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
         public MouseState MouseState { get; set; }
     }
 
-    public class MaterialLabel : Label, IMaterialControl
+    public class MaterialLabel : Label
     {
         private MaterialSkinManager.fontType _fontType = MaterialSkinManager.fontType.Body1;
 
         public int Depth { get; set; }
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
         public MouseState MouseState { get; set; }
-        public bool HighEmphasis { get; set; }
 
         public MaterialSkinManager.fontType FontType
         {
@@ -91,7 +90,7 @@ namespace MaterialSkin.Controls
         }
     }
 
-    public class MaterialCheckbox : CheckBox, IMaterialControl
+    public class MaterialCheckbox : CheckBox
     {
         public int Depth { get; set; }
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
@@ -106,7 +105,7 @@ namespace MaterialSkin.Controls
         }
     }
 
-    public class MaterialCheckedListBox : Panel, IMaterialControl
+    public class MaterialCheckedListBox : Panel
     {
         public MaterialCheckedListBox()
         {
@@ -151,7 +150,7 @@ namespace MaterialSkin.Controls
         }
     }
 
-    public class MaterialComboBox : ComboBox, IMaterialControl
+    public class MaterialComboBox : ComboBox
     {
         public MaterialComboBox()
         {
@@ -164,8 +163,6 @@ namespace MaterialSkin.Controls
         public string Hint { get; set; } = "";
         public bool AutoResize { get; set; }
         public int StartIndex { get; set; }
-        public bool UseAccent { get; set; }
-        public bool UseTallSize { get; set; } = true;
 
         /// <summary>The library draws its combo boxes itself (the forms set an owner-draw mode): each item as its text.</summary>
         protected override void OnDrawItem(DrawItemEventArgs e)
@@ -188,14 +185,12 @@ namespace MaterialSkin.Controls
     }
 
     /// <summary>A text box with a hint line above it; the input is a BaseTextBox whose events it forwards.</summary>
-    public class MaterialTextBox2 : Control, IMaterialControl
+    public class MaterialTextBox2 : Control
     {
         protected readonly BaseTextBox baseTextBox = new BaseTextBox();
         private readonly Label hintLabel = new Label();
         private string _hint = "";
         private string _prefixSuffixText;
-
-        public enum PrefixSuffixTypes { None, Prefix, Suffix }
 
         public MaterialTextBox2()
         {
@@ -217,7 +212,6 @@ namespace MaterialSkin.Controls
         public bool AnimateReadOnly { get; set; }
         public Image LeadingIcon { get; set; }
         public Image TrailingIcon { get; set; }
-        public PrefixSuffixTypes PrefixSuffix { get; set; }
 
         public string Hint
         {
@@ -253,12 +247,8 @@ namespace MaterialSkin.Controls
         public new bool Focus() => baseTextBox.Focus();
 
         public new event EventHandler Leave { add => baseTextBox.Leave += value; remove => baseTextBox.Leave -= value; }
-        public new event EventHandler Enter { add => baseTextBox.Enter += value; remove => baseTextBox.Enter -= value; }
         public new event CancelEventHandler Validating { add => baseTextBox.Validating += value; remove => baseTextBox.Validating -= value; }
         public new event EventHandler Validated { add => baseTextBox.Validated += value; remove => baseTextBox.Validated -= value; }
-        public new event KeyPressEventHandler KeyPress { add => baseTextBox.KeyPress += value; remove => baseTextBox.KeyPress -= value; }
-        public new event KeyEventHandler KeyDown { add => baseTextBox.KeyDown += value; remove => baseTextBox.KeyDown -= value; }
-        public new event KeyEventHandler KeyUp { add => baseTextBox.KeyUp += value; remove => baseTextBox.KeyUp -= value; }
     }
 
     public class MaterialMultiLineTextBox2 : MaterialTextBox2
@@ -271,7 +261,7 @@ namespace MaterialSkin.Controls
     }
 
     /// <summary>The older single-box text field.</summary>
-    public class MaterialTextBox : TextBox, IMaterialControl
+    public class MaterialTextBox : TextBox
     {
         public int Depth { get; set; }
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
@@ -282,7 +272,7 @@ namespace MaterialSkin.Controls
         public Image TrailingIcon { get; set; }
     }
 
-    public class MaterialSlider : TrackBar, IMaterialControl
+    public class MaterialSlider : TrackBar
     {
         public MaterialSlider()
         {
@@ -296,12 +286,9 @@ namespace MaterialSkin.Controls
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
         public MouseState MouseState { get; set; }
         public bool ShowText { get; set; }
-        public bool ShowValue { get; set; } = true;
-        public int RangeMin { get => Minimum; set => Minimum = value; }
-        public int RangeMax { get => Maximum; set => Maximum = value; }
     }
 
-    public class MaterialTabControl : TabControl, IMaterialControl
+    public class MaterialTabControl : TabControl
     {
         public int Depth { get; set; }
         public MaterialSkinManager SkinManager => MaterialSkinManager.Instance;
@@ -309,7 +296,7 @@ namespace MaterialSkin.Controls
     }
 
     /// <summary>A strip of tab names for a MaterialTabControl; clicking a name selects its page.</summary>
-    public class MaterialTabSelector : Control, IMaterialControl
+    public class MaterialTabSelector : Control
     {
         public enum CustomCharacterCasing { Normal, AllCaps, LowerCase, ProperCase }
 

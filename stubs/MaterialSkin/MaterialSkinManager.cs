@@ -9,13 +9,6 @@ namespace MaterialSkin
 {
     public enum MouseState { HOVER, DOWN, OUT }
 
-    public interface IMaterialControl
-    {
-        int Depth { get; set; }
-        MaterialSkinManager SkinManager { get; }
-        MouseState MouseState { get; set; }
-    }
-
     public enum TextShade { WHITE = 0xFFFFFF, BLACK = 0x212121 }
 
     public enum Primary
@@ -69,16 +62,13 @@ namespace MaterialSkin
             set { _colorScheme = value; UpdateBackgrounds(); }
         }
 
-        public Color BackgroundColor => _theme == Themes.LIGHT ? Color.FromArgb(255, 255, 255) : Color.FromArgb(50, 50, 50);
-        public Color TextHighEmphasisColor => _theme == Themes.LIGHT ? Color.FromArgb(222, 0, 0, 0) : Color.White;
+        private Color BackgroundColor => _theme == Themes.LIGHT ? Color.FromArgb(255, 255, 255) : Color.FromArgb(50, 50, 50);
 
         public void AddFormToManage(MaterialForm materialForm)
         {
             _forms.Add(materialForm);
             UpdateBackgrounds();
         }
-
-        public void RemoveFormToManage(MaterialForm materialForm) => _forms.Remove(materialForm);
 
         public Font getFontByType(fontType type)
         {
