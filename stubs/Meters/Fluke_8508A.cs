@@ -8,18 +8,17 @@ using UCMController;
 
 namespace Meters
 {
-    public class Fluke_8508A : IMeters
+    public class Fluke_8508A : RigMeter
     {
         public const string ModelName = "Fluke 8508A";
 
         private readonly TestRig rig;
-        private double tare;
 
-        public string Name => ModelName;
-        public string SerialNumber { get; }
-        public double Readability { get; set; } = 0.000001;
-        public List<string> PossibleUnits { get; } = new List<string> { "mV/V", "mV" };
-        public string Units { get; set; } = "mV";
+        public override string Name => ModelName;
+        public override string SerialNumber { get; }
+        public override double Readability { get; set; } = 0.000001;
+        public override List<string> PossibleUnits { get; } = new List<string> { "mV/V", "mV" };
+        public override string Units { get; set; } = "mV";
         /// <summary>When set, readings are divided by Divisor (the excitation) and given in mV/V.</summary>
         public bool ReadDividedMV { get; }
         public double Divisor { get; }
@@ -36,24 +35,10 @@ namespace Meters
         /// <summary>Serial numbers of the DMMs on the bus.</summary>
         public static List<string> Search() => new List<string> { "8508A-0001" };
 
-        private double Raw()
+        protected override double Raw()
         {
             double millivolts = rig.ReadForce() * rig.DmmCellMvvPerLbf * rig.DmmExcitationVolts;
             return Units == "mV/V" ? millivolts / (ReadDividedMV && Divisor != 0 ? Divisor : rig.DmmExcitationVolts) : millivolts;
         }
-
-        public async Task<double> ReadAsync()
-        {
-            await Task.Yield();
-            return Raw() - tare;
-        }
-
-        public async Task TareAsync()
-        {
-            await Task.Yield();
-            tare = Raw();
-        }
-
-        public void Close() { }
     }
 }

@@ -10,21 +10,20 @@ using UCMController;
 
 namespace Meters
 {
-    public class T24Meter : IMeters
+    public class T24Meter : RigMeter
     {
         public const string ModelName = "T24";
 
         private readonly TestRig rig;
         private readonly double cellCapacityLbf;
-        private double tare;
 
         public int MeterId { get; }
         public int DataTag { get; }
-        public string Name => ModelName;
-        public string SerialNumber => DataTag.ToString("X4");
-        public double Readability { get; set; } = 0.00001;
-        public List<string> PossibleUnits { get; } = new List<string> { "mV/V" };
-        public string Units { get; set; } = "mV/V";
+        public override string Name => ModelName;
+        public override string SerialNumber => DataTag.ToString("X4");
+        public override double Readability { get; set; } = 0.00001;
+        public override List<string> PossibleUnits { get; } = new List<string> { "mV/V" };
+        public override string Units { get; set; } = "mV/V";
 
         private T24Meter(TestRig rig, int meterId, int dataTag, double cellCapacityLbf)
         {
@@ -47,20 +46,6 @@ namespace Meters
             throw new IOException($"No T24 transmitter answers with id {meterId:X4} and data tag {dataTag:X4}");
         }
 
-        private double Raw() => rig.ReadForce() / cellCapacityLbf * 2.0;
-
-        public async Task<double> ReadAsync()
-        {
-            await Task.Yield();
-            return Raw() - tare;
-        }
-
-        public async Task TareAsync()
-        {
-            await Task.Yield();
-            tare = Raw();
-        }
-
-        public void Close() { }
+        protected override double Raw() => rig.ReadForce() / cellCapacityLbf * 2.0;
     }
 }

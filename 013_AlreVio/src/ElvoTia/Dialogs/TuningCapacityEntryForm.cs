@@ -1,29 +1,13 @@
 using System.Globalization;
-using System.Windows.Forms;
 
 namespace ElvoTia
 {
     /// <summary>Shows the capacity (lbf) a tuning run will go to and lets the operator change it.</summary>
-    public class TuningCapacityEntryForm : Form
+    public class TuningCapacityEntryForm : NumberEntryForm
     {
-        private readonly TextBox capacityEntry = new TextBox();
-        public double ReturnValue { get; private set; }
-
-        public TuningCapacityEntryForm(double capacity)
+        public TuningCapacityEntryForm(double capacity) : base("Tuning Capacity", "Capacity (lbf)", value => value > 0)
         {
-            DialogLayout.Begin(this, "Tuning Capacity");
-            capacityEntry.Text = capacity.ToString(CultureInfo.CurrentCulture);
-            DialogLayout.Row(this, "Capacity (lbf)", capacityEntry);
-            DialogLayout.Buttons(this, () =>
-            {
-                if (!double.TryParse(capacityEntry.Text, out double value) || value <= 0)
-                {
-                    MessageBox.Show("Invalid Entry");
-                    return false;
-                }
-                ReturnValue = value;
-                return true;
-            });
+            entry.Text = capacity.ToString(CultureInfo.CurrentCulture);
         }
     }
 }
