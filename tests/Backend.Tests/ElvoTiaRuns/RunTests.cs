@@ -199,6 +199,8 @@ namespace Backend.Tests.ElvoTiaRuns
             var pi = StandInMachine.Open();
             await pi.StartRunAsync(RunType.PressureSensorTuning, 8000, true);
             Assert.InRange(pi.PressureSensorCalSecondPressure * pi.Machine.JackArea, 8000 - 25, 8000 + 25);
+            // the sensor's own zero (the stand-in board reads 812 counts at no pressure)
+            Assert.InRange(pi.PressureSensorCalZeroReading, 811.5, 812.5);
             pi.UpdatePressureSensorCalibration();
 
             TestRig.Instance.MovePlunger(3000 / TestRig.Instance.PlungerStiffness);

@@ -63,7 +63,9 @@ namespace ProgramInt
             // valves open to the tank while the zero is read
             controller.Valve(true);
             controller.BurstValve(true);
-            await Task.Delay(SamplePeriodMs * 5, token);
+            var bleed = Stopwatch.StartNew();
+            while (bleed.Elapsed.TotalSeconds < 5 && (await ReadStandard()).Load > 0.0005 * Math.Max(Machine.Capacity, ReferenceCapacity))
+                await NextSample(token);
             double zero = await AveragePressureReading(token);
             controller.AllOff();
             await ReachSetPoint(capacity, token);

@@ -89,6 +89,8 @@ namespace ProgramInt
                 {
                     double now = clock.Elapsed.TotalSeconds;
                     try { await Sample(now - last); }
+                    // the meter lists changed while being read, or the form is closing: the next sample goes on
+                    catch (InvalidOperationException) { }
                     catch (Exception ex) { FatalError?.Invoke(this, new GeneralEventArgs(ex.Message)); }
                     last = now;
                     await Task.Delay(SamplePeriodMs);
@@ -508,6 +510,7 @@ namespace ProgramInt
         /// <summary>Takes one reading of every meter now as a point of a test run of its own.</summary>
         public async Task TestData()
         {
+            if (runActive) return;
             CurrentRunType = RunType.TestSimulation;
             StartCalDataRun();
             BeginStep(currentLoad);
