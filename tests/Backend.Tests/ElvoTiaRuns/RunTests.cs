@@ -203,6 +203,8 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.InRange(pi.PressureSensorCalZeroReading, 811.5, 812.5);
             pi.UpdatePressureSensorCalibration();
 
+            // the run leaves the valve open to the tank: close it and put on a load with the plunger
+            TestRig.Instance.SetValve(false);
             TestRig.Instance.MovePlunger(3000 / TestRig.Instance.PlungerStiffness);
             await Task.Delay(100);
             Assert.Equal(1, pi.Pressure * pi.Machine.JackArea / pi.StandardLoads.Sum(x => x.Item2), 2);

@@ -203,6 +203,7 @@ namespace ProgramInt
                 TotalSetPointLbs = setPoint;
                 Overshoot = 0;
                 overshootReported = false;
+                pumpSince = DateTime.MaxValue;
                 SystemSettled = false;
                 SettledLookbackDataQueue.Clear();
             }
@@ -255,7 +256,7 @@ namespace ProgramInt
             return (loadSum / n, Enumerable.Range(0, uuts.Count).Select(u => manual[u] ?? sums[u] / n).ToList());
         }
 
-        /// <summary>Lets all load off and waits until it is near zero.</summary>
+        /// <summary>Lets all load off and waits until it is near zero; the valve stays open to the tank after.</summary>
         private async Task Unload()
         {
             controlActive = false;
@@ -268,7 +269,7 @@ namespace ProgramInt
             var clock = Stopwatch.StartNew();
             while (clock.Elapsed.TotalSeconds < 30 && References.Count > 0 && (await ReadStandard()).Load > limit)
                 await Task.Delay(SamplePeriodMs);
-            controller.AllOff();
+            controller.BurstValve(false);
         }
         #endregion
 
