@@ -181,6 +181,8 @@ namespace Backend.Tests.ElvoTiaRuns
         public async Task TuningRun_MeasuresTheMachinesSoftness()
         {
             var pi = StandInMachine.Open();
+            // after a run, which leaves the valve open
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (2000, 0) }, true);
             await pi.StartRunAsync(RunType.ImmediateTuning, 10000, true);
 
             var rig = TestRig.Instance;

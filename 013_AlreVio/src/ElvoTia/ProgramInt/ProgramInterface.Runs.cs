@@ -568,6 +568,7 @@ namespace ProgramInt
             MeasuredPlungerSoftness = 0;
             double timeout = PressureBuildTimeoutSeconds;
             controlActive = false;
+            controller.AllOff();
             BeginStep(0);
 
             async Task<(double Seconds, double From, double To)> Time(Action start, Func<double, bool> done, Func<double, bool> begin)
