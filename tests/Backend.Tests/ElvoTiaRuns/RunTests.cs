@@ -212,5 +212,33 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Equal(1, pi.Pressure * pi.Machine.JackArea / pi.StandardLoads.Sum(x => x.Item2), 2);
             TestRig.Instance.Reset();
         }
+            [Fact]
+        public void MeterSearch_AsksTheOperatorForMetersItCannotFindAndReportsOnesThatDoNotAnswer()
+        {
+            var pi = StandInMachine.Open();
+            var rig = TestRig.Instance;
+            var fitted = rig.T24Transmitters;
+            string error = null;
+            pi.FatalError += (s, e) => error = e.message;
+            pi.GetFlukeSettingsAndDivisor = () => (true, 10, true);
+            try
+            {
+                rig.T24Transmitters = new[] { (0x0009, 0x2B01, 10000.0) };
+                pi.GetT24MeterIdAndDataTag = () => (0x0009, 0x2B01, true);
+                pi.MeterSearch(new List<(string, (string, string))> { ("T24", ("0001", "1A01")) }, new List<(string, (string, string), Func<string, string, Task<double>>)>());
+                Assert.Contains("1A01", error);
+                rig.T24Transmitters = new (int, int, double)[0];
+                pi.MeterSearch(new List<(string, (string, string))> { ("T24", ("", "")), ("Fluke 8508A", ("", "")) }, new List<(string, (string, string), Func<string, string, Task<double>>)>());
+            }
+            finally { rig.T24Transmitters = fitted; }
+
+            // the transmitter the operator named was not heard either
+            Assert.Contains("2B01", error);
+            var fluke = Assert.Single(pi.OpenMeters.OfType<Meters.Fluke_8508A>());
+            Assert.Equal("mV/V", fluke.Units);
+            rig.MovePlunger(5000 / rig.PlungerStiffness);
+            Assert.Equal(5000 * rig.DmmCellMvvPerLbf * rig.DmmExcitationVolts / 10, fluke.ReadAsync().Result, 3);
+            rig.Reset();
+        }
     }
 }
