@@ -240,5 +240,21 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Equal(5000 * rig.DmmCellMvvPerLbf * rig.DmmExcitationVolts / 10, fluke.ReadAsync().Result, 3);
             rig.Reset();
         }
+            [Fact]
+        public async Task UutTheOperatorReads_IsAskedOncePerPoint()
+        {
+            var pi = StandInMachine.Open();
+            int asked = 0;
+            pi.MeterSearch(new List<(string, (string, string))>(), new List<(string, (string, string), Func<string, string, Task<double>>)>
+                { ("Manual Entry", ("", ""), (message, serial) => Task.FromResult(++asked * 0.5)) });
+            pi.UpdateUUTList(new List<(string, string, double, string, string)> { ("UUT-A", "1A02", 10000, "lbf", "mV/V"), ("Dial", "Manual Entry", 10000, "lbf", "") });
+
+            await pi.StartRunAsync(RunType.Automated, new List<(double, double)> { (2000, 0), (4000, 0) }, true);
+
+            Assert.Equal(2, asked);
+            Assert.Equal(new[] { 0.5, 1.0 }, pi.CalDataListRaw[1][0].Data.Select(x => x.Reading));
+            Assert.Equal(new[] { "UUT-A", "Dial" }, pi.CurrentUUTsReadings.Select(x => x.Item1));
+            Assert.True(double.IsNaN(pi.CurrentUUTsReadings[1].Item2));
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace ProgramInt
         public List<(string, double)> StandardLoads { get; private set; } = new List<(string, double)>();
         /// <summary>Total reference load averaged over the display filter time, lbf.</summary>
         public double StandardLoadsFiltered { get; private set; }
-        /// <summary>Latest reading of each UUT the program can read, by UUT description.</summary>
+        /// <summary>Latest reading of each UUT (NaN for one the operator reads), by UUT description.</summary>
         public List<(string, double)> CurrentUUTsReadings { get; private set; } = new List<(string, double)>();
         /// <summary>Set point of each reference, mV/V (one entry with 0 before there are references).</summary>
         public List<(string, double)> SetPointsMvv { get; private set; } = new List<(string, double)> { ("", 0) };
@@ -120,8 +120,9 @@ namespace ProgramInt
             if (References.Count == 0) return;
             var (load, readings, loads) = await ReadStandard();
             var uutReadings = new List<(string, double)>();
+            // one entry per UUT, in the UUTs' order; a meter the operator reads has no reading between points
             foreach (var uut in UUTs.ToList())
-                if (!(uut.UUT is ManualMeter)) uutReadings.Add((uut.UUTDescription, await uut.UUT.ReadAsync()));
+                uutReadings.Add((uut.UUTDescription, uut.UUT is ManualMeter ? double.NaN : await uut.UUT.ReadAsync()));
 
             if (!double.TryParse(ReferenceDisplayFilterTime, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double filterSeconds)) filterSeconds = 0;
             loadFilter.Window = TimeSpan.FromSeconds(filterSeconds);
