@@ -15,11 +15,6 @@ namespace Telranix.PhotoEffectLibrary.Base
         private readonly long[][] _counts = { new long[256], new long[256], new long[256] };
         private long _total;
 
-        public long[][] Counts
-        {
-            get { return _counts; }
-        }
-
         public void UpdateHistogram(BitmapSource source)
         {
             foreach (long[] channel in _counts)
@@ -90,11 +85,6 @@ namespace Telranix.PhotoEffectLibrary.Base
     {
         public byte[] InputLow { get; private set; }
         public byte[] InputHigh { get; private set; }
-
-        public Level()
-            : this(new byte[] { 0, 0, 0 }, new byte[] { 255, 255, 255 })
-        {
-        }
 
         public Level(byte[] inputLow, byte[] inputHigh)
         {

@@ -53,11 +53,6 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
     {
         public int Radius { get; set; }
 
-        public GaussianBlur()
-            : this(5)
-        {
-        }
-
         public GaussianBlur(int radius)
         {
             Radius = radius;

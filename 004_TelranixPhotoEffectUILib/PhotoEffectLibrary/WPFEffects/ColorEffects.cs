@@ -44,10 +44,6 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
         public double Green { get; set; }
         public double Red { get; set; }
 
-        public ColorBalance()
-        {
-        }
-
         public ColorBalance(double blue, double green, double red)
         {
             Blue = blue;

@@ -25,16 +25,6 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
             return kernel;
         }
 
-        public static double[] BoxKernel(int radius)
-        {
-            double[] kernel = new double[2 * radius + 1];
-            for (int i = 0; i < kernel.Length; i++)
-            {
-                kernel[i] = 1.0 / kernel.Length;
-            }
-            return kernel;
-        }
-
         /// <summary>The image as premultiplied b, g, r, a planes of doubles.</summary>
         public static double[] ToPremultiplied(PixelImage image)
         {
@@ -53,7 +43,6 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
         public static PixelImage FromPremultiplied(PixelImage like, double[] planes)
         {
             PixelImage result = like.Blank(like.Width, like.Height);
-            double[] bgra = new double[4];
             for (int i = 0; i < planes.Length; i += 4)
             {
                 double a = planes[i + 3];

@@ -15,11 +15,6 @@ namespace Telranix.PhotoEffectLibrary.WPFEffects
         public double Saturation { get; set; }
         public Rect SelectRect { get; set; }
 
-        public RedEyeRemove()
-            : this(70, 90, Rect.Empty)
-        {
-        }
-
         public RedEyeRemove(double tolerence, double saturation, Rect selectRect)
         {
             Tolerence = (int)tolerence;
