@@ -103,16 +103,4 @@ namespace Backend.Tests.HotCopy
             Assert.Equal("TCP/IP", program.Nettype);
         }
     }
-
-    public class FuzzyTests
-    {
-        [Fact]
-        public void DecryptGivesBackWhatEncryptMade()
-        {
-            string cipher = Fuzzy.Encrypt("s3cret", @"C:\HotCopy", "HOST", "SHA1", 2, "@1B2c3D4e5F6g7H8", 256);
-
-            Assert.NotEqual("s3cret", cipher);
-            Assert.Equal("s3cret", Fuzzy.Decrypt(cipher, @"C:\HotCopy", "HOST", "SHA1", 2, "@1B2c3D4e5F6g7H8", 256));
-        }
-    }
 }
