@@ -18,21 +18,10 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        public SqlCeCommand(string commandText)
-        {
-            CommandText = commandText;
-        }
-
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
             CommandText = commandText;
             _connection = connection;
-        }
-
-        public SqlCeCommand(string commandText, SqlCeConnection connection, SqlCeTransaction transaction)
-            : this(commandText, connection)
-        {
-            _transaction = transaction;
         }
 
         public override string CommandText { get; set; }
@@ -57,12 +46,6 @@ namespace System.Data.SqlServerCe
 
         protected override DbParameterCollection DbParameterCollection { get { return _parameters; } }
 
-        public new SqlCeTransaction Transaction
-        {
-            get { return _transaction; }
-            set { _transaction = value; }
-        }
-
         protected override DbTransaction DbTransaction
         {
             get { return _transaction; }
@@ -73,14 +56,9 @@ namespace System.Data.SqlServerCe
         {
         }
 
-        public new SqlCeParameter CreateParameter()
-        {
-            return new SqlCeParameter();
-        }
-
         protected override DbParameter CreateDbParameter()
         {
-            return CreateParameter();
+            return new SqlCeParameter();
         }
 
         public override void Prepare()

@@ -122,16 +122,6 @@ namespace System.Data.SqlServerCe
             throw new NotSupportedException();
         }
 
-        public new SqlCeTransaction BeginTransaction()
-        {
-            return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified);
-        }
-
-        public new SqlCeTransaction BeginTransaction(IsolationLevel isolationLevel)
-        {
-            return (SqlCeTransaction)BeginDbTransaction(isolationLevel);
-        }
-
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
             if (_state != ConnectionState.Open)
@@ -150,14 +140,9 @@ namespace System.Data.SqlServerCe
             }
         }
 
-        public new SqlCeCommand CreateCommand()
-        {
-            return new SqlCeCommand(null, this);
-        }
-
         protected override DbCommand CreateDbCommand()
         {
-            return CreateCommand();
+            return new SqlCeCommand(null, this);
         }
 
         protected override void Dispose(bool disposing)

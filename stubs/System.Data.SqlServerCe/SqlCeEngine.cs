@@ -8,10 +8,6 @@ namespace System.Data.SqlServerCe
 {
     public sealed class SqlCeEngine : IDisposable
     {
-        public SqlCeEngine()
-        {
-        }
-
         public SqlCeEngine(string connectionString)
         {
             LocalConnectionString = connectionString;

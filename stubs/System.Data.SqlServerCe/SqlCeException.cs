@@ -17,11 +17,6 @@ namespace System.Data.SqlServerCe
                 HResult = db.ErrorCode;
         }
 
-        public int NativeError
-        {
-            get { return (InnerException as Microsoft.Data.Sqlite.SqliteException)?.SqliteErrorCode ?? 0; }
-        }
-
         internal static SqlCeException From(Microsoft.Data.Sqlite.SqliteException e)
         {
             return new SqlCeException(e.Message, e);

@@ -113,13 +113,6 @@ namespace System.Data.SqlServerCe
             return Add(new SqlCeParameter(parameterName, type));
         }
 
-        public SqlCeParameter Add(string parameterName, SqlDbType type, int size)
-        {
-            SqlCeParameter p = new SqlCeParameter(parameterName, type);
-            p.Size = size;
-            return Add(p);
-        }
-
         public SqlCeParameter AddWithValue(string parameterName, object value)
         {
             return Add(new SqlCeParameter(parameterName, value));
