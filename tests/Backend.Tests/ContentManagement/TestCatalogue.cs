@@ -114,7 +114,7 @@ namespace Backend.Tests.ContentManagement
             return cat;
         }
 
-        /// <summary>A layout catalogue: root / Cards / Birthday (two items) and root / Empty.</summary>
+        /// <summary>A layout catalogue: root / Cards / Birthday (the given items) and root / Empty.</summary>
         public static string BuildLayoutDb(TempFolder tmp, string dbName, Dictionary<string, int> keywords, params (string name, int[] ids)[] items)
         {
             StorageCategory root = new StorageCategory { Name = "Layout" };
