@@ -109,7 +109,7 @@ namespace Backend.Tests.ElvoTiaRuns
             await pi.TareStandard();
             await pi.TareUUTs(new List<string> { "1A02" });
             Assert.True(await StandInMachine.WaitFor(() => pi.CurrentUUTsReadings.Count == 2));
-            await Task.Delay(50);
+            Assert.True(await StandInMachine.FreshSample(pi));
 
             Assert.InRange(pi.StandardLoads.Sum(x => x.Item2), -1, 1);
             var readings = pi.CurrentUUTsReadings.ToDictionary(x => x.Item1, x => x.Item2);
@@ -142,7 +142,8 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Equal("2000", simple[1].Split(',')[0]);
             Assert.Equal(3, simple.Length);
         }
-            [Fact]
+
+        [Fact]
         public async Task ManualLoadControl_TakesReadingsAtEachLoad_AndStopEndsTheRun()
         {
             var pi = StandInMachine.Open();
@@ -208,11 +209,12 @@ namespace Backend.Tests.ElvoTiaRuns
             // the run leaves the valve open to the tank: close it and put on a load with the plunger
             TestRig.Instance.SetValve(false);
             TestRig.Instance.MovePlunger(3000 / TestRig.Instance.PlungerStiffness);
-            await Task.Delay(100);
+            Assert.True(await StandInMachine.FreshSample(pi));
             Assert.Equal(1, pi.Pressure * pi.Machine.JackArea / pi.StandardLoads.Sum(x => x.Item2), 2);
             TestRig.Instance.Reset();
         }
-            [Fact]
+
+        [Fact]
         public void MeterSearch_AsksTheOperatorForMetersItCannotFindAndReportsOnesThatDoNotAnswer()
         {
             var pi = StandInMachine.Open();
@@ -240,7 +242,8 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Equal(5000 * rig.DmmCellMvvPerLbf * rig.DmmExcitationVolts / 10, fluke.ReadAsync().Result, 3);
             rig.Reset();
         }
-            [Fact]
+
+        [Fact]
         public async Task UutTheOperatorReads_IsAskedOncePerPoint()
         {
             var pi = StandInMachine.Open();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using Parameters;
 using ProgramInt;
@@ -40,6 +41,16 @@ namespace Backend.Tests.ElvoTiaRuns
                 await Task.Delay(10);
             }
             return condition();
+        }
+
+        /// <summary>Waits for a sample that began after the call (the second one from now).</summary>
+        public static async Task<bool> FreshSample(ProgramInterface pi)
+        {
+            int seen = 0;
+            EventHandler counted = (s, e) => Interlocked.Increment(ref seen);
+            pi.NewDataAvailable += counted;
+            try { return await WaitFor(() => Volatile.Read(ref seen) >= 2); }
+            finally { pi.NewDataAvailable -= counted; }
         }
     }
 }
