@@ -4,6 +4,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -80,13 +81,25 @@ namespace System.Data.SqlServerCe
             if (CommandType != CommandType.Text)
                 throw new NotSupportedException("Only CommandType.Text is supported.");
             SqliteCommand cmd = _connection.Inner.CreateCommand();
-            cmd.CommandText = CommandText;
+            cmd.CommandText = TextColumnsCaseInsensitive(CommandText);
             SqlCeTransaction t = _transaction ?? _connection.ActiveTransaction;
             if (t != null && t.Inner != null)
                 cmd.Transaction = t.Inner;
             foreach (SqlCeParameter p in _parameters.Items)
                 cmd.Parameters.Add(p.ToSqlite());
             return cmd;
+        }
+
+        private static readonly Regex TableDefinition = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\b", RegexOptions.IgnoreCase);
+        private static readonly Regex TextColumn = new Regex(@"(?<=(\(|,|\bADD\b|\bCOLUMN\b)\s*(\w+|\[[^\]]*\]|""[^""]*"")\s+)(n?varchar|n?char|n?text)\b(?>(\s*\(\s*(\d+|max)\s*\))?)(?!\s+COLLATE\b)", RegexOptions.IgnoreCase);
+
+        /// <summary>The text columns of a table the caller defines compare without regard to case, as SQL Server
+        /// Compact's are unless the database is made case-sensitive (no caller asks for that).</summary>
+        private static string TextColumnsCaseInsensitive(string commandText)
+        {
+            if (commandText == null || !TableDefinition.IsMatch(commandText))
+                return commandText;
+            return TextColumn.Replace(commandText, "$0 COLLATE NOCASE");
         }
 
         public override int ExecuteNonQuery()

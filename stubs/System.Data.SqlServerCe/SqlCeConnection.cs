@@ -1,11 +1,16 @@
 // Stand-in for SQL Server Compact's SqlCeConnection, over a Microsoft.Data.Sqlite connection.
 // The callers' connection strings are taken as written: only Data Source is passed on (SQLite has no LCID,
 // Encrypt, Case Sensitive or Persist Security Info). As in SQL Server Compact, opening a file that does not
-// exist fails instead of creating it; SqlCeEngine.CreateDatabase makes new files.
+// exist fails instead of creating it; SqlCeEngine.CreateDatabase makes new files. Text compares as SQL Server
+// Compact's default does, without regard to case (letters beyond ASCII included): text columns get the NOCASE
+// collation (see SqlCeCommand), which each connection defines that way, and LIKE ignores case likewise.
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
@@ -92,6 +97,9 @@ namespace System.Data.SqlServerCe
                 // SQL Server Compact's UPPER and LOWER fold every letter, not ASCII alone as SQLite's do.
                 conn.CreateFunction("upper", (string s) => s == null ? null : s.ToUpperInvariant(), true);
                 conn.CreateFunction("lower", (string s) => s == null ? null : s.ToLowerInvariant(), true);
+                conn.CreateCollation("NOCASE", (x, y) => CultureInfo.InvariantCulture.CompareInfo.Compare(x, y, CompareOptions.IgnoreCase));
+                conn.CreateFunction("like", (string pattern, string value) => Like(pattern, value, null), true);
+                conn.CreateFunction("like", (string pattern, string value, string escape) => Like(pattern, value, escape), true);
             }
             catch (SqliteException e)
             {
@@ -100,6 +108,35 @@ namespace System.Data.SqlServerCe
             }
             _inner = conn;
             _state = ConnectionState.Open;
+        }
+
+        /// <summary>X LIKE pattern as SQL Server Compact matches it: % any run, _ one character, [...] a set, case ignored.</summary>
+        private static bool? Like(string pattern, string value, string escape)
+        {
+            if (pattern == null || value == null)
+                return null;
+            StringBuilder regex = new StringBuilder("^");
+            for (int i = 0; i < pattern.Length; i++)
+            {
+                char c = pattern[i];
+                if (escape != null && escape.Length > 0 && c == escape[0] && i + 1 < pattern.Length)
+                    regex.Append(Regex.Escape(pattern[++i].ToString()));
+                else if (c == '%')
+                    regex.Append(".*");
+                else if (c == '_')
+                    regex.Append('.');
+                else if (c == '[' && pattern.IndexOf(']', i + 1) > i + 1)
+                {
+                    int end = pattern.IndexOf(']', i + 1);
+                    string set = pattern.Substring(i + 1, end - i - 1);
+                    regex.Append(set[0] == '^' ? "[^" + Regex.Escape(set.Substring(1)) + "]" : "[" + Regex.Escape(set) + "]");
+                    i = end;
+                }
+                else
+                    regex.Append(Regex.Escape(c.ToString()));
+            }
+            regex.Append('$');
+            return Regex.IsMatch(value, regex.ToString(), RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Singleline);
         }
 
         public override void Close()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using Telranix.AddressBook;
@@ -103,6 +104,39 @@ namespace Backend.Tests.AddressBook
             Assert.Equal(leeZoe.ContactID, all[selected].ContactID);
             Assert.Equal(new[] { amesDan.ContactID, notSearched.ContactID, kimBert.ContactID, leeZoe.ContactID, leeAdam.ContactID },
                 all.Select(c => c.ContactID).Where(id => new[] { leeAdam, leeZoe, kimBert, amesDan, notSearched }.Any(c => c.ContactID == id)));
+        }
+
+        [Fact]
+        public void TextSortsAndMatchesWithoutRegardToCase_AsSqlServerCompactDoes()
+        {
+            string tag = "C" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Contact carter = Insert(NewContact(tag, "carter"));
+            Contact baker = Insert(NewContact(tag, "Baker"));
+            Contact adams = Insert(NewContact(tag, "adams"));
+            Contact eclair = Insert(NewContact(tag + "\u00c9", "\u00e9clair"));
+
+            var byLastName = new List<KeyValuePair<string, ListSortDirection>>
+            {
+                new KeyValuePair<string, ListSortDirection>("LastName", ListSortDirection.Ascending),
+            };
+            int selected;
+            ContactList sorted = ContactDao.GetContactsSortFilterBy(byLastName, tag.ToLowerInvariant(),
+                new List<string> { "FirstName" }, adams.ContactID, out selected);
+            Assert.Equal(new[] { "adams", "Baker", "carter", "\u00e9clair" }, sorted.Select(c => c.LastName));
+            ContactList accented = ContactDao.GetContactsSortFilterBy(byLastName, "\u00e9", new List<string> { "FirstName" },
+                eclair.ContactID, out selected);
+            Assert.Equal(eclair.ContactID, Assert.Single(accented).ContactID);
+
+            using (DbConnection connection = ContactDao.CurrentDb.OpenConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT ContactID FROM Contact WHERE LastName = @name";
+                DbParameter name = command.CreateParameter();
+                name.ParameterName = "@name";
+                name.Value = "baker";
+                command.Parameters.Add(name);
+                Assert.Equal(baker.ContactID, Convert.ToInt32(command.ExecuteScalar()));
+            }
         }
 
         [Fact]
