@@ -46,7 +46,11 @@ namespace HotCopy
                 readingSources = key == "source";
                 string value = arg.Substring(eq + 1);
                 if (key == "source")
-                    sources.Add(value);
+                {
+                    // source="" (the shell's empty box) names no database.
+                    if (value != "")
+                        sources.Add(value);
+                }
                 else if (key == "destination")
                     destination = value;
                 else if (key == "description")
@@ -64,6 +68,8 @@ namespace HotCopy
             {
                 if (sources.Count == 0)
                     throw new ArgumentException("no source database given");
+                if (destination == "")
+                    throw new ArgumentException("no destination folder given");
                 Directory.CreateDirectory(destination);
                 foreach (string source in sources)
                 {

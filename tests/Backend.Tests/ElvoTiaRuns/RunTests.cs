@@ -79,8 +79,10 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Empty(pi.CalDataListRaw[0][0].Data);
 
             states.Clear();
-            pi.ExerciseSafetyPoint += (s, e) => pi.ExerciseSafetyPointComplete(false);
+            double safetyPointLoad = 0;
+            pi.ExerciseSafetyPoint += (s, e) => { safetyPointLoad = pi.TotalSetPointLbs; pi.ExerciseSafetyPointComplete(false); };
             await pi.StartRunAsync(RunType.Exercising, 4000, true, 1, TimeSpan.Zero, true);
+            Assert.Equal(400, safetyPointLoad);
             Assert.Equal(new[] { RunState.Idle, RunState.Canceling, RunState.Canceled }, states);
             Assert.Equal(0, pi.CurrentExerciseRun);
         }

@@ -327,7 +327,7 @@ namespace ProgramInt
                 token => type == RunType.ManualLoadControl ? ManualRun(token) : CalibrationRun(token));
         }
 
-        /// <summary>Exercise run: the UUTs are loaded to capacity and back numberOfRuns times, with an optional stop at half load for the operator.</summary>
+        /// <summary>Exercise run: the UUTs are loaded to capacity and back numberOfRuns times, with an optional stop at 10% of capacity for the operator (the safety point).</summary>
         public Task StartRunAsync(RunType type, double uutCapacityLbs, bool safetyPoint, int numberOfRuns, TimeSpan holdTime, bool compression)
         {
             var steps = GetLoadSequence(type, uutCapacityLbs, safetyPoint, numberOfRuns, holdTime);
@@ -346,7 +346,7 @@ namespace ProgramInt
         public List<(double Load, double Time)> GetLoadSequence(RunType type, double uutCapacityLbs, bool safetyPoint, int numberOfRuns, TimeSpan holdTime)
         {
             var steps = new List<(double Load, double Time)>();
-            if (safetyPoint) steps.Add((uutCapacityLbs / 2, 0));
+            if (safetyPoint) steps.Add((uutCapacityLbs / 10, 0));
             for (int i = 0; i < numberOfRuns; i++)
             {
                 steps.Add((uutCapacityLbs, holdTime.TotalSeconds));
