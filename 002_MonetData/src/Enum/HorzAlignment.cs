@@ -10,6 +10,12 @@ namespace MonetData.Enum
         RightAlign,
         LetterJustAlign,
         WordJustAlign,
-        UnknownHorzAlign
+        UnknownHorzAlign,
+        // Names the text alignment page uses (013); Full justifies by words, Force by letters.
+        Left = LeftAlign,
+        Center = CenterAlign,
+        Right = RightAlign,
+        Full = WordJustAlign,
+        Force = LetterJustAlign
     };
 }

@@ -7,6 +7,9 @@ namespace MonetData.Enum
     {
         inch = 0x0001,
         centimeter = 0x0002,
-        millimeter = 0x0003
+        millimeter = 0x0003,
+        // Names the dimensions windows use (013).
+        INCH = inch,
+        Centimeter = centimeter
     }
 }

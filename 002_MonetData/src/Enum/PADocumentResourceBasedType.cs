@@ -25,6 +25,28 @@ namespace MonetData.Enum
         DocType_Item = 16,
         DocType_Face = 17,
         DocType_Spine = 18,
-        DocType_Undefined = 19
+        DocType_Undefined = 19,
+        // Names the content preview uses (013): wide folds open sideways, tall folds upwards.
+        halfFoldTall = DocType_HalfFoldVerticalCard,
+        halfFoldWide = DocType_HalfFoldHorizontalCard,
+        quarterFoldTall = DocType_QuarterFoldVerticalCard,
+        quarterFoldWide = DocType_QuarterFoldHorizontalCard,
+        // Quote layouts of the greeting window (013): folded cards, folders and greeting cards have a front
+        // and an inside left and right, tent cards a front and an inside top and bottom, post-its a
+        // front and a back.
+        PAFold_Card_Quote = 20,
+        PAFold_Card_Quote_Landscape = 21,
+        PAFolder_Quote = 22,
+        PAFolder_Quote_Landscape = 23,
+        PAGreeting_Card_Quote = 24,
+        PAGreeting_Card_Quote_Landscape = 25,
+        PATent_Card_Quote = 26,
+        PATent_Card_Quote_Landscape = 27,
+        PATent_Folder_Quote = 28,
+        PATent_Folder_Quote_Landscape = 29,
+        PATent_Greeting_Card_Quote = 30,
+        PATent_Greeting_Card_Quote_Landscape = 31,
+        PAPostit_Quote = 32,
+        PAPostit_Quote_Legal = 33
     }
 }

@@ -19,5 +19,16 @@ namespace MonetData.Enum
         /// Set explicitly so that it stays at 14 when members are added above it.
         /// </summary>
         MULTIPLE_PAGES = 14,
+        // Names the content preview, the navigation editor and the self mailer window use (013).
+        card = GREETING_CARD,
+        envelope = ENVELOPE,
+        label = LABEL,
+        sign = SINGLE_PAGE,
+        booklet = BOOKLET,
+        kPADocTypePostcards = POSTCARD,
+        // A photo folder bought from the content store; it is shown by its thumbnail only.
+        payphotoFolder = 15,
+        // A magnet; it has a single page.
+        eMagnet = 16
     }
 }

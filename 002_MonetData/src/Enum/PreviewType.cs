@@ -11,6 +11,10 @@ namespace MonetData.Enum
         CustomShape,
         Dimensions,
         // The preview of a whole document (EngineInterop, 011).
-        eDocumentPreview
+        eDocumentPreview,
+        // Names the main window and the dimensions window use (013).
+        DIALOGPREVIEW = eDocumentPreview,
+        COLORPREVIEW = CustomColor,
+        PROJECT_PREVIEW = Dimensions
     }
 }

@@ -8,6 +8,10 @@ namespace MonetData.Enum
         NoneFoldPage,
         SingleFold1Page,
         SingleFold2Page,
-        QuarterFold
+        QuarterFold,
+        // Names the print settings and the paper mapping use (013).
+        NONE = NoneFoldPage,
+        PrintFoldFormatNone = NoneFoldPage,
+        PrintFoldFormatDoubleFold = QuarterFold
     }
 }

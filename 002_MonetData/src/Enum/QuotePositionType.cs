@@ -9,6 +9,12 @@ namespace MonetData.Enum
         Front,
         Back,
         InsideLeftOrTop,
-        InsideRightOrBottom
+        InsideRightOrBottom,
+        // Names the greeting window uses (013).
+        pqContent = CurrentPage,
+        pqFront = Front,
+        pqBackPage = Back,
+        pqInsLeft = InsideLeftOrTop,
+        pqInsRight = InsideRightOrBottom
     }
 }

@@ -12,6 +12,8 @@ namespace MonetData.Enum
         SelectAllLines,
         SelectAllShapes,
         SelectAllSymbols,
-        SelectAllItems
+        SelectAllItems,
+        // Name the main program uses (013).
+        ALL_OBJECTS = SelectAllObjects
     }
 }

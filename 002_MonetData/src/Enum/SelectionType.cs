@@ -17,6 +17,21 @@ namespace MonetData.Enum
         PhotoPlaceholder,
         Shape,
         TitleText,
-        Group
+        Group,
+        // A QR code; it is edited and replaced like a raster graphic (013).
+        QRCode,
+        // Names the main window and the colour picker use (013).
+        SELECTION_NONE = None,
+        SELECTION_TEXT = TitleText,
+        SELECTION_SHAPE = Shape,
+        SELECTIONNORMALTEXT = TitleText,
+        SELECTIONGRAPHIC = RasterGraphic,
+        SELECTIONVECTORGRAPHIC = VectorGraphic,
+        SELECTIONQRCODE = QRCode,
+        SELECTIONSHAPE = Shape,
+        SELECTIONPHOTOFRAME = PhotoFrame,
+        SELECTIONPHOTO = Photo,
+        SELECTIONPHOTOFRAMEPHOTO = PhotoPlaceholder,
+        Title = TitleText
     }
 }

@@ -8,6 +8,11 @@ namespace MonetData.Enum
         TopAlign,
         MiddleAlign,
         BottomAlign,
-        UnknownAlign
+        UnknownAlign,
+        // Names the text alignment page and the context menu use (013).
+        Top = TopAlign,
+        Middle = MiddleAlign,
+        Center = MiddleAlign,
+        Bottom = BottomAlign
     };
 }

@@ -11,7 +11,6 @@ using ContentManagement.Interface;
 
 using Welridex;
 using BrowserUtil;
-using PrintArtistNetShell.Download;
 using Telranix.PrintArtist.InterOp;
 using AlreVio.ESDWebService;
 using ContentBroswer.Core;

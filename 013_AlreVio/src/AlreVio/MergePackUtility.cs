@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ContentManagement.Interface;
 
-using AlreVio.Utility;
-
 namespace AlreVio
 {
 	class MergePackUtility

@@ -6,7 +6,7 @@ using System.IO;
 using AexReader;
 using Welridex;
 using BrowserUtil;
-using DesignUI;
+using Telranix.PrintArtist.InterOp;
 
 namespace AlreVio
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq;
 using System.IO;
 using System.Threading;
 using System.Web.Services.Protocols;
@@ -181,6 +180,22 @@ namespace AlreVio
             {
             }
         }
+
+        /// <summary>
+        /// Fetches the updates now, as PostLoad does after a load; they are unpacked or merged at
+        /// the next start. Failures are swallowed like in Execute.
+        /// </summary>
+        public void Refresh()
+        {
+            try
+            {
+                PostLoad();
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
         public ContentLoadProcessor(string userdbpath, string relativepath, IUpdateContentProcessor updateprocessor, IContentFactory factory)
         {
             UserDbPath = userdbpath;
@@ -592,7 +607,7 @@ namespace AlreVio
             /// </summary>
             public static string GetUpdatePath(string dbpath)
             {
-                return GetUpdateFolderPath() + @"\" + ZENMEZOContentAsyncLoader.Utility.GetDbName(dbpath);
+                return Path.Combine(GetUpdateFolderPath(), ZENMEZOContentAsyncLoader.Utility.GetDbName(dbpath));
             }
 
             public static string GetUpdateFolderPath()
@@ -625,6 +640,50 @@ namespace AlreVio
                 thread.IsBackground = true;
                 thread.Start();
                 return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Fetches the updates of the four catalogues now (the menu's update check). Returns true
+        /// when an update is waiting in the Updates folder: it reaches the catalogue at the next
+        /// start.
+        /// </summary>
+        public static bool CheckUpdates()
+        {
+            string[] dbpaths = new string[] { DbPathManager.LayoutDatabasePath, DbPathManager.BlankLayoutDatabasePath,
+                DbPathManager.GraphicDatabasePath, DbPathManager.QuoteDatabasePath };
+            foreach (string dbpath in dbpaths)
+            {
+                ContentLoadProcessor processor = CreateContentLoadProcessor(dbpath);
+                if (processor != null)
+                {
+                    processor.Refresh();
+                }
+            }
+            return HasPendingUpdates();
+        }
+
+        /// <summary>
+        /// True when an update file in the Updates folder is marked fresh (its ".config" marker
+        /// holds 1), i.e. not yet unpacked or merged.
+        /// </summary>
+        public static bool HasPendingUpdates()
+        {
+            string folder = Utility.GetUpdateFolderPath();
+            if (!Directory.Exists(folder))
+            {
+                return false;
+            }
+
+            foreach (string configpath in Directory.GetFiles(folder, "*.config"))
+            {
+                string updatepath = configpath.Substring(0, configpath.Length - ".config".Length);
+                byte[] mark = File.ReadAllBytes(configpath);
+                if (File.Exists(updatepath) && mark.Length > 0 && mark[0] != 0)
+                {
+                    return true;
+                }
             }
             return false;
         }

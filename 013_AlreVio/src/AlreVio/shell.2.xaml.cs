@@ -14,7 +14,6 @@ using Microsoft.Win32;
 using System.Windows.Media.Animation;
 using Telranix.PrintArtist.InterOp;
 using Telranix.PrintArtist.Windows;
-using Telranix.PrintArtist.Interfaces.Render;
 
 using MonetEngine.Controller;
 using MonetData.ObjectProperty.ElementProperty;
@@ -35,7 +34,6 @@ using MonetData.ObjectProperty.Base;
 using AlreVio.ZenmezoUserExperience;
 
 
-using MitsuEngine.Feature.MetaMirage;
 using MonetData.ObjectProperty;
 namespace AlreVio
 {

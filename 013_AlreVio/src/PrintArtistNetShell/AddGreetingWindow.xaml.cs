@@ -5,7 +5,6 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using ContentManagement.Interface;
 using System.Collections.Generic;
-using Monet.Common;
 using System.Windows.Data;
 using MonetData.Struct;
 using Telranix.PrintArtist.CustomControls;

@@ -23,6 +23,35 @@ namespace PrintArtistNetShell
         /// AppendDesignerMenu adds another separator and another designer submenu to it.
         /// </summary>
         ContextMenu _mainMain = new ContextMenu();                
+
+        /// <summary>
+        /// Shows the right-click menu of the view: the edit commands of the selection, then the
+        /// designer submenu, each aimed at the view that was clicked.
+        /// </summary>
+        protected override void OnPopupContextMenu(MonetView view, object arg)
+        {
+            _mainMain.IsOpen = false;
+            _mainMain.Items.Clear();
+
+            AppendEditItem(view, AlreVio.App.StrDict["strMenuCut"], EditCommands.CutCommand);
+            AppendEditItem(view, AlreVio.App.StrDict["strMenuCopy"], EditCommands.CopyCommand);
+            AppendEditItem(view, AlreVio.App.StrDict["strMenuPaste"], EditCommands.PasteCommand);
+            AppendEditItem(view, AlreVio.App.StrDict["strMenuDelete"], EditCommands.DeleteSelectionCommand);
+            AppendDesignerMenu(view, arg);
+
+            _mainMain.PlacementTarget = view;
+            _mainMain.Placement = System.Windows.Controls.Primitives.PlacementMode.MousePoint;
+            _mainMain.IsOpen = true;
+        }
+
+        private void AppendEditItem(MonetView view, string header, System.Windows.Input.ICommand command)
+        {
+            MenuItem menuItem = new MenuItem();
+            menuItem.Header = header;
+            menuItem.Command = command;
+            menuItem.CommandTarget = (IInputElement)view;
+            _mainMain.Items.Add(menuItem);
+        }
         /// <summary>
         /// view must implement IInputElement, because every CommandTarget below casts it; any other
         /// type throws InvalidCastException. arg is passed unchanged to the rotate/skew,

@@ -9,6 +9,8 @@ namespace MonetData.Enum.PrintingConfig
         apOneAll = 1,
         apOneOne = 2,
         apTwoAll = 3,
-        apTwoOne = 4
+        apTwoOne = 4,
+        // Name the duplex printing wizard uses (013).
+        NOT_SET = apInvalid
     }
 }

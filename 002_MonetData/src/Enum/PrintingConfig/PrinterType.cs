@@ -7,6 +7,10 @@ namespace MonetData.Enum.PrintingConfig
     {
         ptInvalid = 0,
         ptInkJet = 1,
-        ptLaser = 2
+        ptLaser = 2,
+        // Names the duplex printing wizard uses (013).
+        NOT_SET = ptInvalid,
+        Simplex = 3,
+        EpsonDuplex = 4
     }
 }

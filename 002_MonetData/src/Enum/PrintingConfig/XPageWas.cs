@@ -7,6 +7,10 @@ namespace MonetData.Enum.PrintingConfig
     {
         xpInvalid = 0,
         xpOnTop = 1,
-        xpOnBottom = 2
+        xpOnBottom = 2,
+        // Names the duplex printing wizard uses (013).
+        NOT_SET = xpInvalid,
+        Normal = 3,
+        FlipUpsidedown = 4
     }
 }

@@ -176,14 +176,22 @@ namespace MonetData.ObjectProperty.ElementProperty
         {
             THALIGN_LEFT = 0,
             THALIGN_CENTER = 1,
-            THALIGN_RIGHT = 2
+            THALIGN_RIGHT = 2,
+            // Names the calendar picture placement uses (PAShell, 013).
+            Left = THALIGN_LEFT,
+            Center = THALIGN_CENTER,
+            Right = THALIGN_RIGHT
         };
 
         public enum TblVerticalAlignment
         {
             TVALIGN_TOP = 0,
             TVALIGN_CENTER = 1,
-            TVALIGN_BOTTOM = 2
+            TVALIGN_BOTTOM = 2,
+            // Names the calendar picture placement uses (PAShell, 013).
+            Top = TVALIGN_TOP,
+            Center = TVALIGN_CENTER,
+            Bottom = TVALIGN_BOTTOM
         };
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using ContentManagement;
-using ZENMEZOContentAsyncLoader;
+using static AlreVio.ZENMEZOContentAsyncLoader;
 using ContentManagement.Interface;
 using Telranix.PrintArtist.InterOp;
 using System.IO;
@@ -48,7 +48,7 @@ namespace AlreVio.LoadContent
 
                     if (!File.Exists(Utility.GetUpdatePath(localfileName)))
                     {
-                        UpdateProcessor.Update(Utility.GetUpdatePath(localfileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true);
+                        UpdateProcessor.Update(Utility.GetUpdatePath(localfileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true, 0);
                     }
                 }
             }
@@ -151,7 +151,7 @@ namespace AlreVio.LoadContent
 
             // The server pack list takes priority. The installed list is used only when pack.lst
             // could not be fetched at all.
-            UpdateProcessor.Update(Utility.GetUpdatePath("pack.lst"), RelativePath + ConfigReader.CardPackRelativePath + "pack.lst", false);
+            UpdateProcessor.Update(Utility.GetUpdatePath("pack.lst"), RelativePath + ConfigReader.CardPackRelativePath + "pack.lst", false, 0);
             if (File.Exists(Utility.GetUpdatePath("pack.lst")))
             {
                 string[] packnames = File.ReadAllLines(Utility.GetUpdatePath("pack.lst"));
@@ -162,7 +162,7 @@ namespace AlreVio.LoadContent
                         string fileName = i + ".cti";
                         string localFileName = "Layout_" + fileName;
 
-                        UpdateProcessor.Update(Utility.GetUpdatePath(localFileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true);
+                        UpdateProcessor.Update(Utility.GetUpdatePath(localFileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true, 0);
                     }
 
                     return;
@@ -176,7 +176,7 @@ namespace AlreVio.LoadContent
                     fileName += ".cti";
                     string localFileName = "Layout_" + fileName;
 
-                    UpdateProcessor.Update(Utility.GetUpdatePath(localFileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true);
+                    UpdateProcessor.Update(Utility.GetUpdatePath(localFileName), this.RelativePath + ConfigReader.CardPackRelativePath + fileName, true, 0);
                 }
             }
         }

@@ -18,7 +18,7 @@ using ShareModule;
 using ShareModule.Facebook;
 using System.Windows.Media.Imaging;
 using Telranix.PrintArtist.InterOp;
-using Telranix.PrintArtist.InterOp.DataAccess;
+using ConfigReader = Telranix.PrintArtist.InterOp.ConfigReader;
 using Microsoft.Win32; 
 using AlreVio.Feature.Share;
 

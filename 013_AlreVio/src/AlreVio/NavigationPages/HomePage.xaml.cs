@@ -5,7 +5,6 @@ using AlreVio.Windows;
 using Telranix.PrintArtist.InterOp;
 using System.IO;
 using AlreVio;
-using Telranix.PrintArtist.FrameWork.ContentManagement;
 using System.Windows.Media.Animation;
 using System.Windows;
 using System.ComponentModel;

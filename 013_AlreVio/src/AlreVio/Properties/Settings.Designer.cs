@@ -16,7 +16,7 @@ namespace AlreVio.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://esd.webservice.example/ESDWebService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8731/ESDWebService.asmx")]
         public string ZENMEZO_ESDWebService_ESDWebService {
             get {
                 return ((string)(this["ZENMEZO_ESDWebService_ESDWebService"]));

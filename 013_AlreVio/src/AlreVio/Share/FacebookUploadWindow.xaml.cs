@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Xml;
 using System.Security.Cryptography;
+using FacebookStyledMessageBox = ShareModule.StyledMessageBox;
 
 namespace AlreVio.Share
 {

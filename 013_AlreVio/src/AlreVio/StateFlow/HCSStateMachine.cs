@@ -1,10 +1,7 @@
 using System;
 using AlreVio.StateFlow.States;
-using MonetCore.Data.Content;
-using AlreVio.Dialogs;
 using Telranix.PrintArtist.InterOp;
 using MonetShell;
-using MonetUI.Components;
 using AlreVio.Windows;
 
 namespace AlreVio.StateFlow
@@ -13,10 +10,10 @@ namespace AlreVio.StateFlow
     /// Facade over the screen states: each navigation call is forwarded to the current state, which
     /// decides whether the move is allowed and returns false when it is not.
     /// </summary>
-    public class HCSStateMachine : IHCSState
+    public class ZENMEZOStateMachine : IHCSState
     {
         #region c'tors
-        public HCSStateMachine()
+        public ZENMEZOStateMachine()
         {
             // Each state gets this machine so it can set CurrentState when it moves the user on;
             // the machine always starts on the home screen.
@@ -47,7 +44,7 @@ namespace AlreVio.StateFlow
 
         #region Members
 
-        protected HCSStateBase _currentState = null;
+        protected ZENMEZOStateBase _currentState = null;
 
         #endregion
 
@@ -55,7 +52,7 @@ namespace AlreVio.StateFlow
 
         #region State
 
-        internal HCSStateBase CurrentState
+        internal ZENMEZOStateBase CurrentState
         {
             get
             {
@@ -66,7 +63,7 @@ namespace AlreVio.StateFlow
                 // Assigning the state already current raises no StateChanged event.
                 if (_currentState != value)
                 {
-                    HCSStateBase old = _currentState;
+                    ZENMEZOStateBase old = _currentState;
                     // The field is updated before the event fires, so handlers reading
                     // CurrentState already see the new state.
                     _currentState = value;
@@ -105,7 +102,7 @@ namespace AlreVio.StateFlow
         /// Copying the delegate first keeps a handler that unsubscribes on another thread from
         /// leaving a null invoke.
         /// </summary>
-        protected void RasieStateChanged(HCSStateBase oldState, HCSStateBase newState)
+        protected void RasieStateChanged(ZENMEZOStateBase oldState, ZENMEZOStateBase newState)
         {
             var de = _stateChangedEvent;
             if (de != null)
@@ -194,14 +191,14 @@ namespace AlreVio.StateFlow
     /// </summary>
     public class StateChangeEventArgs : EventArgs
     {
-        public StateChangeEventArgs(HCSStateBase oldState, HCSStateBase newState)
+        public StateChangeEventArgs(ZENMEZOStateBase oldState, ZENMEZOStateBase newState)
         {
             OldState = oldState;
             NewState = newState;
         }
 
-        public HCSStateBase OldState { get; protected set; }
+        public ZENMEZOStateBase OldState { get; protected set; }
 
-        public HCSStateBase NewState { get; protected set; }
+        public ZENMEZOStateBase NewState { get; protected set; }
     }
 }

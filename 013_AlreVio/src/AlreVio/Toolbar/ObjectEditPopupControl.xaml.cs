@@ -7,7 +7,7 @@ using MonetData.ObjectProperty.Base;
 using MonetData.Enum;
 using MonetFramework;
 using MonetShell.Commands;
-using MonetShell.Commands.EditCommands;
+using static MonetShell.Commands.EditCommands;
 
 namespace AlreVio.Toolbar
 {

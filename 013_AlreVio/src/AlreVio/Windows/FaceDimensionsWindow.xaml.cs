@@ -7,8 +7,6 @@ using MonetEngine.Controller;
 using MonetData.Struct;
 using MonetData.Enum;
 
-using AlreVio.Vista;
-using AlreVio.Controls;
 
 namespace AlreVio.Windows
 {

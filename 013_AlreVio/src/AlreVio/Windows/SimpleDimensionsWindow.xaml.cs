@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 
 using System.Collections.Generic;
+using MonetData.Enum;
 using MonetData.Struct;
 using Telranix.ZENMEZO.Data;
 using MonetEngine;

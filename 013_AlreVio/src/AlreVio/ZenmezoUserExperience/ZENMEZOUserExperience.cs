@@ -27,16 +27,43 @@ namespace AlreVio.ZenmezoUserExperience
             }
         }
 
+        private static string _session;
+
+        /// <summary>
+        /// Opens the usage log for this run: each later Log line carries the product and version
+        /// given here.
+        /// </summary>
         internal static void Start(
             ZenmezoUeProductID product, string version)
         {
- 
+            _session = product.ToString() + " " + version;
+            Write("Start", "");
         }
 
         internal static void Log(
-            ZenmezoUeEventType type, ZenmezoUeEvent evt, string message)
+            ZenmezoUeEventType type, ZenmezoUeEvent evt, string message = null)
         {
-  
+            Write(type.ToString() + " " + evt.ToString(), message);
+        }
+
+        /// <summary>
+        /// One line per event in UsageLog.txt of the program's data folder, once Start has opened
+        /// the log for this run; before that, and when a write fails, nothing is kept.
+        /// </summary>
+        private static void Write(string what, string message)
+        {
+            if (_session == null)
+            {
+                return;
+            }
+            try
+            {
+                System.IO.File.AppendAllText(ConfigReader.GetAppDataFileName("UsageLog.txt"),
+                    string.Format("{0:yyyy-MM-dd HH:mm:ss}\t{1}\t{2}\t{3}{4}", DateTime.Now, _session, what, message, Environment.NewLine));
+            }
+            catch (Exception)
+            {
+            }
         }
 
         #region user experience

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Monet.Attributes;
 
 
 namespace MonetShell.Commands
@@ -39,6 +38,9 @@ namespace MonetShell.Commands
             ConfigTwoSidedPrintingCommand = new RoutedCommand("ConfigTwoSidedPrintingCommand", typeof(DocumentCommands));
             EmailCommand = new RoutedCommand("EmailCommand", typeof(DocumentCommands));
             ShareCommand = new RoutedCommand("ShareCommand", typeof(DocumentCommands));
+            ParentSignatureCommand = new RoutedCommand("ParentSignatureCommand", typeof(DocumentCommands));
+            SetSignatureCommand = new RoutedCommand("SetSignatureCommand", typeof(DocumentCommands));
+            ClearSignatureCommand = new RoutedCommand("ClearSignatureCommand", typeof(DocumentCommands));
         }
 
         /// <summary>
@@ -63,6 +65,10 @@ namespace MonetShell.Commands
         public static RoutedCommand EmailCommand { get; private set; }
 
         public static RoutedCommand ShareCommand { get; private set; }
+
+        public static RoutedCommand ParentSignatureCommand { get; private set; }
+        public static RoutedCommand SetSignatureCommand { get; private set; }
+        public static RoutedCommand ClearSignatureCommand { get; private set; }
 
     }
 }

@@ -18,6 +18,7 @@ namespace MonetShell.Commands
       SetEditToobarVisibleCommand = new RoutedCommand("SetObjEditToobarVisibleCommand", typeof(PreferenceCommands));
       SetSuggestMatchingEnvelopesCommand = new RoutedCommand("SetSuggestMatchingEnvelopesCommand", typeof(PreferenceCommands));
       SetRulersVisibleCommand = new RoutedCommand("SetRulersVisibleCommand", typeof(PreferenceCommands));
+      SetSaveInfoCommand = new RoutedCommand("SetSaveInfoCommand", typeof(PreferenceCommands));
     }
 
     public static RoutedCommand SetSnapToGuidesCommand { get; private set; }
@@ -26,5 +27,6 @@ namespace MonetShell.Commands
     public static RoutedCommand SetEditToobarVisibleCommand { get; private set; }
     public static RoutedCommand SetSuggestMatchingEnvelopesCommand { get; private set; }
     public static RoutedCommand SetRulersVisibleCommand { get; private set; }
+    public static RoutedCommand SetSaveInfoCommand { get; private set; }
   }
 }

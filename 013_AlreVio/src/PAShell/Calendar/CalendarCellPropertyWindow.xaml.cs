@@ -9,9 +9,7 @@ namespace PAShell.Calendar
     using AlreVio.UserControls.ColorUI;
     using Microsoft.Win32;
     using MonetData;
-    using MonetData.Config;
     using MonetData.Enum;
-    using MonetData.MxPackage.AutoText;
     using MonetData.ObjectProperty.ElementProperty;
     using MonetData.Struct;
     using MonetEngine;

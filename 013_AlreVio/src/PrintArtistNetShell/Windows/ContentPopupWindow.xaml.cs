@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 using System.ComponentModel;
 using System.Threading;
-using Telranix.PrintArtist.UserControls.ElementEditors.NavigationEditor;
+using static Telranix.PrintArtist.UserControls.ElementEditors.NavigationEditor;
 using BrowserUtil;
 using ContentManagement;
 using ContentManagement.Interface;

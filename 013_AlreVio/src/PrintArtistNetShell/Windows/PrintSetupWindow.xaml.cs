@@ -406,7 +406,7 @@ namespace PrintArtistNetShell.Windows
                 if (chooseOk)
                 {
                     PrinterSetting = printerSettingClone;
-                    _printDocument.PrinterSettings.SetHdevmode(printerSettingClone.DevModePtr);
+                    _printDocument.PrinterSettings.SetHdevmode((IntPtr)printerSettingClone.DevModePtr);
                     UpdateData(false);
                 }
             }

@@ -1,5 +1,4 @@
 using System;
-using SoftActivate.Utilities;
 using Microsoft.Win32;
 
 namespace SoftActivate.Licensing

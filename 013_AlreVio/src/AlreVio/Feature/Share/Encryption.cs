@@ -121,10 +121,15 @@ namespace AlreVio.Feature.Share
             // will be, allocate the buffer long enough to hold ciphertext;
             // plaintext is never longer than ciphertext.
             byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-            // Start decrypting.
-            int decryptedByteCount = cryptoStream.Read(plainTextBytes,
-                                                       0,
-                                                       plainTextBytes.Length);
+            // Start decrypting. A read may return part of the data, so read until the end.
+            int decryptedByteCount = 0;
+            int readCount;
+            while ((readCount = cryptoStream.Read(plainTextBytes,
+                                                  decryptedByteCount,
+                                                  plainTextBytes.Length - decryptedByteCount)) > 0)
+            {
+                decryptedByteCount += readCount;
+            }
             // Close both streams.
             memoryStream.Close();
             cryptoStream.Close();

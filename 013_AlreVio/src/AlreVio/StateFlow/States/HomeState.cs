@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Controls;
-using ZENMEZOGlobal;
-using ZENMEZOSearch.SearchResults;
 using AlreVio;
-using AlreVio.Pages;
 using AlreVio.StateFlow.States;
 using AlreVio.Windows;
 

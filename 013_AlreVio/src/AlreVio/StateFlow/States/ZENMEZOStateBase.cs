@@ -1,6 +1,5 @@
 using ContentManagement;
 using BrowserUtil;
-using FileBrowser;
 
 namespace AlreVio.StateFlow.States
 {

@@ -4,8 +4,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using AlreVio.WPFResource;
-using MonetData.ControlProperty;
 using MonetData.Enum;
 using MonetData.ObjectProperty.ElementProperty;
 using MonetEngine;

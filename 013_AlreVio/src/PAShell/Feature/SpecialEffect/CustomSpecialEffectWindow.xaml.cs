@@ -4,6 +4,7 @@ using System.Windows.Media.Animation;
 using MonetData;
 using MonetData.Enum;
 using MonetData.ObjectProperty;
+using PropertyStruct = MonetData.ObjectProperty.PropertyStruct;
 
 namespace PAShell.Feature.SpecialEffect
 {

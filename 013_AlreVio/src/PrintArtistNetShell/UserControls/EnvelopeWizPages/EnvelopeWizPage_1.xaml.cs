@@ -6,7 +6,6 @@ using MonetData.Enum.PrintingConfig;
 using MonetEngine;
 using MonetData;
 using MonetData.Enum;
-using Monet.PrintLib;
 
 namespace PrintArtistNetShell.UserControls.EnvelopeWizPages
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
-using Telranix.PrintArtist.Utils;
 
 using MonetData.Enum.PrintingConfig;
 

@@ -98,6 +98,26 @@ namespace Telranix.ZENMEZO.Data
         }
 
         /// <summary>
+        /// Returns the printer paper code (DMPaperCode) of a paper number, or 0 when the paper data
+        /// table has no row for it.
+        /// </summary>
+        public static short GetPaperDMCode(int paperNumber, int locale)
+        {
+            ReadOnlyDataStore store = new ReadOnlyDataStore(new pmPaperDataXmlReader());
+            if (store.Data.Rows.Count == 0)
+            {
+                return 0;
+            }
+            string filterExpression = string.Format("Paper_Number='{0}' AND (Locale_ID='{1:D}' OR Locale_ID='-1')", paperNumber, locale);
+            DataRow[] rowArray = store.Data.Select(filterExpression, "Locale_ID Desc");
+            if (rowArray.Length != 0)
+            {
+                return Convert.ToInt16(rowArray[0]["DMPaperCode"]);
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// Appends the special papers for a project to lst in Paper_Sort_Order and reports which
         /// appended entry equals the default paper code.
         /// </summary>

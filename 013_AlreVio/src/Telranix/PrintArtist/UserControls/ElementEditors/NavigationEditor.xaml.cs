@@ -233,7 +233,7 @@ namespace Telranix.PrintArtist.UserControls.ElementEditors
             int count = 0;
             if (!ActiveView.FaceNavigationController.GetPageCount(ref count)) return;
 
-            if (ActiveView.Document.DocType == Telranix.PrintArtist.MonetData.Enum.PADocumentType.eMagnet)
+            if (ActiveView.Document.DocType == MonetData.Enum.PADocumentType.eMagnet)
             {
                 // Magnet documents always show a single entry, whatever page count the controller
                 // reports.

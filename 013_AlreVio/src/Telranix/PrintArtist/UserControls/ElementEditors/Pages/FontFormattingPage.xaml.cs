@@ -7,7 +7,6 @@ namespace Telranix.PrintArtist.UserControls.ElementEditors.Pages
     using System.Windows.Controls;
     using System.Windows.Input;
     using MonetFramework;
-    using MonetFramework.Text;
 
     /// <summary>
     /// Interaction logic for FontFormattingPage.xaml
@@ -71,6 +70,24 @@ namespace Telranix.PrintArtist.UserControls.ElementEditors.Pages
             e.Handled = true;
         }
         #endregion
+
+        // The lists follow the selected text through their bindings; a choice the user makes in
+        // a list is sent as the command.
+        private void cbName_DropDownClosed(object sender, EventArgs e)
+        {
+            if (cbName.SelectedItem != null)
+            {
+                MonetShell.Commands.EditCommands.SetFontNameCommand.Execute(cbName.SelectedItem, this);
+            }
+        }
+
+        private void cbSize_DropDownClosed(object sender, EventArgs e)
+        {
+            if (cbSize.SelectedItem != null)
+            {
+                MonetShell.Commands.EditCommands.SetFontSizeCommand.Execute(cbSize.SelectedItem, this);
+            }
+        }
 
         #endregion Methods
     }

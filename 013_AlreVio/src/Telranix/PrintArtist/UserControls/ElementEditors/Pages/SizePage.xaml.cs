@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Input;
 using MonetFramework;
-using MonetData.ObjectProperty.Misc;     
 
 
 namespace Telranix.PrintArtist.UserControls.ElementEditors.Pages

@@ -107,6 +107,32 @@ namespace Telranix.PrintArtist.UserControls.ElementEditors.Pages
         }
         #endregion
 
+        // The lists and sliders follow the selected text through their bindings; what the user
+        // picks or drags is sent as the command.
+        private void lstVert_Picked(object sender, RoutedEventArgs e)
+        {
+            if (lstVert.SelectedItem != null)
+            {
+                MonetShell.Commands.EditCommands.SetTextVerticalAlignmentCommand.Execute(lstVert.SelectedItem, this);
+            }
+        }
 
+        private void lstHorz_Picked(object sender, RoutedEventArgs e)
+        {
+            if (lstHorz.SelectedItem != null)
+            {
+                MonetShell.Commands.EditCommands.SetTextHorizontalAlignmentCommand.Execute(lstHorz.SelectedItem, this);
+            }
+        }
+
+        private void sldCharSpacing_DragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e)
+        {
+            MonetShell.Commands.EditCommands.SetCharacterSpacingCommand.Execute(sldCharSpacing.Value, this);
+        }
+
+        private void sldLineSpacing_DragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e)
+        {
+            MonetShell.Commands.EditCommands.SetLineSpacingCommand.Execute(sldLineSpacing.Value, this);
+        }
     }
 }

@@ -2,7 +2,6 @@ using Telranix.PrintArtist.UserControls.ElementEditors.Pages;
 using System.Windows.Input;
 using MonetFramework;
 
-using Telranix.PrintArtist.Utils;
 using System.Windows;
 
 

@@ -1,0 +1,14 @@
+using AlreVio.ZenmezoUserExperience;
+
+namespace AlreVio.HcsUserExperience
+{
+    /// <summary>
+    /// The older name of ZenmezoUeEventType, same values.
+    /// </summary>
+    public enum HcsUeEventType
+    {
+        Command = ZenmezoUeEventType.Command,
+        CommandWithContent = ZenmezoUeEventType.CommandWithContent,
+        Help = ZenmezoUeEventType.Help,
+    }
+}
