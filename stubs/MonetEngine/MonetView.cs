@@ -111,7 +111,8 @@ namespace MonetEngine
             if (property is BodyText) return SelectionType.BodyText;
             if (property is MonetCalendar) return SelectionType.Calendar;
             if (property is VectorGraphic) return SelectionType.VectorGraphic;
-            if (property is RasterGraphic) return SelectionType.RasterGraphic;
+            // Raster pictures here are all the user's photos (library graphics are vector ones).
+            if (property is RasterGraphic) return SelectionType.Photo;
             if (property is ShapeEffect) return SelectionType.Shape;
             if (property is PhotoFrame) return SelectionType.PhotoFrame;
             return SelectionType.Group;

@@ -50,9 +50,30 @@ namespace MonetEngine
         // The engine keeps pasted and scanned pictures as files of its own.
         public static string WriteTempPng(BitmapSource image)
         {
-            string path = Path.Combine(Path.GetTempPath(), "MonetEngine_" + System.Guid.NewGuid().ToString("N") + ".png");
+            string path = TempPath(".png");
             WritePng(image, path);
             return path;
+        }
+
+        // A picture handed over as a file is copied to a file of the engine's own, since the caller
+        // may delete its file; the given path is kept when it can't be copied.
+        public static string CopyToTemp(string fileName)
+        {
+            try
+            {
+                string path = TempPath(Path.GetExtension(fileName));
+                File.Copy(fileName, path);
+                return path;
+            }
+            catch (System.Exception)
+            {
+                return fileName;
+            }
+        }
+
+        private static string TempPath(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "MonetEngine_" + System.Guid.NewGuid().ToString("N") + extension);
         }
 
         public static BitmapSource Load(string path)

@@ -100,7 +100,7 @@ namespace MonetEngine.Controller
         public void DoInsertDayCellImportGraphic(string fileName, DateTime date)
         {
             CalendarCellContent cell = Cell(date);
-            cell.GraphicFile = fileName;
+            cell.GraphicFile = PageImages.CopyToTemp(fileName);
             cell.LibraryGraphic = null;
         }
 

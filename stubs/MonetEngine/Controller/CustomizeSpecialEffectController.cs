@@ -26,14 +26,16 @@ namespace MonetEngine.Controller
         };
 
         private static readonly string[] Directions = { "Up", "Up Right", "Right", "Down Right", "Down", "Down Left", "Left", "Up Left" };
-        private static readonly string[] Depths = { "Shallow", "Medium", "Deep" };
+        private static readonly string[] Depths = { "Shallower", "Shallow", "Deep", "Deeper" };
         private static readonly string[] LetterTypes = { "Solid", "Outlined" };
-        private static readonly string[] BlockTypes = { "Solid", "Outlined", "Graduated" };
-        private static readonly string[] Shades = { "Light", "Medium", "Dark" };
+        private static readonly string[] BlockTypes = { "Plain", "Vanishing", "Perspective", "Twist", "Spiral" };
+        private static readonly string[] ZoomTypes = { "Vanishing", "Perspective", "Twist", "Spiral" };
+        private static readonly string[] Shades = { "Solid", "2", "6", "18" };
+        private static readonly string[] LayerCounts = { "2", "3", "7", "19" };
         private static readonly string[] Counts = { "2", "3", "4", "5", "6" };
         private static readonly string[] LetterStyles = { "Normal", "Outlined", "Shadowed" };
         private static readonly string[] DirectionStyles = { "Horizontal", "Vertical", "Diagonal" };
-        private static readonly string[] Outlines = { "1", "2", "3", "4" };
+        private static readonly string[] Outlines = { "1", "2", "3", "4", "5", "6", "7", "8" };
         private static readonly string[] Spacings = { "Narrow", "Medium", "Wide" };
 
         private readonly MonetDocument _document;
@@ -82,16 +84,16 @@ namespace MonetEngine.Controller
         public static void GetCustomSpecialEffectLadders(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Counts); }
         public static void GetCustomSpecialEffectLadderDirections(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Directions); }
         public static void GetCustomSpecialEffectLadderDepths(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Depths); }
-        public static void GetCustomSpecialEffectLayerTypes(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(LetterTypes); }
-        public static void GetCustomSpecialEffectLayers(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Counts); }
+        public static void GetCustomSpecialEffectLayerTypes(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(BlockTypes); }
+        public static void GetCustomSpecialEffectLayers(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(LayerCounts); }
         public static void GetCustomSpecialEffectLayerDirections(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Directions); }
         public static void GetCustomSpecialEffectLayerDepths(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Depths); }
         public static void GetCustomSpecialEffectStrataTypes(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(LetterTypes); }
         public static void GetCustomSpecialEffectStratas(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Counts); }
         public static void GetCustomSpecialEffectStrataLetterStyles(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(LetterStyles); }
         public static void GetCustomSpecialEffectStrataDirectionStyles(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(DirectionStyles); }
-        public static void GetCustomSpecialEffectZoomTypes(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(LetterTypes); }
-        public static void GetCustomSpecialEffectZoomSegments(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Counts); }
+        public static void GetCustomSpecialEffectZoomTypes(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(ZoomTypes); }
+        public static void GetCustomSpecialEffectZoomSegments(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Shades); }
         public static void GetCustomSpecialEffectZoomDirections(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Directions); }
         public static void GetCustomSpecialEffectZoomDepths(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Depths); }
         public static void GetCustomSpecialEffectOutlines(ref List<CustomSpecialEffectVarDesc> list) { list = Choices(Outlines); }
@@ -123,7 +125,7 @@ namespace MonetEngine.Controller
         public static void TransferToLayerDesc(CustomSpecialEffect effect, ref CustomSpecialEffectVarDesc type, ref CustomSpecialEffectVarDesc layer,
             ref CustomSpecialEffectVarDesc direction, ref CustomSpecialEffectVarDesc depth)
         {
-            Transfer(effect, new[] { LetterTypes, Counts, Directions, Depths }, ref type, ref layer, ref direction, ref depth);
+            Transfer(effect, new[] { BlockTypes, LayerCounts, Directions, Depths }, ref type, ref layer, ref direction, ref depth);
         }
 
         public static void TransferToStrataDesc(CustomSpecialEffect effect, ref CustomSpecialEffectVarDesc type, ref CustomSpecialEffectVarDesc strata,
@@ -135,7 +137,7 @@ namespace MonetEngine.Controller
         public static void TransferToZoomDesc(CustomSpecialEffect effect, ref CustomSpecialEffectVarDesc type, ref CustomSpecialEffectVarDesc segment,
             ref CustomSpecialEffectVarDesc direction, ref CustomSpecialEffectVarDesc depth)
         {
-            Transfer(effect, new[] { LetterTypes, Counts, Directions, Depths }, ref type, ref segment, ref direction, ref depth);
+            Transfer(effect, new[] { ZoomTypes, Shades, Directions, Depths }, ref type, ref segment, ref direction, ref depth);
         }
 
         public static void TransferToOutlineDesc(CustomSpecialEffect effect, ref CustomSpecialEffectVarDesc outlines, ref CustomSpecialEffectVarDesc spacing)

@@ -58,7 +58,7 @@ namespace MonetEngine.Controller
         public void DoInsertGraphicFromFile(string fileName)
         {
             RasterGraphic graphic = new RasterGraphic();
-            graphic.PhotoFilePath = fileName;
+            graphic.PhotoFilePath = PageImages.CopyToTemp(fileName);
             _document.Add(GraphicObject(_document, graphic));
         }
 

@@ -95,7 +95,7 @@ namespace MonetEngine.Controller
                 return;
             if (!_editing)
                 _document.RecordUndo();
-            PlacePhoto(frame, fileName);
+            PlacePhoto(frame, PageImages.CopyToTemp(fileName));
         }
 
         /// <summary>Puts the picture on the Windows clipboard into the selected frame as its photo.</summary>

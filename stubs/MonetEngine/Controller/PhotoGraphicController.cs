@@ -48,7 +48,7 @@ namespace MonetEngine.Controller
             if (selected == null)
                 return;
             RasterGraphic graphic = new RasterGraphic();
-            graphic.PhotoFilePath = fileName;
+            graphic.PhotoFilePath = PageImages.CopyToTemp(fileName);
             EngineObject replacement = keepFrame ? null : InsertController.GraphicObject(_document, graphic);
             Replace(selected, graphic, replacement);
         }
