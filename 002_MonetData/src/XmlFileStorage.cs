@@ -20,7 +20,7 @@ namespace MonetData
         }
 
         public XmlFileStorage(string localFilePath, XmlSchema schema)
-            : this(new Uri(localFilePath, UriKind.RelativeOrAbsolute), schema)
+            : this(System.IO.Path.IsPathRooted(localFilePath) ? new Uri(System.IO.Path.GetFullPath(localFilePath)) : new Uri(localFilePath, UriKind.RelativeOrAbsolute), schema)
         {
         }
 

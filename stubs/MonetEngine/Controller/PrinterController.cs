@@ -230,6 +230,22 @@ namespace MonetEngine.Controller
         /// range (all pages without one), or the sheet a PrintDocumentOnDocDocument handed over.
         /// False when the printer can't be used.
         /// </summary>
+        /// <summary>The paper (DEVMODE paper code, or the user size in tenths of mm), source and orientation of the setting.</summary>
+        private static void ApplyPage(PrintDocument job, PrinterSetting setting)
+        {
+            PageSettings page = job.DefaultPageSettings;
+            foreach (PaperSize paper in job.PrinterSettings.PaperSizes)
+                if (paper.RawKind == setting.PaperSize)
+                    page.PaperSize = paper;
+            if (setting.PaperSize == 256 && setting.PaperWidth > 0 && setting.PaperLength > 0)
+                page.PaperSize = new PaperSize("Custom", (int)(setting.PaperWidth / 2.54), (int)(setting.PaperLength / 2.54));
+            foreach (PaperSource source in job.PrinterSettings.PaperSources)
+                if (source.RawKind == setting.DefaultSource)
+                    page.PaperSource = source;
+            if (setting.Orientation > 0)
+                page.Landscape = setting.Orientation == 2;
+        }
+
         public static bool DoPrint(MonetView view, PrinterSetting setting, PrintDialogSetting dialogSetting)
         {
             MonetDocument document = view == null ? null : view.Document;
@@ -259,6 +275,8 @@ namespace MonetEngine.Controller
                     job.PrinterSettings.Collate = setting.Collate == PrinterSetting.DMCOLLATE_TRUE;
                 }
                 job.DefaultPageSettings.Landscape = document.PrintLandscape;
+                if (setting != null)
+                    ApplyPage(job, setting);
                 if (dialogSetting != null)
                     job.PrinterSettings.PrintToFile = dialogSetting.PrintToFile;
 
