@@ -401,7 +401,7 @@ namespace AlreVio
         {
             try
             {
-                Process.Start("http://www.festiva-software.example/support/");
+                Process.Start(ConfigReader.SupportUrl);
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
