@@ -1,7 +1,7 @@
 // Stand-in for the content web service (ESDWebService.asmx, SOAP namespace http://tempuri.org/) that the main
 // program downloads catalogues, card packs, layouts, graphics and thumbnails from. The real server can't be had;
 // this one serves the files of one folder. Paths are relative to that folder, with '\' or '/' as separator:
-//   Layouts\<locale>\Layout.cti, Layouts\<locale>\Card Pack\pack.lst, Graphics\Graphic.cti  (zlib-packed updates)
+//   Layouts\<locale>\Layout.cti, Layouts\<locale>\CardPacks\pack.lst, Graphics\Graphic.cti  (zlib-packed updates)
 //   Layouts\<locale>\<item path>, Graphics\<item path>                                      (content items)
 //   <item path>.thumb                                                                        (thumbnails)
 //   <layout path>.graphics                                      (the graphics a layout uses, one path a line)

@@ -160,14 +160,7 @@ namespace MonetEngine.Controller
                 return;
             _document.RecordUndo();
             foreach (EngineObject obj in _document.Selection)
-            {
-                TitleText title = obj.Property as TitleText;
-                if (title != null && title.ShapeVariantion != null)
-                    title.ShapeVariantion.FrameShape = frameShape;
-                ShapeEffect shape = obj.Property as ShapeEffect;
-                if (shape != null && shape.ShapeVariantion != null)
-                    shape.ShapeVariantion.FrameShape = frameShape;
-            }
+                ChangeVariantion(obj.Property, v => v.FrameShape = frameShape);
         }
     }
 

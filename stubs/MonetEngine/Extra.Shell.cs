@@ -243,23 +243,28 @@ namespace MonetEngine.Controller
                 return;
             _document.RecordUndo();
             foreach (EngineObject obj in _document.Selection)
+                ChangeVariantion(obj.Property, change);
+        }
+
+        // The block is shared with the undo copy, so the changed settings are a new block.
+        internal static void ChangeVariantion(ObjectPropertyBase property, Action<ShapeVariantion> change)
+        {
+            ShapeVariantion v = VariantionOf(property);
+            if (v == null)
+                return;
+            ShapeVariantion changed = new ShapeVariantion
             {
-                // The block is shared with the undo copy, so the changed settings are a new block.
-                ShapeVariantion v = VariantionOf(obj.Property);
-                ShapeVariantion changed = new ShapeVariantion
-                {
-                    FrameShape = v.FrameShape,
-                    IsCutout = v.IsCutout,
-                    IsKeepInFrame = v.IsKeepInFrame,
-                    OutlineThickness = v.OutlineThickness,
-                    IsVerticalFlipped = v.IsVerticalFlipped,
-                    IsHorizontalFlipped = v.IsHorizontalFlipped,
-                    RotateAngle = v.RotateAngle,
-                    SkewAngle = v.SkewAngle
-                };
-                change(changed);
-                SetVariantion(obj.Property, changed);
-            }
+                FrameShape = v.FrameShape,
+                IsCutout = v.IsCutout,
+                IsKeepInFrame = v.IsKeepInFrame,
+                OutlineThickness = v.OutlineThickness,
+                IsVerticalFlipped = v.IsVerticalFlipped,
+                IsHorizontalFlipped = v.IsHorizontalFlipped,
+                RotateAngle = v.RotateAngle,
+                SkewAngle = v.SkewAngle
+            };
+            change(changed);
+            SetVariantion(property, changed);
         }
 
         private static ShapeVariantion VariantionOf(ObjectPropertyBase property)

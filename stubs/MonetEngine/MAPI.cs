@@ -1,7 +1,7 @@
-// Stand-in for MonetEngine.MAPI, the engine's bridge to the Windows mail client (Simple MAPI). There
-// is no mail client here: the stand-in is always available, logs on at once, and Send puts each
-// message in a folder of its own in the outbox named by the environment variable MAPI_OUTBOX
-// (default <temp>/MAPIOutbox): message.eml with the headers, beside a copy of the attachment.
+// Stand-in for MonetEngine.MAPI, the engine's bridge to the Windows mail client (Simple MAPI). The
+// mail client here is an outbox folder named by the environment variable MAPI_OUTBOX: without it
+// there is no mail client (IsAvailable is false and no session opens). Send puts each message in a
+// folder of its own in the outbox: message.eml with the headers, beside a copy of the attachment.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,22 +16,20 @@ namespace MonetEngine
 
         public static bool IsAvailable()
         {
-            return true;
+            return !string.IsNullOrEmpty(OutboxFolder);
         }
 
         internal static string OutboxFolder
         {
-            get
-            {
-                string folder = Environment.GetEnvironmentVariable("MAPI_OUTBOX");
-                return string.IsNullOrEmpty(folder) ? Path.Combine(Path.GetTempPath(), "MAPIOutbox") : folder;
-            }
+            get { return Environment.GetEnvironmentVariable("MAPI_OUTBOX"); }
         }
 
-        /// <summary>Opens a session; alreadyLoggedOn tells whether one was open before.</summary>
+        /// <summary>Opens a session; alreadyLoggedOn tells whether one was open before. Fails without a mail client.</summary>
         public bool LogOn(ref bool alreadyLoggedOn)
         {
             alreadyLoggedOn = _loggedOn;
+            if (!IsAvailable())
+                return false;
             _loggedOn = true;
             return true;
         }

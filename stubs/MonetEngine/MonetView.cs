@@ -1,8 +1,9 @@
 // Stand-in for MonetEngine.MonetView, the engine's editor view: a WPF element hosting the native
 // document and rendering engine, which can't run here. This plain element draws nothing (it keeps
-// the workspace colour it is given); it counts its raw view as created once WPF has loaded it, passes right clicks on, gives
-// the document's controllers (see EngineObject for what they act on) and tells the program when the
-// selection changes and when the program destroys it.
+// the workspace colour it is given); it counts its raw view as created once WPF has loaded it,
+// passes right clicks on with the selected element, gives the document's controllers (see
+// EngineObject for what they act on) and tells the program when the selection changes and when the
+// program destroys it.
 using System;
 using System.Linq;
 using System.Windows;
@@ -186,7 +187,9 @@ namespace MonetEngine
         protected override void OnMouseRightButtonUp(MouseButtonEventArgs e)
         {
             base.OnMouseRightButtonUp(e);
-            RightButtonClicked?.Invoke(this, e.GetPosition(this));
+            // The context menu's commands take the element it was opened on: the selected one (the
+            // first; null with nothing selected).
+            RightButtonClicked?.Invoke(this, Document == null ? null : Document.Selection.Select(o => o.Property).FirstOrDefault());
         }
 
         // The whole area takes the mouse, as the engine's window does, though nothing is drawn.

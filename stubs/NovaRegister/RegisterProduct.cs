@@ -13,10 +13,6 @@ namespace NovaRegister
         /// </summary>
         public static bool Register(string url, int productId, object owner, int width, int height)
         {
-            if (string.IsNullOrEmpty(url))
-            {
-                throw new ArgumentException("The registration URL is missing.");
-            }
             throw new InvalidOperationException("The registration service at " + url + " can't be reached. Please try again later.");
         }
     }

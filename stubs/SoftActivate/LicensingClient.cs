@@ -13,16 +13,12 @@ namespace SoftActivate.Licensing
         public LicensingClient(string serverUrl, KeyTemplate template, string licenseKey, string hardwareId, int productId)
         {
             this.serverUrl = serverUrl;
-            LicenseKey = licenseKey;
             HardwareId = hardwareId;
-            ProductId = productId;
         }
 
         public event LicensingCompleteEventHandler OnLicensingComplete;
         public event LicensingExceptionEventHandler OnLicensingException;
 
-        public string LicenseKey { get; private set; }
-        public int ProductId { get; private set; }
         public string HardwareId { get; private set; }
 
         /// <summary>Never set: the server stand-in issues no activation key.</summary>

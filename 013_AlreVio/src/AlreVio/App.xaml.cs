@@ -256,16 +256,21 @@ namespace AlreVio
             else
             {
                 // Both values come from the same config section. If either is missing or empty,
-                // nothing starts and no message is shown.
+                // or the planner is not found there, the user is told it is not installed.
                 string workingDirectory = ConfigReader.GetConfigValue(@"Event Planner\Installer", "InstallPath") as string;
                 string fileToStart = ConfigReader.GetConfigValue(@"Event Planner\Installer", "PLNExecutablePath") as string;
 
-                if (!string.IsNullOrEmpty(workingDirectory) && !string.IsNullOrEmpty(fileToStart))
+                if (!string.IsNullOrEmpty(workingDirectory) && !string.IsNullOrEmpty(fileToStart)
+                    && File.Exists(Path.Combine(workingDirectory, fileToStart)))
                 {
                     ProcessStartInfo pinfo = new ProcessStartInfo();
                     pinfo.FileName = fileToStart;
                     pinfo.WorkingDirectory = workingDirectory;
                     Process.Start(pinfo);
+                }
+                else
+                {
+                    StyleMessageBox.Show(App.StrDict["strEventPlannerNotInstalled"]);
                 }
             }
             e.Handled = true;

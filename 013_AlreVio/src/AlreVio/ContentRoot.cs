@@ -28,11 +28,6 @@ namespace AlreVio
         public static IStorageCategory QuoteRoot { get; set; }
 
         /// <summary>
-        /// The layouts a trial may open; filled by InitTrialContentList.
-        /// </summary>
-        public static List<IContent> TrialContentList { get; private set; }
-
-        /// <summary>
         /// True once every catalogue is loaded.
         /// </summary>
         public static bool Ready
@@ -49,18 +44,12 @@ namespace AlreVio
         /// </summary>
         public static void InitTrialContentList()
         {
-            TrialContentList = new List<IContent>();
-            if (LayoutRoot == null)
+            if (LayoutRoot == null || !ProductManager.IsTrialVersion())
                 return;
 
-            bool trial = ProductManager.IsTrialVersion();
             foreach (IContent content in LayoutRoot.GetSearchResult(null))
             {
-                if (!trial || !ProductManager.IsDemoTemplate(ToTemplateItem(content)))
-                {
-                    TrialContentList.Add(content);
-                }
-                else
+                if (!ProductManager.IsDemoTemplate(ToTemplateItem(content)))
                 {
                     ILockSupport lockable = content as ILockSupport;
                     if (lockable != null)
@@ -116,7 +105,6 @@ namespace AlreVio
             ZenmezoCategory ui = new ZenmezoCategory();
             ui.UIName = storage.Name;
             ui.UIParent = parent;
-            ui.Storage = storage;
 
             foreach (IContent content in storage.ContentChildren)
             {

@@ -225,7 +225,6 @@ namespace AlreVio
             if (ActiveView.SelectionType == SelectionType.SELECTIONPHOTOFRAME)
             {
                 string fileName = Path.GetTempFileName();
-                bool placed = false;
                 if (ActiveView.PhotoFrameController.SavePhoto(fileName))
                 {
                     PhotoEditWindow photoEditWindow = new PhotoEditWindow(PhotoEditorMode.FromFile, "ZENMEZO2012", ConfigReader.LocaleString);
@@ -234,14 +233,10 @@ namespace AlreVio
                     if (photoEditWindow.ShowDialog() == true)
                     {
                         ActiveView.PhotoFrameController.DoEditPhotoToPhotoFrameFromFile(fileName);
-                        placed = true;
                     }
                 }
-                // The edited file now holds the frame's photo; an unused one is removed.
-                if (!placed)
-                {
-                    File.Delete(fileName);
-                }
+                // The engine keeps its own copy of the photo it is handed.
+                File.Delete(fileName);
             }
             else
             {
@@ -256,10 +251,7 @@ namespace AlreVio
                         // The edited file now holds the photo.
                         ActiveView.PhotoGraphicController.ReplaceObjectWithGraphic(temp, true);
                     }
-                    else
-                    {
-                        File.Delete(temp);
-                    }
+                    File.Delete(temp);
                 }
             }
             e.Handled = true;

@@ -55,7 +55,7 @@ namespace AlreVio
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
                     Mouse.OverrideCursor = null;
-                    StyleMessageBox.Show(this, App.StrDict[found ? "strUpdatesReadyNextStart" : "strNoUpdatesFound"]);
+                    StyleMessageBox.Show(this, found ? App.StrDict["strUpdatesReadyNextStart"] : App.StrDict["strNoUpdatesFound"]);
                 }));
             }));
             thread.IsBackground = true;
@@ -71,7 +71,7 @@ namespace AlreVio
             ClearESDCache clearWindow = new ClearESDCache();
             clearWindow.Owner = this;
             bool? result = clearWindow.ShowDialog();
-            StyleMessageBox.Show(this, App.StrDict[result == true ? "strClearESDCacheDone" : "strClearESDCacheFailed"]);
+            StyleMessageBox.Show(this, result == true ? App.StrDict["strClearESDCacheDone"] : App.StrDict["strClearESDCacheFailed"]);
         }
 
         private void OnCheckCopyrightLayer(object sender, RoutedEventArgs e)

@@ -148,19 +148,17 @@ namespace AlreVio
         public static bool DoneStartupPopup { get; private set; }
 
         /// <summary>
-        /// The home page became visible before the start was done, so its animation is begun here.
+        /// The home page starts hidden; it is shown once the window has been drawn, and becoming
+        /// visible begins its opening animation.
         /// </summary>
         private void Shell_ContentRendered(object sender, EventArgs e)
         {
             ContentRendered -= new EventHandler(Shell_ContentRendered);
             DoneStartupPopup = true;
 
-            if (pageHome.IsVisible)
+            foreach (HomePage homePage in pageHome.Children.OfType<HomePage>())
             {
-                foreach (HomePage homePage in pageHome.Children.OfType<HomePage>())
-                {
-                    homePage.BeginAnimation();
-                }
+                homePage.Visibility = Visibility.Visible;
             }
         }
 

@@ -17,6 +17,7 @@ using MonetEngine;
 using MonetEngine.Controller;
 using PrintArtistNetShell;
 using PrintArtistNetShell.Windows;
+using Telranix.PrintArtist.InterOp;
 
 namespace AlreVio
 {
@@ -56,7 +57,7 @@ namespace AlreVio
             }
             else
             {
-                PrinterSetting setting = pagePrint.PrinterSetting;
+                PrinterSetting setting = (pagePrint.PrinterSetting != null) ? pagePrint.PrinterSetting.Clone() : null;
                 if (setting == null)
                 {
                     setting = new PrinterSetting();
@@ -161,14 +162,19 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// The checkable menu item passes itself; its new check state switches high quality
-        /// printing on or off. Without the item the flag is toggled.
+        /// Switches high quality printing over; the checkable menu item passes itself and shows
+        /// the new state. (The command binding runs CanExecute just before, which puts the item's
+        /// check back on the flag, so the item's own toggle can't be read here.)
         /// </summary>
         private void SetPrintHighQualityCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             MenuItem item = e.Parameter as MenuItem;
-            bool highQuality = (item != null) ? item.IsChecked : !PrinterController.GetHighQualityPrintFlag();
+            bool highQuality = !PrinterController.GetHighQualityPrintFlag();
             PrinterController.SetHighQualityPrintFlag(highQuality);
+            if (item != null)
+            {
+                item.IsChecked = highQuality;
+            }
             e.Handled = true;
         }
 
@@ -188,15 +194,18 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// The checkable menu item passes itself; its new check state is the stored preference.
+        /// Switches the stored preference over; the checkable menu item passes itself and shows
+        /// the new state (as for high quality printing).
         /// </summary>
         private void SetSuggestMatchingEnvelopesCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             MenuItem item = e.Parameter as MenuItem;
+            bool suggest = !PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes;
+            PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes = suggest;
+            PrintArtistNetShell.Properties.Settings.Default.Save();
             if (item != null)
             {
-                PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes = item.IsChecked;
-                PrintArtistNetShell.Properties.Settings.Default.Save();
+                item.IsChecked = suggest;
             }
             e.Handled = true;
         }
@@ -259,7 +268,7 @@ namespace AlreVio
         {
             try
             {
-                Process.Start("http://www.festiva-software.example/papers/");
+                Process.Start(ConfigReader.PapersUrl);
             }
             catch (Exception ex)
             {

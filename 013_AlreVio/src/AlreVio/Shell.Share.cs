@@ -1,5 +1,3 @@
-using System.Collections.Specialized;
-using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -10,7 +8,6 @@ using AlreVio.Windows;
 using MonetData.Enum;
 using MonetData.ObjectProperty.ElementProperty;
 using PrintArtistNetShell.Windows;
-using ShareModule.Facebook;
 
 namespace AlreVio
 {
@@ -44,23 +41,13 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// Exports the pages of the active document as JPEG images (named after a temporary file)
-        /// and starts the Facebook wizard with them.
+        /// Opens the e-card page in its share mode for the active document: there the card is saved
+        /// as a movie, image or GIF, or its pages go to the Facebook wizard.
         /// </summary>
         private void ShareCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            NavigateToSharePage(ActiveView.Document);
             e.Handled = true;
-            EndPhotoFrameEditing.DoIt();
-
-            string tempName = Path.GetTempFileName();
-            StringCollection files = new StringCollection();
-            ActiveView.Document.SaveAsJPEGs(tempName, files);
-            if (files.Count == 0)
-            {
-                StyleMessageBox.Show(App.StrDict["strUnablecreateeCardtoFacebook"], App.StrDict["strFacebook"]);
-                return;
-            }
-            FacebookWizard.StartWizard(this, files, false, false);
         }
 
         #endregion

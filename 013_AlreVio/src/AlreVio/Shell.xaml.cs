@@ -139,6 +139,7 @@ namespace AlreVio
            
             AddCommandBinding(DialogCommands.StartCharacterAndFrameDialogCommand, StartCharacterAndFrameDialogCommand_CanExecute, StartCharacterAndFrameDialogCommand_Executed);
             AddCommandBinding(DialogCommands.StartTextStyleDialogCommand, StartTextStyleDialogCommand_CanExecute, StartTextStyleDialogCommand_Executed);
+            AddCommandBinding(DialogCommands.StartFontDialogCommand, StartFontDialogCommand_CanExecute, StartFontDialogCommand_Executed);
             AddCommandBinding(DialogCommands.StartAdvancedColorDialogCommand, StartAdvancedColorDialogCommand_CanExecute, StartAdvancedColorDialogCommand_Executed);
             AddCommandBinding(DialogCommands.StartRotateSkewDialogCommand, StartRotateSkewDialogCommand_CanExecute, StartRotateSkewDialogCommand_Executed);
 

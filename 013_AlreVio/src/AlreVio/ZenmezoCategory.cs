@@ -9,11 +9,6 @@ namespace AlreVio
     /// </summary>
     public class ZenmezoCategory : UICategory
     {
-        /// <summary>
-        /// The storage category this node was made from; null for a node MergePackUtility added.
-        /// </summary>
-        public ContentManagement.Interface.IStorageCategory Storage { get; set; }
-
         public override string ToString()
         {
             return UIName;

@@ -243,7 +243,8 @@ namespace AlreVio
 
         /// <summary>
         /// One flat file per item in the thumbnail folder, named after the relative path; the
-        /// folder is created when missing so the processors can write the file.
+        /// folder is created whenever it is missing (also after the cache was cleared) so the
+        /// processors can write the file.
         /// </summary>
         public string CachedThumbnailPath
         {
@@ -251,10 +252,9 @@ namespace AlreVio
             {
                 if (_cachedThumbnailPath == null)
                 {
-                    string folder = ConfigReader.GetAppDataThumbnailFolder();
-                    Directory.CreateDirectory(folder);
-                    _cachedThumbnailPath = Path.Combine(folder, RelativePath.Replace('\\', '_').Replace('/', '_') + ".thumb");
+                    _cachedThumbnailPath = Path.Combine(ConfigReader.GetAppDataThumbnailFolder(), RelativePath.Replace('\\', '_').Replace('/', '_') + ".thumb");
                 }
+                Directory.CreateDirectory(Path.GetDirectoryName(_cachedThumbnailPath));
                 return _cachedThumbnailPath;
             }
             set

@@ -25,18 +25,14 @@ namespace PrintArtistNetShell
         ContextMenu _mainMain = new ContextMenu();                
 
         /// <summary>
-        /// Shows the right-click menu of the view: the edit commands of the selection, then the
-        /// designer submenu, each aimed at the view that was clicked.
+        /// Shows the right-click menu of the view: the designer submenu, aimed at the view that
+        /// was clicked. The menu is emptied first, so each right click has one submenu.
         /// </summary>
         protected override void OnPopupContextMenu(MonetView view, object arg)
         {
             _mainMain.IsOpen = false;
             _mainMain.Items.Clear();
 
-            AppendEditItem(view, AlreVio.App.StrDict["strMenuCut"], EditCommands.CutCommand);
-            AppendEditItem(view, AlreVio.App.StrDict["strMenuCopy"], EditCommands.CopyCommand);
-            AppendEditItem(view, AlreVio.App.StrDict["strMenuPaste"], EditCommands.PasteCommand);
-            AppendEditItem(view, AlreVio.App.StrDict["strMenuDelete"], EditCommands.DeleteSelectionCommand);
             AppendDesignerMenu(view, arg);
 
             _mainMain.PlacementTarget = view;
@@ -44,14 +40,6 @@ namespace PrintArtistNetShell
             _mainMain.IsOpen = true;
         }
 
-        private void AppendEditItem(MonetView view, string header, System.Windows.Input.ICommand command)
-        {
-            MenuItem menuItem = new MenuItem();
-            menuItem.Header = header;
-            menuItem.Command = command;
-            menuItem.CommandTarget = (IInputElement)view;
-            _mainMain.Items.Add(menuItem);
-        }
         /// <summary>
         /// view must implement IInputElement, because every CommandTarget below casts it; any other
         /// type throws InvalidCastException. arg is passed unchanged to the rotate/skew,
@@ -186,6 +174,14 @@ namespace PrintArtistNetShell
                     menuItem_5.CommandTarget = (IInputElement)view;
                     menuItem_5.CommandParameter = 400;
                     menuItem_Outline.Items.Add(menuItem_5);
+
+                    MenuItem menuItem_TextFont = new MenuItem();
+                    menuItem_TextFont.Header = AlreVio.App.StrDict["strMenuFont"];
+                    menuItem_TextFont.Command = DialogCommands.StartFontDialogCommand;
+                    // The font dialog starts at the font of the text the menu was opened on.
+                    menuItem_TextFont.CommandParameter = arg;
+                    menuItem_TextFont.CommandTarget = (IInputElement)view;
+                    menuItemText.Items.Add(menuItem_TextFont);
 
                     MenuItem menuItem_TextSpacing = new MenuItem();
                     menuItem_TextSpacing.Header = AlreVio.App.StrDict["strMenuSpacing"];

@@ -14,7 +14,6 @@ namespace MonetEngine.Controller
     {
         private readonly MonetDocument _document;
         private EcardData _data = new EcardData();
-        internal Bitmap ProductLogo { get; private set; }
         private bool _movieUpToDate;
 
         internal EcardController(MonetDocument document)
@@ -28,10 +27,9 @@ namespace MonetEngine.Controller
             get { return !_movieUpToDate; }
         }
 
-        /// <summary>Starts an e-card of the document's pages, keeping the product logo the movie ends with.</summary>
+        /// <summary>Starts an e-card of the document's pages (the product logo the movie ends with is not drawn here).</summary>
         public void Initialize(Bitmap productLogo)
         {
-            ProductLogo = productLogo;
             _data = new EcardData();
             _data.MovieTiming = EcardData.MovieTimingEnum.Normal;
             foreach (string page in _document.Pages)
@@ -45,13 +43,22 @@ namespace MonetEngine.Controller
             if (!string.IsNullOrEmpty(_data.AVIFileName) && File.Exists(_data.AVIFileName))
                 File.Delete(_data.AVIFileName);
             _data = new EcardData();
-            ProductLogo = null;
             _movieUpToDate = false;
         }
 
+        /// <summary>
+        /// A copy of the card as it stands, as the engine hands it out: the page rebinds its list
+        /// and labels to each new copy, so a copy shows the sounds and music set since.
+        /// </summary>
         public EcardData GetEcardData()
         {
-            return _data;
+            EcardData copy = new EcardData();
+            copy.EcardBackgoundMusicName = _data.EcardBackgoundMusicName;
+            copy.MovieTiming = _data.MovieTiming;
+            copy.AVIFileName = _data.AVIFileName;
+            foreach (EcardFaceData face in _data.EcardFaceDataList)
+                copy.EcardFaceDataList.Add(new EcardFaceData { FaceName = face.FaceName, SoundName = face.SoundName, Seconds = face.Seconds, FrameStartTime = face.FrameStartTime });
+            return copy;
         }
 
         /// <summary>Sets the sound of a face; null takes it off.</summary>

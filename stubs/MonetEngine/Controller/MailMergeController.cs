@@ -81,12 +81,11 @@ namespace MonetEngine.Controller
             return _records.Select(r => string.Join(", ", new[] { Value(r, "LastName"), Value(r, "FirstName") }.Where(s => s.Length > 0))).ToList();
         }
 
-        /// <summary>The records as whole addresses (every mail merge field, one a line), in record order.</summary>
+        /// <summary>The records as whole addresses (every mail merge field, comma separated), in record order.</summary>
         public static List<string> ZenmezoGetRocordsFromAddressBook2()
         {
             ReadRecords();
-            string address = string.Join("\n", MergeFields.Select(f => "<" + f + ">"));
-            return Enumerable.Range(0, _records.Count).Select(i => ZenmezoReplaceTags(address, i, false)).ToList();
+            return _records.Select(r => string.Join(",", MergeFields.Select(f => Value(r, f)))).ToList();
         }
 
         public static List<int> ZenmezoGetRecordsSelection()

@@ -125,8 +125,14 @@ namespace MonetEngine.Controller
             });
         }
 
-        public void DoRotateLeft() { Change(o => o.Angle = ShapeEffectController.NormalAngle(o.Angle - RotateStep)); }
-        public void DoRotateRight() { Change(o => o.Angle = ShapeEffectController.NormalAngle(o.Angle + RotateStep)); }
+        public void DoRotateLeft() { Change(o => Rotate(o, -RotateStep)); }
+        public void DoRotateRight() { Change(o => Rotate(o, RotateStep)); }
+
+        private static void Rotate(EngineObject obj, int degrees)
+        {
+            obj.Angle = ShapeEffectController.NormalAngle(obj.Angle + degrees);
+            ShapeEffectController.ChangeVariantion(obj.Property, v => v.RotateAngle = obj.Angle);
+        }
 
         /// <summary>Fits the selected element to the page, keeping its proportions, and centres it.</summary>
         public void DoObjectMaximize()

@@ -1,7 +1,7 @@
 // Stand-in for MonetEngine.Controller.PrinterController: the printers and their settings as .NET
 // sees them (System.Drawing.Printing), the print settings of a document, and printing. The pages
-// print blank, as the native renderer is not here; a self-mailer or label sheet prints its address
-// texts. There is no printer driver dialog here.
+// print blank, as the native renderer is not here; a self-mailer prints its address texts (those
+// of the sheet handed over, else the document's own). There is no printer driver dialog here.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -225,11 +225,6 @@ namespace MonetEngine.Controller
             return document.LabelPrintSetting;
         }
 
-        /// <summary>
-        /// Prints the view's document on the printer of the settings: the pages of the dialog's
-        /// range (all pages without one), or the sheet a PrintDocumentOnDocDocument handed over.
-        /// False when the printer can't be used.
-        /// </summary>
         /// <summary>The paper (DEVMODE paper code, or the user size in tenths of mm), source and orientation of the setting.</summary>
         private static void ApplyPage(PrintDocument job, PrinterSetting setting)
         {
@@ -246,6 +241,11 @@ namespace MonetEngine.Controller
                 page.Landscape = setting.Orientation == 2;
         }
 
+        /// <summary>
+        /// Prints the view's document on the printer of the settings: the pages of the dialog's
+        /// range (all pages without one), or the sheet a PrintDocumentOnDocDocument handed over.
+        /// False when the printer can't be used.
+        /// </summary>
         public static bool DoPrint(MonetView view, PrinterSetting setting, PrintDialogSetting dialogSetting)
         {
             MonetDocument document = view == null ? null : view.Document;
@@ -283,8 +283,8 @@ namespace MonetEngine.Controller
                 int page = fromPage;
                 job.PrintPage += (sender, e) =>
                 {
-                    if (sheet != null && view.ShowPrintDocSelfMailerLayer)
-                        DrawAddresses(sheet, e);
+                    if (view.ShowPrintDocSelfMailerLayer)
+                        DrawAddresses(sheet ?? document.PrintDocDocument, e);
                     page++;
                     e.HasMorePages = page <= toPage;
                 };

@@ -1,5 +1,6 @@
 // Stand-in for MonetEngine.Controller.ShapeEffectController: turning, slanting and the outline
-// thickness of the selected elements.
+// thickness of the selected elements (kept with the element, and in the ShapeVariantion block the
+// program reads where the element has one).
 using System.Linq;
 using MonetData.ObjectProperty.ElementProperty;
 
@@ -39,7 +40,10 @@ namespace MonetEngine.Controller
                 return;
             _document.RecordUndo();
             foreach (EngineObject obj in _document.Selection)
+            {
                 obj.Angle = NormalAngle(degrees);
+                ChangeVariantion(obj.Property, v => v.RotateAngle = obj.Angle);
+            }
         }
 
         public void DoSetSkew(int degrees)
@@ -48,7 +52,10 @@ namespace MonetEngine.Controller
                 return;
             _document.RecordUndo();
             foreach (EngineObject obj in _document.Selection)
+            {
                 obj.Skew = degrees;
+                ChangeVariantion(obj.Property, v => v.SkewAngle = degrees);
+            }
         }
 
         public void DoSetOutlineThickness(int thickness)
@@ -57,7 +64,10 @@ namespace MonetEngine.Controller
                 return;
             _document.RecordUndo();
             foreach (EngineObject obj in _document.Selection)
+            {
                 obj.OutlineThickness = thickness;
+                ChangeVariantion(obj.Property, v => v.OutlineThickness = thickness);
+            }
         }
 
         internal static int NormalAngle(int degrees)

@@ -1,6 +1,9 @@
 // Stand-in for MonetEngine.Controller.UserPreferenceController: the engine's user preferences.
 // They start from the machine's region (metric or not) and keep what the program sets for as long
-// as it runs. The stand-in knows no product registration address.
+// as it runs. The settings the engine reads from its installation are environment variables here:
+// MONET_DESIGNER_MODE (1 = designer mode) and MONET_REGISTRATION_URL (the online registration's
+// address, this machine by default).
+using System;
 using System.Globalization;
 using MonetData.Enum;
 
@@ -12,7 +15,7 @@ namespace MonetEngine.Controller
 
         public static bool ApplicationDesignerMode
         {
-            get { return false; }
+            get { return Environment.GetEnvironmentVariable("MONET_DESIGNER_MODE") == "1"; }
         }
 
         public static PaperSizeType DefaultPaperSize
@@ -36,7 +39,7 @@ namespace MonetEngine.Controller
 
         public static string ProductRegistrationURL
         {
-            get { return string.Empty; }
+            get { return Environment.GetEnvironmentVariable("MONET_REGISTRATION_URL") ?? "http://localhost:8732/register"; }
         }
     }
 }

@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using Backend.Tests.ContentManagement;
+using AexReader;
+using ContentManagement.Client;
+using ContentManagement.Interface;
 using PrintArtistNetShell.Keyword;
 using PrintArtistNetShell.Windows;
 using Telranix.PrintArtist.UserControls.ElementEditors.Pages;
@@ -10,7 +15,8 @@ namespace Backend.Tests.ZENMEZO
 {
     /// <summary>
     /// The rules under the design dialogs that run here: the kid lock / kid stuff settings, the
-    /// transparency percentages of the calendar colour dialogs and the keyword state store.
+    /// transparency percentages of the calendar colour dialogs, the keyword state store and the
+    /// shipped archives the shape and photo frame pickers list.
     /// </summary>
     [Collection("ZENMEZO KidLock")]
     public class DialogRulesTests : IDisposable
@@ -106,6 +112,27 @@ namespace Backend.Tests.ZENMEZO
         {
             Assert.Equal(percent, CalendarHelper.TransparentToPercentage((byte)alpha));
             Assert.Equal(percent, CalendarHelper.TransparentToPercentage(CalendarHelper.PercentageToAlpha(percent)));
+        }
+
+        /// <summary>
+        /// The pickers list the graphics catalogue's items of the archive (ConfigReader's
+        /// BasicShapesFile / PhotoFramesFile): the category of that name has items, and the archive
+        /// beside the program holds each one, in catalogue order.
+        /// </summary>
+        [Theory]
+        [InlineData("Basic Shapes.aex")]
+        [InlineData("Photo Frames.aex")]
+        public void TheShapeAndPhotoFramePickersFindTheirItemsInTheShippedArchive(string archive)
+        {
+            Directory.CreateDirectory(_folder);
+            string db = Path.Combine(_folder, "Graphic.db");
+            Assert.True(zlib.ZlibHelper.UnCompressFile(Path.Combine(AppContext.BaseDirectory, "Graphics", "Graphic.cti"), db));
+            IStorageCategory category = ContentDbLoader.Load(db, new Factory<LayoutItem>()).StorageCategoryChildren
+                .Single(c => c.Name + ".aex" == archive);
+            List<string> names = category.ContentChildren.Select(c => c.Name).ToList();
+
+            Assert.NotEmpty(names);
+            Assert.Equal(names, AexProcessor.GetImageRecordList(Path.Combine(AppContext.BaseDirectory, "Graphics", archive)).Select(r => r.Name));
         }
 
         [Fact]

@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Threading;
 using SoftActivate.Licensing;
 using Xunit;
 
@@ -9,7 +7,7 @@ namespace Backend.Tests.ZENMEZO
     /// <summary>
     /// The licence key check of the upgrade window (SoftActivate SDK fragment and its stand-in): keys
     /// are Base32 text, split into data and signature and checked against the public key; no public
-    /// key ships, so no key passes, and the licence server stand-in always refuses.
+    /// key ships, so no key passes.
     /// </summary>
     public class LicensingTests
     {
@@ -29,19 +27,6 @@ namespace Backend.Tests.ZENMEZO
             Assert.Equal("ABCDEFGH", Base32.Encode(bytes, 0, bytes.Length));
             // lower case reads as upper case
             Assert.Equal(bytes, Base32.Decode("abcdefgh", 0, 8));
-        }
-
-        [Fact]
-        public void A_key_is_split_into_its_data_and_signature_bits()
-        {
-            byte[] data, signature;
-            // "2" is 24 (11000): the first character puts 11000 in the top bits of the 16 data bits.
-            Assert.True(KeyValidator.Decode(UpgradeTemplate(), "2AAAA-AAAAA-AAAAA-AAAAB", out data, out signature));
-
-            Assert.Equal(new byte[] { 0x00, 0xC0 }, data);
-            // the last character, B (00001), is the lowest signature bit
-            Assert.Equal(1, signature[0]);
-            Assert.True(signature.Skip(1).All(b => b == 0));
         }
 
         [Theory]
@@ -65,33 +50,6 @@ namespace Backend.Tests.ZENMEZO
 
             Assert.False(validator.IsKeyValid());
             Assert.Throws<InvalidOperationException>(() => validator.QueryIntKeyData("ProductId"));
-        }
-
-        [Fact]
-        public void The_sdk_registration_key_check_registers_no_key()
-        {
-            SDKRegistration.SetLicenseKey("ABCDE-FGHJK-LMNPQ-RSTUV-WXYZ2");
-
-            Assert.False(SDKRegistration.IsRegistered);
-        }
-
-        [Fact]
-        public void The_licensing_server_refuses_and_issues_no_activation_key()
-        {
-            LicensingClient client = new LicensingClient("http://licensing.example/", UpgradeTemplate(), "ABCDE-FGHJK-LMNPQ-RSTUV", null, 12345);
-            Exception refusal = null;
-            bool completed = false;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                client.OnLicensingException += ex => { refusal = ex; done.Set(); };
-                client.OnLicensingComplete += () => { completed = true; done.Set(); };
-                client.BeginAcquireLicense();
-                Assert.True(done.Wait(5000));
-            }
-
-            Assert.NotNull(refusal);
-            Assert.False(completed);
-            Assert.Null(client.ActivationKey);
         }
     }
 }

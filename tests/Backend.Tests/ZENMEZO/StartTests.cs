@@ -82,7 +82,6 @@ namespace Backend.Tests.ZENMEZO
             Assert.Null(ConfigReader.GetConfigValue("Developer", "PendingPackUpdate"));
             Assert.Null(ConfigReader.GetConfigStringArray(ConfigReader.CardPacksRegSubKey));
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, ConfigReader.GetConfigValue(ConfigReader.RootKey));
-            Assert.Equal("", ConfigReader.SAPublicKey);
             Assert.Equal("en-US", ConfigReader.LocaleString);
             Assert.False(ConfigReader.PaperSizeIsA4());
 

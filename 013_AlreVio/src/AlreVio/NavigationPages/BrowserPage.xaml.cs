@@ -121,6 +121,12 @@ namespace AlreVio.NavigationPages
         /// </summary>
         public static void OpenContent(IContent content)
         {
+            // The quick view opens the item's file: an item not on disk is downloaded first, and
+            // one that can't be (no connection) is not shown.
+            IEsdContent item = content as IEsdContent;
+            if (item != null && !ContentDownloadAdapter.DownloadContentAsync(item, null))
+                return;
+
             ContentPopupWindow popup = new ContentPopupWindow(content, AddFavorite, RemoveFavorite);
             popup.Owner = App.Shell;
             popup.ShowDialog();

@@ -311,7 +311,7 @@ namespace AlreVio.NavigationPages
         /// </summary>
         public void ShowPrintSetup()
         {
-            PrintSetupWindow win = new PrintSetupWindow() { PrinterSetting = this.PrinterSetting, Owner = MonetApplication.Me.MainWindow };
+            PrintSetupWindow win = new PrintSetupWindow() { PrinterSetting = this.PrinterSetting.Clone(), Owner = MonetApplication.Me.MainWindow };
             if (win.ShowDialog() == true)
             {
                 _settingControl.UpdatePrinterSetting(win.PrinterSetting);

@@ -14,10 +14,7 @@ namespace AlreVio.WinForms
 
         public OpenFileDialogWithPreview()
         {
-            _dialog.Multiselect = false;
             _dialog.RestoreDirectory = true;
-            _dialog.ShowReadOnly = false;
-            _dialog.AutoUpgradeEnabled = true;
         }
 
         /// <summary>
@@ -55,11 +52,6 @@ namespace AlreVio.WinForms
         public DialogResult ShowDialog()
         {
             return _dialog.ShowDialog();
-        }
-
-        public DialogResult ShowDialog(IWin32Window owner)
-        {
-            return _dialog.ShowDialog(owner);
         }
 
         protected override void Dispose(bool disposing)

@@ -25,8 +25,8 @@ namespace AlreVio.Windows
         #endregion
         #region Fields
         /// <summary>
-        /// These fields are static, so their values are shared across instances and persist into
-        /// any later opening of the dialog within the same process.
+        /// These fields are static, shared with the delete thread; each opening of the dialog
+        /// starts them afresh in Window_Loaded.
         /// </summary>
         private static int _tcount = 0;
         private static bool _failed = false;
@@ -66,6 +66,12 @@ namespace AlreVio.Windows
                 DispatcherPriority.Send,
                 new EventHandler(OnTimer), this.Dispatcher);
             _timer.Start();
+
+            // A clear run earlier in this session leaves nothing behind to count or delete again.
+            _tcount = 0;
+            _failed = false;
+            _listDeleteFiles.Clear();
+            _listDeleteDirectories.Clear();
 
             // Get folders to delete
             string ctupdFolder = ConfigReader.GetContentTreeUpdatesFolder();

@@ -8,7 +8,5 @@ namespace AlreVio.HcsUserExperience
     public enum HcsUeEventType
     {
         Command = ZenmezoUeEventType.Command,
-        CommandWithContent = ZenmezoUeEventType.CommandWithContent,
-        Help = ZenmezoUeEventType.Help,
     }
 }

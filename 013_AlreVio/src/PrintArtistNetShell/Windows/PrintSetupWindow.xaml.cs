@@ -271,6 +271,9 @@ namespace PrintArtistNetShell.Windows
             _printDocument.DefaultPageSettings.PaperSize = ps;
             _printDocument.PrinterSettings.DefaultPageSettings.PaperSize = ps;
             _printerSetting.PaperSize = (short)ps.RawKind;
+            // Hundredths of an inch to the setting's tenths of a millimetre.
+            _printerSetting.PaperWidth = (short)Math.Round(ps.Width * 2.54);
+            _printerSetting.PaperLength = (short)Math.Round(ps.Height * 2.54);
         }
 
         /// <summary>

@@ -332,7 +332,7 @@ namespace AlreVio.UserControls.PrintSetting
         }
         private void PrintName_Click(object sender, RoutedEventArgs e)
         {
-            Window win = new PrintSetupWindow() { PrinterSetting = this.PrinterSetting, Owner = MonetApplication.Me.MainWindow};
+            Window win = new PrintSetupWindow() { PrinterSetting = this.PrinterSetting.Clone(), Owner = MonetApplication.Me.MainWindow};
             bool? result = win.ShowDialog();
             if (result.HasValue && result.Value)
             {

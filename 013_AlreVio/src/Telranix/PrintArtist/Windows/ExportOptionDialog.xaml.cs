@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Diagnostics;
 using System.IO;
 using System.Windows;
 using AlreVio;
@@ -29,11 +28,6 @@ namespace Telranix.PrintArtist.Windows
             _document = document;
         }
 
-        /// <summary>
-        /// The PDF file written, once the export has succeeded.
-        /// </summary>
-        public string ExportedFileName { get; private set; }
-
         private void OnExport(object sender, RoutedEventArgs e)
         {
             Microsoft.Win32.SaveFileDialog saveDialog = new Microsoft.Win32.SaveFileDialog();
@@ -53,19 +47,6 @@ namespace Telranix.PrintArtist.Windows
             {
                 StyleMessageBox.Show(this, App.StrDict["strUnableToSaveDocument"]);
                 return;
-            }
-
-            ExportedFileName = saveDialog.FileName;
-            if (chkOpenAfterExport.IsChecked == true)
-            {
-                try
-                {
-                    Process.Start(new ProcessStartInfo(ExportedFileName) { UseShellExecute = true });
-                }
-                catch (Exception ex)
-                {
-                    StyleMessageBox.Show(this, ex.Message);
-                }
             }
             DialogResult = true;
         }
