@@ -147,6 +147,10 @@ namespace AlreVio.NavigationPages
             if (result == MessageBoxResult.Yes)
             {
                 DocumentCommands.SaveCommand.Execute(null, App.Shell);
+                // A Save As that was cancelled (or refused) leaves the document unsaved: stay.
+                string path = _view.Document.PathName;
+                if (!File.Exists(path) || path.EndsWith(".tmp"))
+                    return false;
             }
             return true;
         }
