@@ -1,10 +1,13 @@
 // Stand-in for MonetEngine.Controller.UserPreferenceController: the engine's user preferences.
-// They start from the machine's region (metric or not) and keep what the program sets for as long
-// as it runs. The settings the engine reads from its installation are environment variables here:
+// They start from the machine's region (metric or not); the folder and return address the program
+// sets are kept for the user (MonetEngine\UserPreferences.xml in the local application data). The
+// settings the engine reads from its installation are environment variables here:
 // MONET_DESIGNER_MODE (1 = designer mode) and MONET_REGISTRATION_URL (the online registration's
 // address, this machine by default).
 using System;
 using System.Globalization;
+using System.IO;
+using System.Xml.Linq;
 using MonetData.Enum;
 
 namespace MonetEngine.Controller
@@ -33,13 +36,38 @@ namespace MonetEngine.Controller
             get { return _metric ? "cm" : "in"; }
         }
 
-        public static string LastSaveAndOpenFolder { get; set; }
+        public static string LastSaveAndOpenFolder
+        {
+            get { return Read("LastSaveAndOpenFolder"); }
+            set { Write("LastSaveAndOpenFolder", value); }
+        }
 
-        public static string ReturnAddress { get; set; }
+        public static string ReturnAddress
+        {
+            get { return Read("ReturnAddress"); }
+            set { Write("ReturnAddress", value); }
+        }
 
         public static string ProductRegistrationURL
         {
             get { return Environment.GetEnvironmentVariable("MONET_REGISTRATION_URL") ?? "http://localhost:8732/register"; }
+        }
+
+        private static readonly string _store = Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MonetEngine", "UserPreferences.xml");
+
+        private static string Read(string name)
+        {
+            XElement value = File.Exists(_store) ? XElement.Load(_store).Element(name) : null;
+            return value == null ? null : value.Value;
+        }
+
+        private static void Write(string name, string value)
+        {
+            XElement preferences = File.Exists(_store) ? XElement.Load(_store) : new XElement("UserPreferences");
+            preferences.SetElementValue(name, value ?? string.Empty);
+            Directory.CreateDirectory(Path.GetDirectoryName(_store));
+            preferences.Save(_store);
         }
     }
 }
