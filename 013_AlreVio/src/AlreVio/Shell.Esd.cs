@@ -82,21 +82,32 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// Opens and saves again every layout under a chosen folder, so they are written in the
-        /// current format; the ones that fail are listed.
+        /// The folder the designer picks, starting at the last one; null when cancelled.
         /// </summary>
-        private void OnBatchResave(object sender, RoutedEventArgs e)
+        private static string PickDesignerFolder()
         {
-            string folder;
             using (System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog())
             {
                 dlg.SelectedPath = PrintArtistNetShell.Properties.Settings.Default.DesignerLastAccessDiskPath;
                 if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 {
-                    return;
+                    return null;
                 }
                 PrintArtistNetShell.Properties.Settings.Default.DesignerLastAccessDiskPath = dlg.SelectedPath;
-                folder = dlg.SelectedPath;
+                return dlg.SelectedPath;
+            }
+        }
+
+        /// <summary>
+        /// Opens and saves again every layout under a chosen folder, so they are written in the
+        /// current format; the ones that fail are listed.
+        /// </summary>
+        private void OnBatchResave(object sender, RoutedEventArgs e)
+        {
+            string folder = PickDesignerFolder();
+            if (folder == null)
+            {
+                return;
             }
 
             string[] filenames = Directory.GetFiles(folder, "*.lyt", SearchOption.AllDirectories);
@@ -142,16 +153,10 @@ namespace AlreVio
         /// </summary>
         private void OnCheckTemplates(object sender, RoutedEventArgs e)
         {
-            string folder;
-            using (System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog())
+            string folder = PickDesignerFolder();
+            if (folder == null)
             {
-                dlg.SelectedPath = PrintArtistNetShell.Properties.Settings.Default.DesignerLastAccessDiskPath;
-                if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
-                {
-                    return;
-                }
-                PrintArtistNetShell.Properties.Settings.Default.DesignerLastAccessDiskPath = dlg.SelectedPath;
-                folder = dlg.SelectedPath;
+                return;
             }
 
             Microsoft.Win32.SaveFileDialog saveDialog = new Microsoft.Win32.SaveFileDialog();
