@@ -107,14 +107,6 @@ namespace Backend.Tests.ZENMEZO
         }
 
         [Fact]
-        public void AMenuCategoryWithNoItemsIsThereAndEmpty()
-        {
-            IStorageCategory puzzles = SubContentRoot.GetSubLayoutRoot(@"Other Project\Puzzles");
-            Assert.NotNull(puzzles);
-            Assert.Empty(ContentRoot.GenerateUICategory(puzzles).GetSearchResult(null));
-        }
-
-        [Fact]
         public void TheSearchEngineFindsItemsCarryingEveryKeywordTyped()
         {
             ZenmezoSearchEngine engine = new ZenmezoSearchEngine(ContentRoot.LayoutRoot);

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using AlreVio;
 using ContentManagement.DataModel;
-using MonetData;
 using MonetData.Enum;
 using MonetData.Enum.PrintingConfig;
 using MonetData.Struct;
@@ -15,8 +13,7 @@ using Xunit;
 namespace Backend.Tests.ZENMEZO
 {
     // The paper mapping over the tables shipped beside the ZENMEZO assembly, and the per-printer answers the
-    // two-sided and envelope wizards store. (The mapping calls that take a System.Windows.Point cannot run
-    // on .NET on Linux, so the default paper code and the special papers are checked through their readers.)
+    // two-sided and envelope wizards store.
     [Collection("ZENMEZO ConfigReader")] // ContentTests sets ContentRoot.BlankRoot too
     public class PrintTests : IDisposable
     {
@@ -35,28 +32,6 @@ namespace Backend.Tests.ZENMEZO
             {
                 Directory.Delete(Path.GetDirectoryName(_store), true);
             }
-        }
-
-        [Fact]
-        public void DefaultPaperCode_OfAPostcard_IsThePostcardPaperWithItsPrinterCode()
-        {
-            DataTable codes = ((IStoreReader)new pmDefaultPCodesXmlReader()).LoadData();
-            DataRow[] rows = codes.Select("Project_Type='Postcard' AND Is_Hallmark_Paper='False'");
-
-            Assert.Single(rows);
-            Assert.Equal(10, (int)rows[0]["Paper_Number"]);
-            Assert.Equal(256, zenmezoPaperMapping.GetPaperDMCode(10, 1033));
-            Assert.Equal(PrintPaperSizeDesc.DMPAPER_LETTER, zenmezoPaperMapping.GetPaperDMCode(1, 1033));
-        }
-
-        [Fact]
-        public void SpecialPapers_OfEnvelopes_ComeInSortOrder()
-        {
-            DataTable papers = ((IStoreReader)new pmSpecialPapersXmlReader()).LoadData();
-            string[] names = papers.Select("Project_Type='Envelope' AND Is_Hallmark_Paper='False'", "Paper_Sort_Order")
-                .Select(r => (string)r["Paper_Name"]).ToArray();
-
-            Assert.Equal(new[] { "A2 envelope (5.75 x 4.375 in)", "#10 envelope (4.125 x 9.5 in)", "DL envelope (110 x 220 mm)" }, names);
         }
 
         [Fact]

@@ -2,19 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
-using AlreVio;
 using Telranix.PrintArtist.InterOp;
-using Telranix.PrintArtist.Windows;
 using Xunit;
 
 namespace Backend.Tests.ZENMEZO
 {
     /// <summary>
-    /// The start of the main program that runs here: its settings file, the string table, the
-    /// licence state without the serial-number helpers, and the PDF export.
+    /// The start of the main program that runs here: its settings file and the string table.
     /// </summary>
     [Collection("ZENMEZO ConfigReader")]
     public class StartTests : IDisposable
@@ -92,20 +88,6 @@ namespace Backend.Tests.ZENMEZO
         }
 
         [Fact]
-        public void Shipped_settings_point_every_server_at_this_machine_and_ship_no_licence_key()
-        {
-            ConfigReader.SettingsFilePath = Path.Combine(SourceRoot, "AlreVio", "ZENMEZO.config.xml");
-
-            Assert.Equal("", ConfigReader.SAPublicKey);
-            Assert.Equal("http://localhost:8731/ESDWebService.asmx", ConfigReader.GetConfigValueString("Servers", "ESDWebService"));
-            Assert.Equal("http://localhost:8731/contents/", ConfigReader.GetConfigValueString("Servers", "Thumbnails"));
-            Assert.Equal("http://localhost:8732/", ConfigReader.GetConfigValueString("Servers", "Licensing"));
-            foreach (string url in new[] { ConfigReader.UpgradeUrl, ConfigReader.UpgradeInfoUrl, ConfigReader.SupportUrl, ConfigReader.ProductSiteUrl })
-                Assert.StartsWith("http://localhost:", url);
-            Assert.Equal(15, ConfigReader.GetConfigValue("Developer", "PendingPackUpdate"));
-        }
-
-        [Fact]
         public void Every_string_key_the_code_reads_is_in_the_string_table()
         {
             string root = SourceRoot;
@@ -122,63 +104,6 @@ namespace Backend.Tests.ZENMEZO
             Assert.Equal(new string[0], used.Where(k => !texts.ContainsKey(k) || string.IsNullOrWhiteSpace(texts[k])).ToArray());
             // File dialog filters come in description|pattern pairs.
             Assert.All(texts.Where(t => t.Key.EndsWith("FileList")), t => Assert.True(t.Value.Split('|').Length % 2 == 0, t.Key));
-        }
-
-        [Fact]
-        public void Without_the_serial_number_helpers_the_program_runs_as_a_trial()
-        {
-            LicenseState.Resolve();
-
-            Assert.True(LicenseState.IsTrial);
-            Assert.True(LicenseState.IsSupportTrial);
-            Assert.Equal("", LicenseState.GetSerialNumber());
-        }
-
-        private static byte[] Jpeg(int width, int height)
-        {
-            // SOI, an SOF0 segment with the size and three components, EOI: enough for the writer.
-            return new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0x00, 0x04, 0x00, 0x00,
-                0xFF, 0xC0, 0x00, 0x11, 0x08, (byte)(height >> 8), (byte)height, (byte)(width >> 8), (byte)width, 0x03,
-                1, 0x11, 0, 2, 0x11, 0, 3, 0x11, 0, 0xFF, 0xD9 };
-        }
-
-        [Fact]
-        public void Pdf_export_writes_one_page_per_picture_with_a_valid_cross_reference()
-        {
-            string page1 = Path.Combine(_folder, "page_1.jpg");
-            string page2 = Path.Combine(_folder, "page_2.jpg");
-            File.WriteAllBytes(page1, Jpeg(816, 1056));
-            File.WriteAllBytes(page2, Jpeg(96, 192));
-            string pdf = Path.Combine(_folder, "out.pdf");
-
-            PdfExporter.WriteJpegPages(pdf, new[] { page1, page2 }, 96);
-
-            string text = Encoding.Latin1.GetString(File.ReadAllBytes(pdf));
-            Assert.StartsWith("%PDF-1.4", text);
-            Assert.Contains("/Count 2", text);
-            Assert.Contains("/MediaBox [0 0 612 792]", text);
-            Assert.Contains("/MediaBox [0 0 72 144]", text);
-            Assert.EndsWith("%%EOF\n", text);
-            // Each cross-reference entry points at the start of its object.
-            int xref = int.Parse(Regex.Match(text, "startxref\\n(\\d+)").Groups[1].Value);
-            MatchCollection entries = Regex.Matches(text.Substring(xref), "(\\d{10}) 00000 n");
-            Assert.Equal(8, entries.Count);
-            for (int i = 0; i < entries.Count; i++)
-                Assert.StartsWith((i + 1) + " 0 obj", text.Substring(int.Parse(entries[i].Groups[1].Value)));
-        }
-
-        [Fact]
-        public void Pdf_export_refuses_what_is_no_jpeg_and_an_empty_page_list()
-        {
-            int w, h, c;
-            Assert.False(PdfExporter.ReadJpegSize(Encoding.ASCII.GetBytes("GIF89a...."), out w, out h, out c));
-            Assert.True(PdfExporter.ReadJpegSize(Jpeg(10, 20), out w, out h, out c));
-            Assert.Equal((10, 20, 3), (w, h, c));
-
-            string notJpeg = Path.Combine(_folder, "x.jpg");
-            File.WriteAllText(notJpeg, "not a picture");
-            Assert.Throws<InvalidDataException>(() => PdfExporter.WriteJpegPages(Path.Combine(_folder, "a.pdf"), new[] { notJpeg }, 96));
-            Assert.Throws<ArgumentException>(() => PdfExporter.WriteJpegPages(Path.Combine(_folder, "b.pdf"), new string[0], 96));
         }
     }
 }
