@@ -148,6 +148,13 @@ namespace AlreVio.StateFlow
                 return false;
             }
 
+            // Another document replaces the studio's view (kept behind every page): it is asked first,
+            // as on each way out of the studio, and Cancel keeps it, with nothing opened or moved.
+            if (data != null && data != App.Shell.pageArtStudio.ActiveView && !App.Shell.pageArtStudio.CanLeave())
+            {
+                return false;
+            }
+
             return CurrentState.GotoArtStudio(data);
         }
 
