@@ -203,13 +203,13 @@ namespace AlreVio
         #region Window and menu events
 
         /// <summary>
-        /// Closing from the art studio asks the studio first (it may offer to save); when it
-        /// refuses, the window stays open.
+        /// Closing asks the studio first while it holds a view (kept behind the print preview and
+        /// the e-card page too; it may offer to save); when it refuses, the window stays open.
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             EndPhotoFrameEditing.DoIt();
-            if (App.NavigationService != null && ReferenceEquals(App.NavigationService.ArtStudioState, App.NavigationService.CurrentState))
+            if (pageArtStudio.ActiveView != null)
             {
                 if (!pageArtStudio.CanLeave())
                 {
