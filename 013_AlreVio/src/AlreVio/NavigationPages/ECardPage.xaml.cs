@@ -1058,9 +1058,9 @@ namespace AlreVio.NavigationPages
         {
             try
             {
-                // The help file is a relative path, resolved against the process working
-                // directory. If it cannot be launched, a plain message is shown instead.
-                System.Diagnostics.Process.Start( "MAPI_Help.htm");
+                // The help file ships beside the exe, not in the working directory (wherever the
+                // program was started from). If it cannot be launched, a plain message is shown instead.
+                System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MAPI_Help.htm"));
             }
             catch
             {
