@@ -165,15 +165,18 @@ namespace MonetEngine.Controller
             return true;
         }
 
+        // The engine gives the print setting's width and height the other way round from the
+        // page: a portrait 8.5 x 11 page as 11 x 8.5, which the print setup swaps back, and a
+        // landscape 11 x 8.5 page as the 8.5 x 11 paper it prints on.
         public static bool GetPrintSettingWidth(MonetDocument document, ref double width)
         {
-            width = document.PageWidth;
+            width = document.FaceDimensions.canvasProps.Height;
             return true;
         }
 
         public static bool GetPrintSettingHeight(MonetDocument document, ref double height)
         {
-            height = document.PageHeight;
+            height = document.FaceDimensions.canvasProps.Width;
             return true;
         }
 
