@@ -17,6 +17,10 @@ namespace MonetEngine
 
         internal int RecordIndex { get; private set; }
 
+        // The self-mailer panel's destination address, in the address book's field tags.
+        internal string DestinationAddressFormat { get; } =
+            "<Title> <FirstName> <MiddleName> <LastName>\n<Address1>\n<Address2>\n<City> <StateProvince> <ZipPostalCode>\n<Country>";
+
         // The self-mailer's address blocks as they print.
         internal string DestinationAddressText { get; set; }
         internal string DestinationAddressFont { get; set; }

@@ -180,7 +180,7 @@ namespace MonetEngine.Controller
 
         public string ZenmezoGetPrintDocMMDestinationAddressFormat()
         {
-            return ZenmezoGetMMDestinationAddressFormat();
+            return PrintDoc.DestinationAddressFormat;
         }
 
         public string ZenmezoGetPrintDocDestinationAddressText() { return PrintDoc.DestinationAddressText; }
