@@ -212,8 +212,9 @@ namespace MonetEngine.Controller
         }
 
         /// <summary>
-        /// The label sheets to print: merged, one label per chosen record; otherwise the label
-        /// repeated RepeatCount times. The first sheet starts at the setting's starting row and column.
+        /// The label sheets to print: merged, one label per chosen record, the list repeated
+        /// RepeatList times; otherwise the label repeated RepeatCount times. The first sheet
+        /// starts at the setting's starting row and column.
         /// </summary>
         public List<MonetDocDocument> ZenmezoPrepareLabelMailMerge(LabelPrintSetting setting)
         {
@@ -223,14 +224,14 @@ namespace MonetEngine.Controller
             int rows = Math.Max(1, setting.MaxRows > 0 ? setting.MaxRows : _document.FaceDimensions.ItemsDown);
             int columns = Math.Max(1, setting.MaxColummns > 0 ? setting.MaxColummns : _document.FaceDimensions.ItemsAcross);
             int skipped = Math.Max(0, (setting.StartingRow - 1) * columns + (setting.StartingColumn - 1));
-            int labels = setting.IsMerged ? _recordsSelection.Count : Math.Max(1, setting.RepeatCount);
+            int labels = setting.IsMerged ? _recordsSelection.Count * Math.Max(1, setting.RepeatList) : Math.Max(1, setting.RepeatCount);
             if (labels == 0)
                 return sheets;
             int perSheet = rows * columns;
             for (int first = -skipped; first < labels; first += perSheet)
             {
                 int firstLabel = Math.Max(0, first);
-                sheets.Add(new MonetDocDocument(_document, setting.IsMerged && firstLabel < _recordsSelection.Count ? _recordsSelection[firstLabel] : -1));
+                sheets.Add(new MonetDocDocument(_document, setting.IsMerged ? _recordsSelection[firstLabel % _recordsSelection.Count] : -1));
             }
             return sheets;
         }
