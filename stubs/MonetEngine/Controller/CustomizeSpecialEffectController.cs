@@ -45,7 +45,7 @@ namespace MonetEngine.Controller
             _document = document;
         }
 
-        private static string EffectId(CustomSpecialEffectVarType type)
+        internal static string EffectId(CustomSpecialEffectVarType type)
         {
             return "{" + type + "}";
         }
@@ -174,7 +174,10 @@ namespace MonetEngine.Controller
             foreach (EngineObject obj in _document.Selection)
             {
                 if (obj.Property is TitleText)
+                {
                     ((TitleText)obj.Property).CustomSpecialEffect = Copy(effect);
+                    CustomizeColorController.SetSurfaces(obj);
+                }
                 else if (obj.Property is ShapeEffect)
                     ((ShapeEffect)obj.Property).CustomSpecialEffect = Copy(effect);
             }

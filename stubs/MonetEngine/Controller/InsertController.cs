@@ -52,7 +52,9 @@ namespace MonetEngine.Controller
             double down = lines.Length * pointSize * 1.2 / PointsPerInch;
             double width = Math.Min(vertical ? down : across, _document.PageWidth);
             double height = Math.Min(vertical ? across : down, _document.PageHeight);
-            _document.Add(_document.NewObject(title, width, height));
+            EngineObject obj = _document.NewObject(title, width, height);
+            CustomizeColorController.SetSurfaces(obj);
+            _document.Add(obj);
         }
 
         public void DoInsertGraphicFromFile(string fileName)

@@ -67,6 +67,7 @@ namespace MonetEngine.Controller
             {
                 obj.OutlineThickness = thickness;
                 ChangeVariantion(obj.Property, v => v.OutlineThickness = thickness);
+                CustomizeColorController.SetSurfaces(obj);
             }
         }
 
