@@ -43,13 +43,14 @@ namespace MonetEngine
     }
 
     /// <summary>
-    /// The property block of a group: the elements it holds, and the area they took when grouped
-    /// (the group's own bounds may be moved and sized afterwards).
+    /// The property block of a group: the elements it holds, the area they took when grouped
+    /// (the group's own bounds may be moved and sized afterwards), and its rotate/flip settings.
     /// </summary>
     internal class GroupProperty : ObjectPropertyBase
     {
         public List<EngineObject> Members;
         public Rect GroupedBounds;
+        public ShapeVariantion ShapeVariantion { get; set; } = new ShapeVariantion();
     }
 }
 
@@ -221,7 +222,7 @@ namespace MonetEngine.Controller
 
     public partial class ShapeEffectController
     {
-        /// <summary>Text, shapes and graphics can be flipped (they carry a ShapeVariantion).</summary>
+        /// <summary>Text, shapes, graphics and groups can be flipped (they carry a ShapeVariantion).</summary>
         public bool CanSetFlip()
         {
             return _document.Selection.Count > 0 && _document.Selection.All(o => VariantionOf(o.Property) != null);
@@ -273,6 +274,7 @@ namespace MonetEngine.Controller
             if (property is ShapeEffect) return ((ShapeEffect)property).ShapeVariantion;
             if (property is RasterGraphic) return ((RasterGraphic)property).ShapeVariantion;
             if (property is VectorGraphic) return ((VectorGraphic)property).ShapeVariantion;
+            if (property is GroupProperty) return ((GroupProperty)property).ShapeVariantion;
             return null;
         }
 
@@ -282,6 +284,7 @@ namespace MonetEngine.Controller
             else if (property is ShapeEffect) ((ShapeEffect)property).ShapeVariantion = variantion;
             else if (property is RasterGraphic) ((RasterGraphic)property).ShapeVariantion = variantion;
             else if (property is VectorGraphic) ((VectorGraphic)property).ShapeVariantion = variantion;
+            else if (property is GroupProperty) ((GroupProperty)property).ShapeVariantion = variantion;
         }
     }
 

@@ -5,6 +5,7 @@ using System;
 using System.Windows;
 using MonetData.ObjectProperty.Base;
 using MonetData.ObjectProperty.ElementProperty;
+using MonetData.ObjectProperty.PropertyStruct;
 using MonetData.Struct;
 
 namespace MonetEngine.Controller
@@ -80,9 +81,7 @@ namespace MonetEngine.Controller
 
         public void DoInsertGraphicFromLibrary(AEXLAXLocation location)
         {
-            VectorGraphic graphic = new VectorGraphic();
-            graphic.PathLink = LibraryPath(location);
-            _document.Add(_document.NewObject(graphic, DefaultSize, DefaultSize));
+            _document.Add(_document.NewObject(LibraryGraphic(location), DefaultSize, DefaultSize));
         }
 
         public void DoInsertBasicshape(AEXLAXLocation location)
@@ -103,6 +102,12 @@ namespace MonetEngine.Controller
         internal static string LibraryPath(AEXLAXLocation location)
         {
             return location == null ? null : location.Path + "#" + location.Index;
+        }
+
+        // A graphic of the content library, with its rotate/flip settings as text, shapes and photos have.
+        internal static VectorGraphic LibraryGraphic(AEXLAXLocation location)
+        {
+            return new VectorGraphic { PathLink = LibraryPath(location), ShapeVariantion = new ShapeVariantion() };
         }
 
         // A raster graphic takes the size of its picture (at 96 dpi), fitted to the page.

@@ -59,9 +59,7 @@ namespace MonetEngine.Controller
             EngineObject selected = Selected;
             if (selected == null || location == null)
                 return;
-            VectorGraphic graphic = new VectorGraphic();
-            graphic.PathLink = InsertController.LibraryPath(location);
-            Replace(selected, graphic, null);
+            Replace(selected, InsertController.LibraryGraphic(location), null);
         }
 
         /// <summary>Puts a basic shape of the content library in the selected shape's place.</summary>
