@@ -150,6 +150,10 @@ namespace AexReader
             {
                 return false;
             }
+            catch (InvalidDataException)
+            {
+                return false;
+            }
             catch (UnauthorizedAccessException)
             {
                 return false;

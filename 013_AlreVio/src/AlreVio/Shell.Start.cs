@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
-using AexReader;
 using ContentManagement.DataModel;
 using ContentManagement.Interface;
 using AlreVio.Windows;
@@ -133,22 +132,26 @@ namespace AlreVio
                 return null;
             }
 
-            List<IContent> blanks = blankRoot.GetContentList(delegate(IContent content) { return content is ILaxAexContent; });
+            List<IContent> blanks = blankRoot.GetContentList(delegate(IContent content) { return content is IEsdContent; });
             foreach (IContent content in blanks)
             {
-                IEsdContent esdContent = content as IEsdContent;
-                if (esdContent != null && !ContentDownloadAdapter.DownloadContent(esdContent))
+                IEsdContent blank = (IEsdContent)content;
+                if (!ContentDownloadAdapter.DownloadContent(blank))
                 {
                     continue;
                 }
 
-                ILaxAexContent layout = (ILaxAexContent)content;
+                // Its record in the installed archive, or its downloaded file.
                 string tempFileName = Path.GetTempFileName();
-                if (AexProcessor.ExtractImage(layout.LaxAexPath, layout.Index, tempFileName))
+                try
                 {
+                    blank.CopyContent(tempFileName);
                     return tempFileName;
                 }
-                File.Delete(tempFileName);
+                catch (IOException)
+                {
+                    File.Delete(tempFileName);
+                }
             }
             return null;
         }

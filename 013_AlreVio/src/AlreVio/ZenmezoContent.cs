@@ -13,15 +13,19 @@ namespace AlreVio
 {
     /// <summary>
     /// An item of the layout, blank layout or graphic catalogue. Its file lives in the installed
-    /// archive of its category (LaxAexPath, record Index) or, once downloaded from the content
-    /// service, in the local cache (CachedImagePath); its thumbnail is cached in the thumbnail
+    /// archive of its category when its record is there, else (an item a catalogue update added)
+    /// it is downloaded from the content service into the local cache (CachedImagePath);
+    /// LaxAexPath and Index name the one it lives in. Its thumbnail is cached in the thumbnail
     /// folder. The asynchronous download is in ZenmezoContent.Download.cs.
     /// </summary>
     public partial class ZenmezoContent : Content, IEsdContent, IDownloadableThumbnail, IFavoriteSupport, ILockSupport, IMatchSupport, INotifyPropertyChanged
     {
+        private const int NotLookedUp = -2;
+
         private string _relativePath;
         private string _laxAexPath;
         private int? _index;
+        private int _archiveIndex = NotLookedUp;
         private string _cachedThumbnailPath;
         private ImageSource _thumbnail;
         private int _downloadPercentage;
@@ -105,20 +109,16 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// The installed archive of the item's category: the category path under the installation
-        /// root, with ".aex" for graphics and ".lax" for layouts.
+        /// The installed archive of the item's category when its record is there, else its
+        /// downloaded file.
         /// </summary>
         public string LaxAexPath
         {
             get
             {
-                if (_laxAexPath == null)
-                {
-                    string root = ConfigReader.GetConfigValue(ConfigReader.RootKey) as string;
-                    string ext = ContentType == ZenmezoContentType.Graphic ? ".aex" : ".lax";
-                    _laxAexPath = Path.Combine(root ?? string.Empty, ContentFolder + CategoryPath + ext);
-                }
-                return _laxAexPath;
+                if (_laxAexPath != null)
+                    return _laxAexPath;
+                return ArchiveIndex >= 0 ? ArchivePath : CachedImagePath;
             }
             set
             {
@@ -127,18 +127,57 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// The record in the archive; the catalogue stores the item's position in its category,
-        /// which is its record index.
+        /// The item's record in the archive; the catalogue's IndexID (the item's position in its
+        /// category) when it is not there.
         /// </summary>
         public int Index
         {
             get
             {
-                return _index.HasValue ? _index.Value : IndexID;
+                if (_index.HasValue)
+                    return _index.Value;
+                return ArchiveIndex >= 0 ? ArchiveIndex : IndexID;
             }
             set
             {
                 _index = value;
+            }
+        }
+
+        /// <summary>
+        /// The installed archive of the item's category: the category path under the installation
+        /// root, with ".aex" for graphics and ".lax" for layouts.
+        /// </summary>
+        private string ArchivePath
+        {
+            get
+            {
+                string root = ConfigReader.GetConfigValue(ConfigReader.RootKey) as string;
+                string ext = ContentType == ZenmezoContentType.Graphic ? ".aex" : ".lax";
+                return Path.Combine(root ?? string.Empty, ContentFolder + CategoryPath + ext);
+            }
+        }
+
+        /// <summary>
+        /// The index of the record named as the item in the installed archive, looked up once;
+        /// -1 when the archive is missing or does not hold the item.
+        /// </summary>
+        private int ArchiveIndex
+        {
+            get
+            {
+                if (_archiveIndex == NotLookedUp)
+                {
+                    int index = -1;
+                    if (File.Exists(ArchivePath))
+                    {
+                        ImageRecord record = AexProcessor.GetImageRecordList(ArchivePath).Find(r => string.Equals(r.Name, Name, StringComparison.OrdinalIgnoreCase));
+                        if (record != null)
+                            index = record.Index;
+                    }
+                    _archiveIndex = index;
+                }
+                return _archiveIndex;
             }
         }
 
@@ -162,13 +201,13 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// Ready when the item was downloaded before or is in the installed archive.
+        /// Ready when its record is in the installed archive or it was downloaded before.
         /// </summary>
         public bool IsReady
         {
             get
             {
-                return File.Exists(CachedImagePath) || File.Exists(LaxAexPath);
+                return ArchiveIndex >= 0 || File.Exists(CachedImagePath);
             }
         }
 
@@ -212,15 +251,15 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// Copies the downloaded file, or extracts the record from the installed archive.
+        /// Extracts the record from the installed archive, or copies the downloaded file.
         /// </summary>
         public void CopyContent(string copyToPath)
         {
-            if (File.Exists(CachedImagePath))
+            if (ArchiveIndex < 0 && File.Exists(CachedImagePath))
             {
                 File.Copy(CachedImagePath, copyToPath, true);
             }
-            else if (!AexProcessor.ExtractImage(LaxAexPath, Index, copyToPath))
+            else if (ArchiveIndex < 0 || !AexProcessor.ExtractImage(ArchivePath, ArchiveIndex, copyToPath))
             {
                 throw new FileNotFoundException(App.StrDict["strContentNotFound"], RelativePath);
             }

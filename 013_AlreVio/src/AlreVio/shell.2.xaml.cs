@@ -653,8 +653,8 @@ namespace AlreVio
                         itemLocation.Path = esdContent.LaxAexPath;
                         itemLocation.Index = esdContent.Index;
                         itemLocation.Name = (esdContent as IContent).Name;
-                        // Seek for frame
-                        if (esdContent.LaxAexPath.Contains("Photo Frames.aex"))
+                        // Seek for frame (in "Photo Frames.aex", or downloaded to "Photo Frames\")
+                        if (esdContent.LaxAexPath.Contains("Photo Frames"))
                         {
                             ActiveView.InsertController.DoInsertPhotoFrame(itemLocation);
                         }

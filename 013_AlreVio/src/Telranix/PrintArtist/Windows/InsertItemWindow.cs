@@ -127,17 +127,14 @@ namespace Telranix.PrintArtist.Windows
         }
 
         /// <summary>
-        /// The items stored in the given AEX/LAX file (compared by file name, ignoring case).
+        /// The items of the given AEX/LAX file: those of the category it is named after (ignoring
+        /// case), whether in the file or downloaded.
         /// </summary>
         public static IEnumerable<IContent> ItemsOfFile(IStorageCategory root, string aexFile)
         {
-            string fileName = Path.GetFileName(aexFile);
-            return AllItems(root).Where(c =>
-            {
-                ILaxAexContent laxAex = c as ILaxAexContent;
-                return laxAex != null && !string.IsNullOrEmpty(laxAex.LaxAexPath)
-                       && string.Equals(Path.GetFileName(laxAex.LaxAexPath), fileName, StringComparison.OrdinalIgnoreCase);
-            });
+            string category = Path.GetFileNameWithoutExtension(aexFile);
+            return AllItems(root).Where(c => c is ILaxAexContent && c.StorageParent != null
+                       && string.Equals(c.StorageParent.Name, category, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
