@@ -86,6 +86,26 @@ namespace AlreVio
         }
 
         /// <summary>
+        /// Marks the layouts that have a matching envelope in the catalogue (MatchingTemplateHelper),
+        /// so their quick view suggests it; while the "Suggest Matching Envelopes" preference is
+        /// off, none is marked.
+        /// </summary>
+        public static void InitMatchingEnvelopes()
+        {
+            if (LayoutRoot == null)
+                return;
+
+            bool suggest = PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes;
+            foreach (IContent content in LayoutRoot.GetSearchResult(null))
+            {
+                IMatchSupport match = content as IMatchSupport;
+                ILaxAexContent layout = content as ILaxAexContent;
+                if (match != null && layout != null)
+                    match.Envelope = suggest && PrintArtistNetShell.MatchingTemplateHelper.GetMatchingEnvelopeContent(layout.RelativePath) != null;
+            }
+        }
+
+        /// <summary>
         /// The tree the pages show for a storage category: one ZenmezoCategory per category, with
         /// the same content, and the content of the installed card packs merged in. Null gives
         /// null.

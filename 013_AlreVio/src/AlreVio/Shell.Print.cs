@@ -194,8 +194,9 @@ namespace AlreVio
         }
 
         /// <summary>
-        /// Switches the stored preference over; the checkable menu item passes itself and shows
-        /// the new state (as for high quality printing).
+        /// Switches the stored preference over and marks the layouts' matching envelopes again;
+        /// the checkable menu item passes itself and shows the new state (as for high quality
+        /// printing).
         /// </summary>
         private void SetSuggestMatchingEnvelopesCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
@@ -203,6 +204,7 @@ namespace AlreVio
             bool suggest = !PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes;
             PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes = suggest;
             PrintArtistNetShell.Properties.Settings.Default.Save();
+            ContentRoot.InitMatchingEnvelopes();
             if (item != null)
             {
                 item.IsChecked = suggest;

@@ -773,10 +773,11 @@ namespace AlreVio
             if (string.Compare(DbPathManager.LayoutDatabasePath, dbPath) == 0 && ContentRoot.LayoutRoot == null)
             {
                 ContentRoot.LayoutRoot = cat;
-                // The trial and locked-pack lists depend on the layout root, so they are built
-                // before waiters are released.
+                // The trial and locked-pack lists and the matching envelopes depend on the layout
+                // root, so they are built before waiters are released.
                 ContentRoot.InitTrialContentList();
                 ContentRoot.InitLockPackContent();
+                ContentRoot.InitMatchingEnvelopes();
                 LayoutReadyEvent.Set();
             }
 

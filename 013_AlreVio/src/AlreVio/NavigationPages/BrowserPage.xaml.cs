@@ -118,8 +118,15 @@ namespace AlreVio.NavigationPages
         /// Shows the item in the quick view and carries out what the user chose there: edit opens
         /// it in the art studio (a sheet of the sticker category on the sticker page), print opens
         /// it and goes on to the print preview. The search page opens its results the same way.
+        /// The quick view's envelope icon shows the card's matching envelope in the quick view,
+        /// whose way back shows the card again.
         /// </summary>
         public static void OpenContent(IContent content)
+        {
+            OpenContent(content, null);
+        }
+
+        private static void OpenContent(IContent content, IContent backFromEnvelope)
         {
             // The quick view opens the item's file: an item not on disk is downloaded first, and
             // one that can't be (no connection) is not shown.
@@ -127,9 +134,22 @@ namespace AlreVio.NavigationPages
             if (item != null && !ContentDownloadAdapter.DownloadContentAsync(item, null))
                 return;
 
+            IContent next = null, nextBack = null;
             ContentPopupWindow popup = new ContentPopupWindow(content, AddFavorite, RemoveFavorite);
             popup.Owner = App.Shell;
+            popup.ContentBackFromMatchingEnvelope = backFromEnvelope;
+            // Called as the quick view closes; the next one opens once it is closed.
+            popup.FuncPreviewMatchingEnvelope = delegate(IContent show, IContent back)
+            {
+                next = show;
+                nextBack = back;
+            };
             popup.ShowDialog();
+            if (next != null)
+            {
+                OpenContent(next, nextBack);
+                return;
+            }
 
             switch (popup.UserAction)
             {

@@ -64,7 +64,7 @@ namespace PrintArtistNetShell.Properties
         }
 
         /// <summary>
-        /// Whether printing a card suggests its matching envelope.
+        /// Whether the quick view of a card suggests its matching envelope.
         /// </summary>
         [UserScopedSetting()]
         [DefaultSettingValue("True")]
