@@ -1,8 +1,11 @@
 // Stand-in for MonetEngine.MonetDocument, the native engine's document. The native file format
-// can't be read here, so a document is its file: opening keeps the file's bytes, Save and SaveAs
-// write them back out, Revert reads them again. The elements the program adds or changes while
-// the document is open (see EngineObject), its pages, layers and print settings live in memory
-// only. Exports write real files holding blank pages of the document's page size.
+// can't be read here, so the stand-in keeps its documents in a plain XML form of its own (see
+// DocumentFile): the document's kind, its sheet (page size, items across and down), pages, layers,
+// calendar day cells and elements with their property blocks. Opening reads that form, Save and
+// SaveAs write the document as it is now, Revert reads the file again; a file not in that form
+// (a native one, or an empty one) opens as a document of no known kind with one page of the
+// default paper. Print settings and undo live in memory only. Exports write real files holding
+// blank pages of the document's page size.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -25,7 +28,6 @@ namespace MonetEngine
 
         public static OnFeedCalendarDate FeedCalendarDate { get; set; }
 
-        private byte[] _content = new byte[0];
         private MonetDocDocument _printDocDocument;
 
         internal readonly List<EngineObject> Objects = new List<EngineObject>();
@@ -51,15 +53,30 @@ namespace MonetEngine
         // Raised when the selection changes, so the views showing this document can tell the program.
         internal event EventHandler SelectionChanged;
 
-        internal MonetDocument(string pathName, string layoutPath, byte[] content)
+        internal MonetDocument(string pathName, string layoutPath)
         {
             PathName = pathName;
             LayoutPath = layoutPath;
-            _content = content;
+            Reset();
+        }
+
+        // The document a file not in the stand-in's form opens as.
+        private void Reset()
+        {
+            Objects.Clear();
+            Pages.Clear();
+            Layers.Clear();
+            CalendarCells.Clear();
+            UndoStack.Clear();
+            RedoStack.Clear();
+            CurrentPage = 0;
+            CurrentLayer = 0;
+            LabelPrintSetting = null;
             DocType = PADocumentType.NOT_AVAILABLE;
             DocumentResourceBasedType = PADocumentResourceBasedType.DocType_Normal;
 
             bool metric = MonetEngine.Controller.UserPreferenceController.DefaultPaperSize == PaperSizeType.PAPER_SIZE_A4;
+            FaceDimensions = new FaceDimensions();
             FaceDimensions.canvasProps.Width = metric ? 21.0 / 2.54 : 8.5;
             FaceDimensions.canvasProps.Height = metric ? 29.7 / 2.54 : 11.0;
             FaceDimensions.ItemWidth = FaceDimensions.canvasProps.Width;
@@ -111,7 +128,9 @@ namespace MonetEngine
             if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
                 return null;
             string fullPath = Path.GetFullPath(filePath);
-            return new MonetDocument(fullPath, fullPath, File.ReadAllBytes(fullPath));
+            MonetDocument document = new MonetDocument(fullPath, fullPath);
+            DocumentFile.Read(document, fullPath);
+            return document;
         }
 
         /// <summary>Opens a copy of the file, which leaves the file itself alone; null if there is no such file.</summary>
@@ -119,10 +138,11 @@ namespace MonetEngine
         {
             if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
                 return null;
-            byte[] content = File.ReadAllBytes(filePath);
             string copyPath = Path.GetTempFileName();
-            File.WriteAllBytes(copyPath, content);
-            return new MonetDocument(copyPath, Path.GetFullPath(filePath), content);
+            File.Copy(filePath, copyPath, true);
+            MonetDocument document = new MonetDocument(copyPath, Path.GetFullPath(filePath));
+            DocumentFile.Read(document, copyPath);
+            return document;
         }
 
         public void Close()
@@ -148,7 +168,7 @@ namespace MonetEngine
         {
             try
             {
-                File.WriteAllBytes(fileName, _content);
+                DocumentFile.Write(this, fileName);
             }
             catch (Exception)
             {
@@ -158,15 +178,12 @@ namespace MonetEngine
             return true;
         }
 
-        /// <summary>Drops every change since the file was last saved.</summary>
+        /// <summary>Drops every change since the file was last saved: the file is read again.</summary>
         public void Revert()
         {
-            if (File.Exists(PathName))
-                _content = File.ReadAllBytes(PathName);
             ClearSelection();
-            Objects.Clear();
-            UndoStack.Clear();
-            RedoStack.Clear();
+            Reset();
+            DocumentFile.Read(this, PathName);
         }
 
         public ImageSource GetFirstThumbnail(int width, int height)
@@ -308,7 +325,7 @@ namespace MonetEngine
         // the current page), all selected, on the same page size.
         internal MonetDocument PreviewCopy()
         {
-            MonetDocument copy = new MonetDocument(PathName, LayoutPath, _content);
+            MonetDocument copy = new MonetDocument(PathName, LayoutPath);
             copy.DocType = DocType;
             copy.DocumentResourceBasedType = DocumentResourceBasedType;
             copy.FaceDimensions = FaceDimensions.Clone();
