@@ -241,6 +241,9 @@ namespace MonetEngine
                 return ((float)value).ToString("R", CultureInfo.InvariantCulture);
             if (value is DateTime)
                 return XmlConvert.ToString((DateTime)value, XmlDateTimeSerializationMode.RoundtripKind);
+            // An enum by its name, or by its number where it has none.
+            if (value is Enum)
+                return value.ToString();
             return TypeDescriptor.GetConverter(value.GetType()).ConvertToInvariantString(value);
         }
 
@@ -252,6 +255,8 @@ namespace MonetEngine
                 return float.Parse(text, CultureInfo.InvariantCulture);
             if (type == typeof(DateTime))
                 return XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+            if (type.IsEnum)
+                return Enum.Parse(type, text);
             return TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
         }
     }
