@@ -180,9 +180,10 @@ namespace MonetEngine.Controller
             return true;
         }
 
+        // A page wider than tall (a wide card's sheet) prints landscape.
         public static bool GetPrintSettingOrientation(MonetDocument document, ref bool isLandscape)
         {
-            isLandscape = document.PrintLandscape;
+            isLandscape = document.PageWidth > document.PageHeight;
             return true;
         }
 
@@ -277,7 +278,7 @@ namespace MonetEngine.Controller
                         job.PrinterSettings.Copies = setting.Copies;
                     job.PrinterSettings.Collate = setting.Collate == PrinterSetting.DMCOLLATE_TRUE;
                 }
-                job.DefaultPageSettings.Landscape = document.PrintLandscape;
+                job.DefaultPageSettings.Landscape = document.PageWidth > document.PageHeight;
                 if (setting != null)
                     ApplyPage(job, setting);
                 if (dialogSetting != null)

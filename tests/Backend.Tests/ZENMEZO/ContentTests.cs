@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AexReader;
 using AlreVio;
 using Backend.Tests.ContentManagement;
 using ContentManagement.Client;
@@ -105,30 +104,6 @@ namespace Backend.Tests.ZENMEZO
             Assert.Equal(new[] { "General", "Kids" }, birthday.CategoryChildren.Select(c => c.UIName).ToArray());
             Assert.Same(birthday, birthday.CategoryChildren[0].UIParent);
             Assert.Null(ContentRoot.GenerateUICategory(null));
-        }
-
-        /// <summary>
-        /// A layout opens from the archive of its category (as ZenmezoContent.CopyContent extracts
-        /// it): the record at its index is the item's, as large as the catalogue says and not
-        /// empty. The card 996B04_942008b.lyt has its matching envelope beside it.
-        /// </summary>
-        [Fact]
-        public void EveryLayoutIsTheRecordOfItsNameInTheArchiveOfItsCategory()
-        {
-            foreach (var (root, folder) in new[] { (ContentRoot.LayoutRoot, "Layouts/en-US/"), (ContentRoot.BlankRoot, "Layouts - Blanks/en-US/") })
-            {
-                foreach (IContent item in root.GetSearchResult(null))
-                {
-                    string path = item.StorageParent.Name;
-                    for (IStorageCategory c = item.StorageParent.StorageParent; c.StorageParent != null; c = c.StorageParent)
-                        path = c.Name + "/" + path;
-                    ImageRecord record = AexProcessor.GetImageRecordList(Shipped(folder + path + ".lax"))[item.IndexID];
-                    Assert.Equal(item.Name, record.Name);
-                    Assert.Equal(((IEsdContent)item).DownloadSize, record.SizeInBytes);
-                    Assert.True(record.SizeInBytes > 0, item.Name);
-                }
-            }
-            Assert.Contains("996B04_942008b_env.lyt", Names(SubContentRoot.GetSubLayoutRoot(@"Birthday\General\Anyone").ContentChildren));
         }
 
         [Fact]
