@@ -96,13 +96,11 @@ namespace AlreVio
                 return;
 
             bool suggest = PrintArtistNetShell.Properties.Settings.Default.SuggestMatchingEnvelopes;
-            foreach (IContent content in LayoutRoot.GetSearchResult(null))
-            {
-                IMatchSupport match = content as IMatchSupport;
-                ILaxAexContent layout = content as ILaxAexContent;
-                if (match != null && layout != null)
-                    match.Envelope = suggest && PrintArtistNetShell.MatchingTemplateHelper.GetMatchingEnvelopeContent(layout.RelativePath) != null;
-            }
+            List<ILaxAexContent> layouts = LayoutRoot.GetSearchResult(null).OfType<ILaxAexContent>().ToList();
+            // The catalogue's paths, gathered once, rather than a search of the catalogue per card.
+            HashSet<string> paths = new HashSet<string>(layouts.Select(l => l.RelativePath), StringComparer.OrdinalIgnoreCase);
+            foreach (IMatchSupport match in layouts.OfType<IMatchSupport>())
+                match.Envelope = suggest && paths.Contains(PrintArtistNetShell.MatchingTemplateHelper.GetMatchingEnvelopePath(((ILaxAexContent)match).RelativePath));
         }
 
         /// <summary>

@@ -29,10 +29,18 @@ namespace PrintArtistNetShell
                 return null;
             }
 
-            string envelopePath = Path.ChangeExtension(relativePath, null) + "_env" + Path.GetExtension(relativePath);
+            string envelopePath = GetMatchingEnvelopePath(relativePath);
             List<IContent> found = layoutRoot.GetContentList(c => (c is ILaxAexContent)
                 && string.Equals(((ILaxAexContent)c).RelativePath, envelopePath, StringComparison.OrdinalIgnoreCase));
             return (found.Count > 0) ? found[0] : null;
+        }
+
+        /// <summary>
+        /// The relative path the card's matching envelope has in the catalogue.
+        /// </summary>
+        public static string GetMatchingEnvelopePath(string relativePath)
+        {
+            return Path.ChangeExtension(relativePath, null) + "_env" + Path.GetExtension(relativePath);
         }
     }
 }
