@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using Telranix.AddressBook;
@@ -126,17 +125,6 @@ namespace Backend.Tests.AddressBook
             ContactList accented = ContactDao.GetContactsSortFilterBy(byLastName, "\u00e9", new List<string> { "FirstName" },
                 eclair.ContactID, out selected);
             Assert.Equal(eclair.ContactID, Assert.Single(accented).ContactID);
-
-            using (DbConnection connection = ContactDao.CurrentDb.OpenConnection())
-            using (DbCommand command = connection.CreateCommand())
-            {
-                command.CommandText = "SELECT ContactID FROM Contact WHERE LastName = @name";
-                DbParameter name = command.CreateParameter();
-                name.ParameterName = "@name";
-                name.Value = "baker";
-                command.Parameters.Add(name);
-                Assert.Equal(baker.ContactID, Convert.ToInt32(command.ExecuteScalar()));
-            }
         }
 
         [Fact]

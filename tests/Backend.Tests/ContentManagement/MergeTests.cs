@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using ContentManagement.BuildDatabase;
-using ContentManagement.Client;
 using ContentManagement.DataModel;
 using ContentManagement.Interface;
 using Xunit;
@@ -11,32 +9,6 @@ namespace Backend.Tests.ContentManagement
 {
     public class MergeTests
     {
-        [Fact]
-        public void PackCatalogueIsFiledUnderCardPackWithItsKeywordsRemapped()
-        {
-            using (TempFolder tmp = new TempFolder())
-            {
-                string main = Catalogue.BuildLayoutDb(tmp, "main.db", new Dictionary<string, int> { { "CAT", 0 }, { "DOG", 1 } }, ("Main.lyt", new[] { 0, 1 }));
-                string pack = Catalogue.BuildLayoutDb(tmp, "pack.db", new Dictionary<string, int> { { "DOG", 0 }, { "FISH", 1 } }, ("Fish.lyt", new[] { 0, 1 }));
-                zlib.ZlibHelper.CompressFile(main, tmp["Layout.cti"]);
-                zlib.ZlibHelper.CompressFile(pack, tmp["Layout_1.cti"]);
-                string merged = tmp["merged.db"];
-
-                using (MergeLayoutCategory merge = new MergeLayoutCategory(new List<string> { tmp["Layout_1.cti"] }, tmp["Layout.cti"], new Factory<LayoutItem>()))
-                {
-                    Assert.True(merge.Execute());
-                    new BuildLayoutDbFromCategory(merged).Build(merge.MainCategory, merge.MainKeywordList);
-                }
-
-                IStorageCategory root = ContentDbLoader.Load(merged, new Factory<LayoutItem>());
-                IContent fish = root.Child("Card Pack").Child("Layout").Child("Cards").Child("Birthday").ContentChildren.Single();
-                Assert.Equal(1, fish.PackID);
-                Assert.Equal(new List<int> { 1, 2 }, ((KeywordSet)fish.KeywordSet).IdSet);
-                Assert.Equal(0, root.Child("Cards").Child("Birthday").ContentChildren.Single().PackID);
-                Assert.Equal(new Dictionary<string, int> { { "CAT", 0 }, { "DOG", 1 }, { "FISH", 2 } }, DatabaseUtility.LoadAllKeywords(merged));
-            }
-        }
-
         [Fact]
         public void QuotePackMergesIntoCategoriesOfTheSameNameIgnoringCase()
         {

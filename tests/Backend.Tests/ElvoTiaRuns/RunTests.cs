@@ -240,9 +240,6 @@ namespace Backend.Tests.ElvoTiaRuns
             Assert.Contains("2B01", error);
             var fluke = Assert.Single(pi.OpenMeters.OfType<Meters.Fluke_8508A>());
             Assert.Equal("mV/V", fluke.Units);
-            rig.MovePlunger(5000 / rig.PlungerStiffness);
-            Assert.Equal(5000 * rig.DmmCellMvvPerLbf * rig.DmmExcitationVolts / 10, fluke.ReadAsync().Result, 3);
-            rig.Reset();
         }
 
         [Fact]

@@ -150,8 +150,8 @@ namespace Backend.Tests.ZENMEZO
             string userDb = Path.Combine(ConfigReader.GetContentTreePath(), "Layout.cti");
             string update = ZENMEZOContentAsyncLoader.Utility.GetUpdatePath(userDb);
             string pack = ZENMEZOContentAsyncLoader.Utility.GetUpdatePath("Layout_1.cti");
-            string main = Catalogue.BuildLayoutDb(_tmp, "main.db", new Dictionary<string, int> { { "CAT", 0 } }, ("Main.lyt", new[] { 0 }));
-            string packDb = Catalogue.BuildLayoutDb(_tmp, "pack.db", new Dictionary<string, int> { { "FISH", 0 } }, ("Fish.lyt", new[] { 0 }));
+            string main = Catalogue.BuildLayoutDb(_tmp, "main.db", new Dictionary<string, int> { { "CAT", 0 }, { "DOG", 1 } }, ("Main.lyt", new[] { 0, 1 }));
+            string packDb = Catalogue.BuildLayoutDb(_tmp, "pack.db", new Dictionary<string, int> { { "DOG", 0 }, { "FISH", 1 } }, ("Fish.lyt", new[] { 0, 1 }));
             zlib.ZlibHelper.CompressFile(main, update);
             zlib.ZlibHelper.CompressFile(packDb, pack);
             File.WriteAllBytes(update + ".config", new byte[] { 1 });
@@ -160,10 +160,15 @@ namespace Backend.Tests.ZENMEZO
             new LayoutContentLoadProcessor(userDb, @"Layouts\en-US\", new RecordingUpdater(), new Factory<LayoutItem>()).Execute();
 
             IStorageCategory root = ContentDbLoader.Load(userDb, new Factory<LayoutItem>());
-            Assert.Equal("Main.lyt", root.Child("Cards").Child("Birthday").ContentChildren.Single().Name);
+            IContent mainCard = root.Child("Cards").Child("Birthday").ContentChildren.Single();
+            Assert.Equal("Main.lyt", mainCard.Name);
+            Assert.Equal(0, mainCard.PackID);
             IContent fish = root.Child("Card Pack").Child("Layout").Child("Cards").Child("Birthday").ContentChildren.Single();
             Assert.Equal("Fish.lyt", fish.Name);
             Assert.Equal(1, fish.PackID);
+            // the pack's keywords are remapped onto the main list, new ones appended
+            Assert.Equal(new List<int> { 1, 2 }, ((KeywordSet)fish.KeywordSet).IdSet);
+            Assert.Equal(new Dictionary<string, int> { { "CAT", 0 }, { "DOG", 1 }, { "FISH", 2 } }, DatabaseUtility.LoadAllKeywords(userDb));
             Assert.Equal(new byte[] { 0 }, Mark(update));
             Assert.Equal(new byte[] { 0 }, Mark(pack));
         }
