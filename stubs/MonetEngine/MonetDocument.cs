@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -130,6 +131,7 @@ namespace MonetEngine
             string fullPath = Path.GetFullPath(filePath);
             MonetDocument document = new MonetDocument(fullPath, fullPath);
             DocumentFile.Read(document, fullPath);
+            document.FeedCalendars();
             return document;
         }
 
@@ -142,6 +144,7 @@ namespace MonetEngine
             File.Copy(filePath, copyPath, true);
             MonetDocument document = new MonetDocument(copyPath, Path.GetFullPath(filePath));
             DocumentFile.Read(document, copyPath);
+            document.FeedCalendars();
             return document;
         }
 
@@ -344,6 +347,39 @@ namespace MonetEngine
         internal MonetCalendar Calendar
         {
             get { return Objects.Select(o => o.Property as MonetCalendar).FirstOrDefault(c => c != null); }
+        }
+
+        // A newly opened document's calendars start at the date FeedCalendarDate gives (none is
+        // asked for while it is null: the file's dates stay), each showing around it what its
+        // kind shows: the month, the week from the culture's first day, the year, or the day.
+        private void FeedCalendars()
+        {
+            if (FeedCalendarDate == null || Calendar == null)
+                return;
+            DateTime day = FeedCalendarDate().Date;
+            DayOfWeek firstDayOfWeek = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
+            foreach (MonetCalendar calendar in Objects.Select(o => o.Property).OfType<MonetCalendar>())
+            {
+                DateTime start = day, end = day;
+                switch (calendar.CalendarType)
+                {
+                    case CalendarSubType.Monthly:
+                        start = new DateTime(day.Year, day.Month, 1);
+                        end = start.AddMonths(1).AddDays(-1);
+                        break;
+                    case CalendarSubType.Weekly:
+                        start = day.AddDays(-(((int)day.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
+                        end = start.AddDays(6);
+                        break;
+                    case CalendarSubType.Yearly:
+                        start = new DateTime(day.Year, 1, 1);
+                        end = new DateTime(day.Year, 12, 31);
+                        break;
+                }
+                calendar.StartDate = start;
+                calendar.EndDate = end;
+                calendar.SysStartingDayOfWeek = firstDayOfWeek;
+            }
         }
     }
 }
