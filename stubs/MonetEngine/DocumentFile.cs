@@ -73,6 +73,9 @@ namespace MonetEngine
                 foreach (XElement item in root.Element("CalendarCells").Elements(ItemName))
                     cells[(DateTime)Parse((string)item.Attribute(DateName), typeof(DateTime))] = (CalendarCellContent)Value(item, typeof(CalendarCellContent));
                 List<EngineObject> objects = (List<EngineObject>)Value(root.Element("Objects"), typeof(List<EngineObject>));
+                // Texts get the colour surfaces their colours and effects give, as inserted ones do.
+                foreach (EngineObject obj in objects)
+                    Controller.CustomizeColorController.SetSurfaces(obj);
 
                 document.DocType = docType;
                 document.DocumentResourceBasedType = resourceType;
