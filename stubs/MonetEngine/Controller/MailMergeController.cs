@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Text.RegularExpressions;
+using MonetData.Enum;
 using MonetData.ObjectProperty.ElementProperty;
 using MonetData.Struct;
 using Telranix.AddressBook;
@@ -154,11 +155,17 @@ namespace MonetEngine.Controller
             return title != null && ZenmezoLoadMergeTagsFromText(title.Text).Count > 0;
         }
 
+        /// <summary>
+        /// The mail merge address: the one set, else the selected title text's tags; a card with
+        /// neither answers its self-mailer panel's address.
+        /// </summary>
         public string ZenmezoGetMMDestinationAddressFormat()
         {
             if (!string.IsNullOrEmpty(_document.DestinationAddressFormat))
                 return _document.DestinationAddressFormat;
-            return ZenmezoIsDestinationMailMergeFields() ? SelectedTitle.Text : string.Empty;
+            if (ZenmezoIsDestinationMailMergeFields())
+                return SelectedTitle.Text;
+            return _document.DocType == PADocumentType.GREETING_CARD ? PrintDoc.DestinationAddressFormat : string.Empty;
         }
 
         /// <summary>Sets the mail merge address; the selected title text shows it.</summary>
