@@ -186,11 +186,18 @@ namespace AlreVio.NavigationPages
         }
 
         /// <summary>
-        /// A card is a sheet folded once and printed on both sides; the other documents are flat.
+        /// A card is a sheet folded once and printed on both sides, a quarter-fold card (tall or
+        /// wide) one folded twice; the other documents are flat.
         /// </summary>
         public PrintFoldFormat FoldFormat
         {
-            get { return (Document.DocType == PADocumentType.GREETING_CARD) ? PrintFoldFormat.SingleFold2Page : PrintFoldFormat.NONE; }
+            get
+            {
+                if (Document.DocType != PADocumentType.GREETING_CARD)
+                    return PrintFoldFormat.NONE;
+                PADocumentResourceBasedType fold = Document.DocumentResourceBasedType;
+                return (fold == PADocumentResourceBasedType.quarterFoldTall || fold == PADocumentResourceBasedType.quarterFoldWide) ? PrintFoldFormat.QuarterFold : PrintFoldFormat.SingleFold2Page;
+            }
         }
 
         /// <summary>
