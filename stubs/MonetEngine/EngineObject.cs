@@ -40,9 +40,14 @@ namespace MonetEngine
         public EngineObject Clone()
         {
             EngineObject copy = (EngineObject)MemberwiseClone();
-            if (Property != null)
-                copy.Property = (ObjectPropertyBase)_memberwiseClone.Invoke(Property, null);
+            copy.Property = CopyOf(Property);
             return copy;
+        }
+
+        // A memberwise copy of a block of flat data (null stays null).
+        internal static T CopyOf<T>(T block) where T : class
+        {
+            return block == null ? null : (T)_memberwiseClone.Invoke(block, null);
         }
     }
 }

@@ -36,8 +36,8 @@ namespace MonetEngine
         internal readonly List<LayerDesc> Layers = new List<LayerDesc>();
         internal readonly List<string> Pages = new List<string>();
         internal readonly Dictionary<DateTime, CalendarCellContent> CalendarCells = new Dictionary<DateTime, CalendarCellContent>();
-        internal readonly Stack<List<EngineObject>> UndoStack = new Stack<List<EngineObject>>();
-        internal readonly Stack<List<EngineObject>> RedoStack = new Stack<List<EngineObject>>();
+        internal readonly Stack<UndoStep> UndoStack = new Stack<UndoStep>();
+        internal readonly Stack<UndoStep> RedoStack = new Stack<UndoStep>();
         internal int CurrentLayer;
         internal bool EditAllLayers;
         internal int CurrentPage;
@@ -299,22 +299,43 @@ namespace MonetEngine
             return new EngineObject(property, bounds, CurrentLayer, CurrentPage);
         }
 
-        // Undo keeps whole copies of the element list, taken before each change.
+        // Undo keeps whole copies of the element list, the layers and the calendar's day cells,
+        // taken before each change.
+        internal class UndoStep
+        {
+            public List<EngineObject> Objects;
+            public List<LayerDesc> Layers;
+            public int CurrentLayer;
+            public Dictionary<DateTime, CalendarCellContent> CalendarCells;
+        }
+
         internal void RecordUndo()
         {
             UndoStack.Push(Snapshot());
             RedoStack.Clear();
         }
 
-        internal List<EngineObject> Snapshot()
+        internal UndoStep Snapshot()
         {
-            return Objects.Select(o => o.Clone()).ToList();
+            return new UndoStep
+            {
+                Objects = Objects.Select(o => o.Clone()).ToList(),
+                Layers = Layers.Select(l => EngineObject.CopyOf(l)).ToList(),
+                CurrentLayer = CurrentLayer,
+                CalendarCells = CalendarCells.ToDictionary(c => c.Key, c => EngineObject.CopyOf(c.Value))
+            };
         }
 
-        internal void Restore(List<EngineObject> snapshot)
+        internal void Restore(UndoStep snapshot)
         {
             Objects.Clear();
-            Objects.AddRange(snapshot);
+            Objects.AddRange(snapshot.Objects);
+            Layers.Clear();
+            Layers.AddRange(snapshot.Layers);
+            CurrentLayer = snapshot.CurrentLayer;
+            CalendarCells.Clear();
+            foreach (KeyValuePair<DateTime, CalendarCellContent> cell in snapshot.CalendarCells)
+                CalendarCells.Add(cell.Key, cell.Value);
             Selection.Clear();
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }

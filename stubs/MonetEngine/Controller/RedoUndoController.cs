@@ -1,5 +1,5 @@
 // Stand-in for MonetEngine.Controller.RedoUndoController: undo and redo of the document's changes
-// (each change keeps a copy of the elements as they were before it).
+// (each change keeps a copy of the elements, layers and calendar day cells as they were before it).
 namespace MonetEngine.Controller
 {
     public partial class RedoUndoController
