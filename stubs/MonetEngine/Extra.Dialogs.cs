@@ -134,7 +134,7 @@ namespace MonetEngine.Controller
             {
                 cell.CellText = content.Text ?? string.Empty;
                 if (content.TextStyle != null)
-                    cell.TextStyle = content.TextStyle;
+                    cell.TextStyle = EngineObject.CopyOf(content.TextStyle);   // the dialog writes into it
                 cell.GraphicStyle.IsGraphic = content.GraphicFile != null || content.LibraryGraphic != null;
                 cell.GraphicStyle.Size = content.GraphicSize;
                 cell.GraphicStyle.HoriAlign = content.GraphicHorizontalAlignment;

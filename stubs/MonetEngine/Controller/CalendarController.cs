@@ -22,8 +22,10 @@ namespace MonetEngine.Controller
             get { return _document.SelectedProperty<MonetCalendar>() ?? _document.Calendar; }
         }
 
+        // The day's cell, about to be changed: an undo step is recorded first.
         private CalendarCellContent Cell(DateTime date)
         {
+            _document.RecordUndo();
             CalendarCellContent cell;
             if (!_document.CalendarCells.TryGetValue(date.Date, out cell))
             {
@@ -43,10 +45,19 @@ namespace MonetEngine.Controller
             return true;
         }
 
-        /// <summary>The selected calendar, or else the document's; null when there is none.</summary>
+        /// <summary>
+        /// A copy of the selected calendar, or else of the document's; null when there is none. The
+        /// style dialog writes into the gridlines it is given, so they are the copy's own.
+        /// </summary>
         public MonetCalendar GetCalendarProperties()
         {
-            return Calendar;
+            MonetCalendar copy = EngineObject.CopyOf(Calendar);
+            if (copy != null)
+            {
+                copy.GridlineProperties = EngineObject.CopyOf(copy.GridlineProperties);
+                copy.HeaderGridlineProperties = EngineObject.CopyOf(copy.HeaderGridlineProperties);
+            }
+            return copy;
         }
 
         public void DoSetCalendarDateRange(DateTime startDate, DateTime endDate, DayOfWeek firstDayOfWeek)
@@ -54,6 +65,7 @@ namespace MonetEngine.Controller
             MonetCalendar calendar = Calendar;
             if (calendar == null)
                 return;
+            _document.RecordUndo();
             calendar.StartDate = startDate;
             calendar.EndDate = endDate;
             calendar.SysStartingDayOfWeek = firstDayOfWeek;
@@ -62,15 +74,19 @@ namespace MonetEngine.Controller
         public void DoChangeGridlineProperties(MonetCalendar.Gridline gridline)
         {
             MonetCalendar calendar = Calendar;
-            if (calendar != null)
-                calendar.GridlineProperties = gridline;
+            if (calendar == null)
+                return;
+            _document.RecordUndo();
+            calendar.GridlineProperties = EngineObject.CopyOf(gridline);
         }
 
         public void DoChangeHeaderGridlineProperties(MonetCalendar.Gridline gridline)
         {
             MonetCalendar calendar = Calendar;
-            if (calendar != null)
-                calendar.HeaderGridlineProperties = gridline;
+            if (calendar == null)
+                return;
+            _document.RecordUndo();
+            calendar.HeaderGridlineProperties = EngineObject.CopyOf(gridline);
         }
 
         public void DoChangeItemCellText(DateTime date, string text)
@@ -80,7 +96,7 @@ namespace MonetEngine.Controller
 
         public void DoApplyStyleCellItemText(DateTime date, MonetCalendar.TextStyle textStyle)
         {
-            Cell(date).TextStyle = textStyle;
+            Cell(date).TextStyle = EngineObject.CopyOf(textStyle);
         }
 
         public void DoChangeCellUserTextSize(DateTime date, float size)
