@@ -25,6 +25,15 @@ namespace MonetEngine.Controller
             return Layers.FirstOrDefault(l => l.LayerIndex == layerIndex);
         }
 
+        // The layer about to be changed, after an undo step is recorded; null when there is none.
+        private LayerDesc Change(int layerIndex)
+        {
+            LayerDesc layer = Find(layerIndex);
+            if (layer != null)
+                _document.RecordUndo();
+            return layer;
+        }
+
         /// <summary>Copies of the layers, front layer last.</summary>
         public bool DoGetLayers(ref List<LayerDesc> layerDescs)
         {
@@ -54,6 +63,7 @@ namespace MonetEngine.Controller
         /// <summary>Adds a layer in front of the others and makes it the current one.</summary>
         public void DoAddLayer(string layerName)
         {
+            _document.RecordUndo();
             int index = Layers.Count == 0 ? 0 : Layers.Max(l => l.LayerIndex) + 1;
             Layers.Add(new LayerDesc { LayerIndex = index, LayerName = layerName, Visible = true, Printable = true });
             DoChangeToLayer(index);
@@ -75,7 +85,7 @@ namespace MonetEngine.Controller
 
         public void DoRenameLayer(int layerIndex, string layerName)
         {
-            LayerDesc layer = Find(layerIndex);
+            LayerDesc layer = Change(layerIndex);
             if (layer != null)
                 layer.LayerName = layerName;
         }
@@ -96,6 +106,7 @@ namespace MonetEngine.Controller
 
         private void Swap(int a, int b)
         {
+            _document.RecordUndo();
             LayerDesc keep = Layers[a];
             Layers[a] = Layers[b];
             Layers[b] = keep;
@@ -124,21 +135,21 @@ namespace MonetEngine.Controller
 
         public void DoToggleLayerVisible(int layerIndex)
         {
-            LayerDesc layer = Find(layerIndex);
+            LayerDesc layer = Change(layerIndex);
             if (layer != null)
                 layer.Visible = !layer.Visible;
         }
 
         public void DoToggleLayerPrintable(int layerIndex)
         {
-            LayerDesc layer = Find(layerIndex);
+            LayerDesc layer = Change(layerIndex);
             if (layer != null)
                 layer.Printable = !layer.Printable;
         }
 
         public void DoToggleLayerLocked(int layerIndex)
         {
-            LayerDesc layer = Find(layerIndex);
+            LayerDesc layer = Change(layerIndex);
             if (layer != null)
                 layer.Locked = !layer.Locked;
         }
