@@ -70,6 +70,7 @@ namespace MonetEngine
             CalendarCells.Clear();
             UndoStack.Clear();
             RedoStack.Clear();
+            IsModified = false;
             CurrentPage = 0;
             CurrentLayer = 0;
             LabelPrintSetting = null;
@@ -99,6 +100,9 @@ namespace MonetEngine
         public string LayoutPath { get; private set; }
 
         public PADocumentType DocType { get; internal set; }
+
+        /// <summary>Whether the document changed (an edit, undo or redo) since it was opened or last saved.</summary>
+        public bool IsModified { get; internal set; }
 
         public PADocumentResourceBasedType DocumentResourceBasedType { get; internal set; }
 
@@ -178,6 +182,7 @@ namespace MonetEngine
                 return false;
             }
             PathName = Path.GetFullPath(fileName);
+            IsModified = false;
             return true;
         }
 
@@ -313,6 +318,7 @@ namespace MonetEngine
         {
             UndoStack.Push(Snapshot());
             RedoStack.Clear();
+            IsModified = true;
         }
 
         internal UndoStep Snapshot()
@@ -336,6 +342,7 @@ namespace MonetEngine
             CalendarCells.Clear();
             foreach (KeyValuePair<DateTime, CalendarCellContent> cell in snapshot.CalendarCells)
                 CalendarCells.Add(cell.Key, cell.Value);
+            IsModified = true;      // undo and redo change the document too
             Selection.Clear();
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
