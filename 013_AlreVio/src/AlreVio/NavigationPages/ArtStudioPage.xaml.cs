@@ -132,12 +132,12 @@ namespace AlreVio.NavigationPages
         }
 
         /// <summary>
-        /// While undo has something to undo, the user is asked whether to save first; Cancel
+        /// While the document has changes not saved, the user is asked whether to save first; Cancel
         /// keeps the studio open.
         /// </summary>
         public bool CanLeave()
         {
-            if (_view == null || !_view.RedoUndoController.CanUndo())
+            if (_view == null || !_view.Document.IsModified)
                 return true;
 
             MessageBoxResult result = StyleMessageBox.Show(App.StrDict["strSaveChangesBeforeLeaving"], App.StrDict["strWarning"], MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
@@ -147,9 +147,9 @@ namespace AlreVio.NavigationPages
             if (result == MessageBoxResult.Yes)
             {
                 DocumentCommands.SaveCommand.Execute(null, App.Shell);
-                // A Save As that was cancelled (or refused) leaves the document unsaved: stay.
-                string path = _view.Document.PathName;
-                if (!File.Exists(path) || path.EndsWith(".tmp"))
+                // A Save As that was cancelled (or refused), a failed save or the trial's prompt
+                // leave the document changed: stay.
+                if (_view.Document.IsModified)
                     return false;
             }
             return true;
