@@ -25,6 +25,7 @@ namespace ContentManagement.BuildDatabase
         public string OutputPath { get; private set; }
         private Dictionary<string, string> _contentKeywordMap = new Dictionary<string, string>();
         private Source.IContentSourceProvider _sourceProvider;
+        private Exception _keywordError;
 
         /// <summary>
         /// The log path is static, so every builder in the process shares one file. Each new
@@ -340,8 +341,8 @@ namespace ContentManagement.BuildDatabase
                                 while (reader.Read())
                                 {
                                     // some values in db may contain a '\r\n' or '\t', which makes binary keyword matching wont work in database
-                                    string major = reader.GetString(1);
-                                    string minor = reader.GetString(2);
+                                    string major = reader.IsDBNull(1) ? null : reader.GetString(1);
+                                    string minor = reader.IsDBNull(2) ? null : reader.GetString(2);
 
                                     if (!string.IsNullOrEmpty(major) && !string.IsNullOrEmpty(minor))
                                     {
@@ -395,9 +396,8 @@ namespace ContentManagement.BuildDatabase
             {
                 string log = "Error occurred during fetching keyword data. Exception: " + ex.Message;
                 WriteLog(log);
-                // The rethrow happens on a thread-pool thread, so it does not return to
-                // BuildContentKeywordMap and the process may terminate.
-                throw;
+                // The error is kept and raised by BuildContentKeywordMap after all workers finish.
+                _keywordError = ex;
             }
             finally
             {
@@ -414,6 +414,7 @@ namespace ContentManagement.BuildDatabase
 
             TotalContentCount = contents.Count;
             Progress = 0;
+            _keywordError = null;
 
             const int subTaskCount = 3;
             // Integer division: with 10 contents each piece gets 3, and the last worker also takes
@@ -446,6 +447,11 @@ namespace ContentManagement.BuildDatabase
             }
             
             System.Threading.WaitHandle.WaitAll(events);
+
+            if (_keywordError != null)
+            {
+                throw new Exception("Fetching keyword data failed", _keywordError);
+            }
 
             WriteLog("Fetched keywords from Medusa.");
 
