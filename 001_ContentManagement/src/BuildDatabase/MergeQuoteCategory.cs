@@ -71,6 +71,7 @@ namespace ContentManagement.BuildDatabase
                     item.PackID = src.ContentChildren[i].PackID;
                     // -100 marks items created by the merge rather than loaded from storage.
                     item.ID = -100;
+                    item.StorageParent = dest;
                     dest.ContentChildren.Insert(0, item);
                 }
             }
