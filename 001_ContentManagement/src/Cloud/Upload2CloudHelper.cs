@@ -100,6 +100,8 @@ namespace ContentManagement.Cloud
                     else
                     {
                         _eventUpload.Reset();
+                        if (_startThreadCount - _finishThreadCount < MaxThreadCount)
+                            _eventUpload.Set();
                     }
                 }
             }
