@@ -32,7 +32,8 @@ namespace ContentManagement.DataModel
 
         public KeywordSet(List<int> idSet)
         {
-            _idSet = idSet;
+            _idSet = idSet == null ? null : new List<int>(idSet);
+            if (_idSet != null) _idSet.Sort();
             _value = KeywordIdListEncoding.Encode(_idSet);
         }
 
@@ -70,8 +71,8 @@ namespace ContentManagement.DataModel
         public bool Contains(int keywordID)
         {
             bool bContained = false;
-            // BinarySearch relies on the id list being sorted, which Decode and Encode input both
-            // guarantee only through Decode.
+            // BinarySearch relies on the id list being sorted, which both constructors
+            // guarantee.
             if (_idSet != null &&
                 _idSet.BinarySearch(keywordID) >= 0)
             {

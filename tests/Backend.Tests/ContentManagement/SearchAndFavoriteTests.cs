@@ -102,6 +102,14 @@ namespace Backend.Tests.ContentManagement
         }
 
         [Fact]
+        public void KeywordSetBuiltFromUnsortedIdsFindsEveryId()
+        {
+            KeywordSet set = new KeywordSet(new List<int> { 7, 3, 10 });
+
+            Assert.True(set.Contains(new List<int> { 3, 7, 10 }, true));
+        }
+
+        [Fact]
         public void MissingCatalogueGivesNoKeywordsNoResultsAndIsNotCreated()
         {
             using (TempFolder tmp = new TempFolder())
