@@ -74,7 +74,16 @@ namespace MonetData
 			// A new helper per call, because the constructor moves both tables into its own
 			// DataSet.
 			TableJoinHelper x=new TableJoinHelper(dt0,dt0_alias,dt1,dt1_alias,keyColumn);
-			return x.DoJoin(tableName,FieldList,RowFilter,Sort);
+			try
+			{
+				return x.DoJoin(tableName,FieldList,RowFilter,Sort);
+			}
+			finally
+			{
+				// Detach both tables again so they can be used in a later join.
+				x.m_dataSet.Relations.Clear();
+				x.m_dataSet.Tables.Clear();
+			}
 		}
 		
 		private DataSet m_dataSet;
@@ -114,7 +123,7 @@ namespace MonetData
 			m_dataSet.Tables.Add(dt1);
 			// Parent key is dt0's column and child key is dt1's column of the same name; a missing
 			// column gives null here and the relation constructor fails.
-			m_dataSet.Relations.Add(new DataRelation(m_joinRelation, dt0.Columns[keyColumn], dt1.Columns[keyColumn]));
+			m_dataSet.Relations.Add(new DataRelation(m_joinRelation, dt0.Columns[keyColumn], dt1.Columns[keyColumn], false));
 		}
 
 		/// <summary>
@@ -152,13 +161,13 @@ namespace MonetData
 					{
 						foreach (DataRow drNew in newRows) 
 						{
-							drNew[fi.FieldName] = drParent[fi.FieldName];
+							drNew[fi.FieldAlias] = drParent[fi.FieldName];
 						}
 						continue;
 					}
 					for (int i1=0;i1<drChildren.Length;i1++) 
 					{
-						((DataRow)newRows[i1])[fi.FieldName] = drChildren[i1][fi.FieldName];
+						((DataRow)newRows[i1])[fi.FieldAlias] = drChildren[i1][fi.FieldName];
 					}
 				}
 				// Rows are added only after all fields are filled, so the table never holds a
@@ -272,14 +281,14 @@ namespace MonetData
 				if(fi.RelationName==null)
 				{
 					dc0=m_dataSet.Tables[0].Columns[fi.FieldName];
-					// The result column takes the source column name, not FieldAlias, so two
-					// entries naming the same field clash here even if their aliases differ.
-					destTable.Columns.Add(dc0.ColumnName,dc0.DataType,dc0.Expression);
+					// The result column takes FieldAlias, so the same field may appear twice
+					// under different aliases.
+					destTable.Columns.Add(fi.FieldAlias,dc0.DataType,dc0.Expression);
 					continue;
 				}
 				// Second-table columns are reached through the join relation's child table.
 				dc1=m_dataSet.Tables[0].ChildRelations[fi.RelationName].ChildTable.Columns[fi.FieldName];
-				destTable.Columns.Add(dc1.ColumnName,dc1.DataType,dc1.Expression);
+				destTable.Columns.Add(fi.FieldAlias,dc1.DataType,dc1.Expression);
 			}
 			return destTable;
 		}
