@@ -191,17 +191,19 @@ namespace ShareModule.Facebook
                     }
                 }
 
-                if (e.Url.AbsoluteUri.StartsWith(@"https://www.facebook.com/index.php") || e.Url.AbsoluteUri.StartsWith(@"http://www.facebook.com/index.php"))
+                if (e.Url.AbsoluteUri.StartsWith(@"https://www.facebook.com/index.php") || e.Url.AbsoluteUri.StartsWith(@"http://www.facebook.com/index.php")
+                    || e.Url.AbsoluteUri.StartsWith(@"https://www.facebook.com/connect/login_success.html"))
                 {
-                    // This is when the Logout is completed and Facebook has sent us to their index page.
+                    // This is when the Logout is completed and Facebook has sent us to their index page
+                    // or to the logout's "next" address.
                     // BREAK OUT OF WEB BROWSER!  (I know, i know)
                     navigatedUri = GetLoginUri();
+                    IsForceLogout = false;
+                    webBrowser.Navigate(navigatedUri);
                 }
 
-                // Every navigation while IsForceLogout is set ends the page through the cancel
-                // callback, so the logout flow never reaches the OAuth parsing below.
-                ExecuteCancelCallback();
-                IsForceLogout = false;
+                // Every navigation while IsForceLogout is set is handled here, so the logout flow
+                // never reaches the OAuth parsing below.
                 return;
             }
             // Finally authenticate the user
