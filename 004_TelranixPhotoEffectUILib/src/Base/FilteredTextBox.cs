@@ -45,35 +45,35 @@ namespace Telranix.PhotoEffectUILib.Base
         {
             base.OnPreviewTextInput(e);
 
-            // e.Text must be exactly one character. Convert.ToChar throws FormatException for
-            // empty or multi-character input.
-            char c = Convert.ToChar(e.Text);
-
+            // e.Text may hold several characters (e.g. input-method composition); each one, a
+            // surrogate pair counting as one, is checked and the whole input is dropped if any
+            // character is outside the category.
+            for (int i = 0; i < e.Text.Length; i += Char.IsSurrogatePair(e.Text, i) ? 2 : 1)
             switch (Type)
             {
                 case FilteredTextBoxType.Digits:
                     // Char.IsDigit also accepts decimal digits of other scripts. No sign or
                     // separator passes, so only unsigned integers can be typed.
-                    if (!Char.IsDigit(c))
+                    if (!Char.IsDigit(e.Text, i))
                     {
                         // Marking the event handled stops the character from reaching the text.
                         e.Handled = true;
                     }
                     break;
                 case FilteredTextBoxType.Letters:
-                    if (!Char.IsLetter(c))
+                    if (!Char.IsLetter(e.Text, i))
                     {
                         e.Handled = true;
                     }
                     break;
                 case FilteredTextBoxType.Punctuation:
-                    if (!Char.IsPunctuation(c))
+                    if (!Char.IsPunctuation(e.Text, i))
                     {
                         e.Handled = true;
                     }
                     break;
                 case FilteredTextBoxType.Symbol:
-                    if (!Char.IsSymbol(c))
+                    if (!Char.IsSymbol(e.Text, i))
                     {
                         e.Handled = true;
                     }
