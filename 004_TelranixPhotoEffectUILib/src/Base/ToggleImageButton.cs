@@ -84,8 +84,9 @@ namespace Telranix.PhotoEffectUILib.Base
         }
 
         /// <summary>
-        /// The image is read from NormalImage only here, so set NormalImage before initialization
-        /// (e.g. in XAML); later changes show only on the next state or mouse change.
+        /// The image is read from NormalImage (ToggledImage when IsToggled) only here, so set it
+        /// before initialization (e.g. in XAML); later changes show only on the next state or
+        /// mouse change.
         /// </summary>
         protected override void OnInitialized(EventArgs e)
         {
@@ -93,7 +94,7 @@ namespace Telranix.PhotoEffectUILib.Base
 
             // _image exists only after this runs; every handler below writes to it.
             _image = new Image();
-            _image.Source = NormalImage;
+            _image.Source = IsToggled ? ToggledImage : NormalImage;
             _image.Stretch = Stretch.Fill;
 
             this.Content = _image;
@@ -103,6 +104,10 @@ namespace Telranix.PhotoEffectUILib.Base
 
         private void OnToggledChanged(bool isToggled)
         {
+            if (_image == null)
+            {
+                return;
+            }
             if (isToggled)
             {
                 _image.Source = this.ToggledImage;
