@@ -71,9 +71,8 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 			drawingContext.Pop();
 			drawingContext.Pop();
 			drawingContext.Close();
-			Vector dpi = MathUtility.GetCurrentDPI();                                        
 			// The output has the same pixel size as the original, whatever the screen DPI.
-			RenderTargetBitmap rtb = new RenderTargetBitmap(orgBmp.PixelWidth, orgBmp.PixelHeight, dpi.X, dpi.Y, PixelFormats.Pbgra32);
+			RenderTargetBitmap rtb = new RenderTargetBitmap(orgBmp.PixelWidth, orgBmp.PixelHeight, 96, 96, PixelFormats.Pbgra32);
 			rtb.Render(drawingVisual);
 			BitmapSourceMgr.ActiveBitmapSource = rtb;
 		}
