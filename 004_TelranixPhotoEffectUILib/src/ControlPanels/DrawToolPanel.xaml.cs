@@ -87,14 +87,13 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
             drawingContext.Close();
             
             // generate bitmap for drawing a line
-            Vector dpi = MathUtility.GetCurrentDPI();
             // Sized in pixels to match the source, so the committed bitmap keeps the original
             // resolution.
             RenderTargetBitmap bitmapSourceLine = new RenderTargetBitmap(
                                                       bitmapSource.PixelWidth,
                                                       bitmapSource.PixelHeight,
-                                                      dpi.X, 
-                                                      dpi.Y,
+                                                      96, 
+                                                      96,
                                                       PixelFormats.Pbgra32);
             bitmapSourceLine.Render(drawingVisual);
 
