@@ -62,11 +62,11 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 			RedEyeRemove effect = this._effect as RedEyeRemove;
 			if (effect != null && this.BitmapSourceMgr != null)
 			{
-				BitmapSourceMgr.GetCurrentBitmapSource();
+				var source = BitmapSourceMgr.GetCurrentBitmapSource();
 				effect.Saturation = this.SaturationSlider.Value;
 				effect.Tolerence = (int)this.ToleranceSlider.Value;
 				effect.SelectRect = PhotoViewer.GetSelectedImageRect();
-				BitmapSourceMgr.ActiveBitmapSource = effect.Apply(BitmapSourceMgr.ActiveBitmapSource);
+				BitmapSourceMgr.ActiveBitmapSource = effect.Apply(source);
 			}
 
 			e.Handled = true;
