@@ -43,6 +43,7 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
+			PhotoViewer.EditAdorner.SelectionEnded -= Selector_SelectionEnded;
 			PhotoViewer.EditAdorner.SelectionEnded += Selector_SelectionEnded;
 		}
 

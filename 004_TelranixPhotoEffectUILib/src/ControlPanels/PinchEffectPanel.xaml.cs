@@ -33,6 +33,7 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 
         void OnLoaded(object sender, RoutedEventArgs e)
         {
+            PhotoViewer.EditAdorner.SelectionUpdated -= Selector_SelectionUpdated;
             PhotoViewer.EditAdorner.SelectionUpdated += Selector_SelectionUpdated;
         }
 

@@ -44,6 +44,7 @@ namespace Telranix.PhotoEffectUILib.ControlPanels
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
 			// PhotoViewer and its EditAdorner must be assigned before the panel is loaded.
+			PhotoViewer.EditAdorner.SelectionUpdated -= Selector_SelectionUpdated;
 			PhotoViewer.EditAdorner.SelectionUpdated += Selector_SelectionUpdated;
 		}
 
