@@ -48,7 +48,7 @@ namespace Telranix.PhotoEffectUILib.Controls
 				FamilyName = name;
 			}
 			else
-				FamilyName = fontFamily.Source;
+				FamilyName = name;
 
 			// Symbol fonts cannot show readable sample text, so they preview in
 			// FontManager.DefaultPreviewFontFamily instead.
