@@ -96,9 +96,8 @@ namespace Telranix.PhotoEffectUILib.Controls
                     GlyphTypeface glyphTypeface;
                     if (defaultTypeface.TryGetGlyphTypeface(out glyphTypeface))
                     {
-                        // AbsolutePath keeps URI escaping, so a folder with spaces comes back
-                        // percent-encoded.
-                        _systemFontDir = glyphTypeface.FontUri.AbsolutePath;
+                        // LocalPath gives a plain file-system path, without URI escaping.
+                        _systemFontDir = glyphTypeface.FontUri.LocalPath;
                         _systemFontDir = Path.GetDirectoryName(_systemFontDir);
                     }
                 }
