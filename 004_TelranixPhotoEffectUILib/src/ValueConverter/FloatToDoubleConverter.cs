@@ -54,7 +54,7 @@ namespace Telranix.PhotoEffectUILib.ValueConverter
 			else
 				float.TryParse(value.ToString(), out v);
 			// Inverting again restores the value: 0.75 returns 0.25.
-			return 1.0 - v;
+			return 1.0f - v;
 		}
 		#endregion
 	}
