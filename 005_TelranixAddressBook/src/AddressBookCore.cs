@@ -28,9 +28,9 @@ namespace Telranix.AddressBook
         /// </summary>
         public static void ImportOldAddressBook(string sOldAccess, string sNewSQLCE, bool bDelOld)
         {
+            Db orgDb = ContactDao.CurrentDb;
             try
             {
-                Db orgDb = ContactDao.CurrentDb;
                 Db oldDb = new Db(new AccessDbImp(sOldAccess));
 
                 // ContactDao reads and writes through the static CurrentDb, so it is pointed at
@@ -48,13 +48,15 @@ namespace Telranix.AddressBook
                 if (bDelOld)
                     oldDb.DeleteDatabase();
 
-                // Restored only on success; if any step throws, CurrentDb stays pointed at the old
-                // or new database.
-                ContactDao.CurrentDb = orgDb;
             }
             catch (Exception ex)
             {
                 StyleMessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                // Restored whether or not any step throws.
+                ContactDao.CurrentDb = orgDb;
             }
         }
 
