@@ -457,7 +457,7 @@ namespace Telranix.AddressBook.CommonUtil
                                 GetSystemInfo(ref info);
 
                                 // Report the processor level.
-                                strProcessorLevel = info.dwProcessorLevel.ToString();
+                                strProcessorLevel = (info.dwProcessorLevel & 0xFFFFu).ToString();
                                 // GetSystemInfo describes the whole machine, so on multi-socket
                                 // x86 systems the same level is written once per processor
                                 // instance.
