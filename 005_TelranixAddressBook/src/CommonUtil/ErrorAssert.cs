@@ -45,8 +45,6 @@ namespace Telranix.AddressBook.CommonUtil
 
 		public static void IsFalse(bool value, string message)
 		{
-            // This reports the message even when the check passes.
-            CSReportError.ReportError(message);
 			ErrorAssert.IsTrue(false == value, message);
 		}
 	}
