@@ -259,9 +259,9 @@ namespace Telranix.AddressBook.DataLayer.BusinessObject
             set 
             { 
                 _birthdayYYYYMMDD = value;
-                // The event reports the name "BirthdayMMDD". Listeners that filter by property
-                // name see that string, not the property's own name.
-                RaisePropertyChangedEvent(new PropertyChangedEventArgs("BirthdayMMDD")); 
+                // The event reports the name "BirthdayYYYYMMDD". Listeners that filter by property
+                // name see the property's own name.
+                RaisePropertyChangedEvent(new PropertyChangedEventArgs("BirthdayYYYYMMDD")); 
             }
         }
 
