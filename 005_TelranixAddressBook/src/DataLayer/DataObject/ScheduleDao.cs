@@ -21,6 +21,9 @@ namespace Telranix.AddressBook.DataLayer.DataObject
     public static class ScheduleDao
     {
         private static Db _currentDb;
+        // MonthlyTriggerData is listed as an extra known type so that it can be serialized
+        // within Trigger.
+        private static readonly XmlSerializer _triggerSerializer = new XmlSerializer(typeof(Trigger), new Type[] { typeof(Trigger.MonthlyTriggerData) });
         public static Db CurrentDb
         {
             get
@@ -199,9 +202,7 @@ namespace Telranix.AddressBook.DataLayer.DataObject
             if (trigger != null)
             {
                 MemoryStream ms = new MemoryStream();
-                // MonthlyTriggerData is listed as an extra known type so that it can be serialized
-                // within Trigger.
-                XmlSerializer ss = new XmlSerializer(typeof(Trigger), new Type[] { typeof(Trigger.MonthlyTriggerData) });
+                XmlSerializer ss = _triggerSerializer;
                 ss.Serialize(ms, trigger);
                 byte[] xmlByte = ms.ToArray();
                 ms.Close();
@@ -229,7 +230,7 @@ namespace Telranix.AddressBook.DataLayer.DataObject
                     xmlByte[i] = (byte)(strXML[i]);
                 }
                 MemoryStream ms = new MemoryStream(xmlByte);
-                XmlSerializer ss = new XmlSerializer(typeof(Trigger), new Type[] { typeof(Trigger.MonthlyTriggerData) });
+                XmlSerializer ss = _triggerSerializer;
                 trigger = (Trigger)ss.Deserialize(ms);
             }
             return trigger;
