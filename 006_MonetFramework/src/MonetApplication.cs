@@ -124,9 +124,13 @@ namespace MonetFramework
         {
             // Only one context menu manager is kept; any earlier one is removed first.
             UnregisterContextMenuManager();
-            // The new manager is not hooked to a view that is already active; it connects at the
-            // next active view change.
+            // The new manager is hooked at once to a view that is already active, and follows
+            // later active view changes.
             this.AddViewEventConsumer(cmManager);
+            if (this.ActiveView != null)
+            {
+                ((IViewEventConsumer)cmManager).ConnectEvent(this.ActiveView);
+            }
         }
         public void UnregisterContextMenuManager()
         {
