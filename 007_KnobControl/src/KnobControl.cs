@@ -393,7 +393,7 @@ namespace KnobControl
                 {  // pointer is close to a snap angle
                     if (_rotationState == RotationState.SnappedToPointer || _rotationState == RotationState.AnimatingToPointer) 
                     {
-                        BeginAnimation(theta, RotationState.AnimatingToSnapAngle);
+                        BeginAnimation(_snapTheta, RotationState.AnimatingToSnapAngle);
                     } 
                     else if (CursorAttractsNearestSnap && _rotationState != RotationState.AnimatingToSnapAngle) 
                     {
@@ -511,6 +511,12 @@ namespace KnobControl
             {
                 // Without animation or snapping, every frame sets Angle straight to the target.
                 Angle = _desiredTheta;
+                if (_rotationState == RotationState.MouseUpAnimatingToSnapAngle) 
+                {
+                    CompositionTarget.Rendering -= CompositionTarget_Rendering;
+                    _rotationState = RotationState.SnappedToSnapAngle;
+                    stopwatch = null;
+                }
             }
         }
     }
