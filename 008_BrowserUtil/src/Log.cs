@@ -27,7 +27,11 @@ namespace BrowserUtil
     public static void WriteToFile()
     {
       // Sorting is stable, so records with equal timestamps keep the order they were added in.
-      var sorted = _logs.OrderBy(item => item.time);
+      List<Record> sorted;
+      lock (_logs)
+      {
+        sorted = _logs.OrderBy(item => item.time).ToList();
+      } // lock
       StringBuilder text = new StringBuilder();
       foreach (var item in sorted)
       {
