@@ -105,7 +105,8 @@ namespace BrowserUtil
       {
         if (!item.IsThumbnailCached && !item.IsDownloading)
         {
-          var crt = _requestedItems.Contains(item);
+          bool crt;
+          lock (_requestedItems) crt = _requestedItems.Contains(item);
 
           // Items already handed to a processor are queued again only while their failure count
           // stays below MaxFailedCount (5 by default), so each item gets a bounded number of
@@ -137,9 +138,12 @@ namespace BrowserUtil
 
           if (items != null)
           {
-            foreach (var item in items)
+            lock (_requestedItems)
             {
-              _requestedItems.Add(item);
+              foreach (var item in items)
+              {
+                _requestedItems.Add(item);
+              }
             }
             _threadPool.QueueDownload(processor, items);
           }
