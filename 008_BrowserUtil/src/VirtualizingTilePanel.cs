@@ -295,9 +295,9 @@ namespace BrowserUtil
                 {
                     UIElementCollection children = vtp.InternalChildren;
 
-                    // Index of the preceding realized child plus the offset gives the child slot
+                    // The slot right after the preceding realized child is the child slot
                     // for the new container.
-                    int childIndex = genPosition.Index + genPosition.Offset;
+                    int childIndex = genPosition.Index + 1;
                     using
                      (itemContainerGenerator.StartAt(genPosition, GeneratorDirection.Forward))
                     {
