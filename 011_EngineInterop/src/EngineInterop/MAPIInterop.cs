@@ -18,10 +18,15 @@ namespace EngineInterop
 
 		private unsafe void CloseResources()
 		{
-			// The session is disposed before its memory is deleted; the pointer is not cleared
+			// The session is disposed before its memory is deleted; the pointer is cleared
 			// afterwards.
+			if (m_pMapi == null)
+			{
+				return;
+			}
 			Module1.DisposeMapi(m_pMapi);
 			Module1.delete((void*)m_pMapi);
+			m_pMapi = null;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
