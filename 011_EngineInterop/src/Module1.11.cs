@@ -659,7 +659,7 @@ internal partial class Module1
     internal unsafe static void ClearMapBase(acm* b) => zgn((ack*)b);
     internal unsafe static TreeList.const_iterator* GetBeginIterator(TreeList* b, TreeList.const_iterator* c)
     {
-        InitConstIterator(c, (std.jd._Node*)*(int*)(checked(unchecked((nint)b) + 24)), b);
+        InitConstIterator(c, (std.jd._Node*)*(int*)*(int*)(checked(unchecked((nint)b) + 24)), b);
         return c;
     }
     internal unsafe static TreeValue* GetIteratorTarget(TreeList.const_iterator* b) => GetHashIteratorTarget(b);
