@@ -1106,13 +1106,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 when the GUIDs match. CompareGuidsCore already yields 1 for equal, so testing it
-    /// against 0 here flips the sense: equal GUIDs give 0 from this method and differing ones give
-    /// 1.
+    /// Returns 1 when the GUIDs match. CompareGuidsCore already yields 1 for equal, so a nonzero
+    /// result from it gives 1 from this method and a zero result gives 0.
     /// </summary>
     internal static unsafe int GuidEquals(_GUID* guidOne, _GUID* guidOther)
     {
-        int notEqual = (CompareGuidsCore(guidOne, guidOther) == 0) ? 1 : 0;
+        int notEqual = (CompareGuidsCore(guidOne, guidOther) != 0) ? 1 : 0;
         int result = notEqual;
         return result;
     }
