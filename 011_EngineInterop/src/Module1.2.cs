@@ -400,7 +400,7 @@ internal partial class Module1
 
     internal static unsafe ListContainer.ListIterator2* BeginListIterator(ListContainer* b, ListContainer.ListIterator2* c)
     {
-        InitListIterator(c, *(StringListNodes._Node**)((byte*)b + 20L), b);
+        InitListIterator(c, *NodeLinkPtr(*(StringListNodes._Node**)((byte*)b + 20L)), b);
         ListContainer.ListIterator2* result = c;
         return result;
     }

@@ -453,7 +453,7 @@ internal partial class Module1
 
     internal static unsafe std.ListContainer2.iterator* GetListBegin(std.ListContainer2* list, std.ListContainer2.iterator* _Result)
     {
-        ConstructListIterator(_Result, (std.ListNodeTypeA._Node*)*(int*)((int)list + 24), list);
+        ConstructListIterator(_Result, *GetListNodeLeft((std.ListNodeTypeA._Node*)*(int*)((int)list + 24)), list);
         return _Result;
     }
 
