@@ -940,7 +940,7 @@ internal partial class Module1
         }
         else
         {
-            OnRButtonUp((CWnd*)b, nHitTest, point);
+            OnLButtonDown((CWnd*)b, nHitTest, point);
         }
     }
 
