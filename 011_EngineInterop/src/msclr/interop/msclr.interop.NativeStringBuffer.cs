@@ -26,6 +26,7 @@ namespace msclr.interop
                 if (_ptr != null)
                 {
                     Module1.zkv((void*)_ptr);
+                    _ptr = null;
                 }
             }
         }
@@ -50,7 +51,7 @@ namespace msclr.interop
         }
 
         /// <summary>
-        /// Never reset to null after release.
+        /// Reset to null after release.
         /// </summary>
         unsafe private sbyte* _ptr;
     }
