@@ -28,13 +28,14 @@ namespace msclr.interop
         }
 
         /// <summary>
-        /// _ip is not reset after freeing, so running this twice frees the same block twice.
+        /// _ip is reset after freeing, so running this twice frees the block only once.
         /// </summary>
         private void _ptr_local()
         {
             if (_ip!= IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
 
