@@ -370,7 +370,7 @@ namespace WpfHelpViewer {
         }
 
         private void OnListTopics(object sender, RoutedEventArgs e) {
-            if (!string.IsNullOrEmpty(textSearch.Text)) {
+            if (_reader != null && !string.IsNullOrEmpty(textSearch.Text)) {
                 var dataTable = _reader.PerformSearch(textSearch.Text, 500, true, false);
                 listSearchResult.Items.Clear();
 
@@ -428,7 +428,9 @@ namespace WpfHelpViewer {
         }
 
         private void OnHome(object sender, RoutedEventArgs e) {
-            NavigateBrowser(_reader.DefaultTopic);
+            if (_reader != null) {
+                NavigateBrowser(_reader.DefaultTopic);
+            }
         }
 
         private void OnBack(object sender, RoutedEventArgs e) {
