@@ -92,7 +92,8 @@ namespace AlreVio.Feature.Share
                 XmlDocument doc = new XmlDocument();
                 // With no resolver, loading the store never fetches external DTDs or entities.
                 doc.XmlResolver = null;
-                doc.Load(m_strCredentialsFile);
+                try { doc.Load(m_strCredentialsFile); }
+                catch (XmlException) { return; } // unreadable store, leave the fields blank
 
                 // get the requested node
                 XmlNodeList root = doc.GetElementsByTagName(m_strService);
