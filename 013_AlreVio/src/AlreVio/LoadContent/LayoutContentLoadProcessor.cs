@@ -195,6 +195,10 @@ namespace AlreVio.LoadContent
                         BuildLayoutDbFromCategory build = new BuildLayoutDbFromCategory(destpath);
                         build.Build(merge.MainCategory, merge.MainKeywordList);
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
 
                 string[] createdContentConfigs = Directory.GetFiles(Utility.GetUpdateFolderPath(), "*Layout*.config");
