@@ -919,6 +919,11 @@ namespace AlreVio.NavigationPages
                 {
                     ReloadEmailImage(); 
                 }
+                if (EmailImageFilePath == null)
+                {
+                    StyleMessageBox.Show("Unable to save blank document.");
+                    return;
+                }
                 Microsoft.Win32.SaveFileDialog saveDialog = new Microsoft.Win32.SaveFileDialog();
                  
                 // Both save branches generate the file on demand and copy it, overwriting any
@@ -942,6 +947,11 @@ namespace AlreVio.NavigationPages
                 if (EmailGIFFilePath == null)
                 {
                     ReloadAnimatedGIF(); 
+                }
+                if (EmailGIFFilePath == null)
+                {
+                    StyleMessageBox.Show("Unable to save blank document.");
+                    return;
                 }
                 Microsoft.Win32.SaveFileDialog saveDialog = new Microsoft.Win32.SaveFileDialog();
 
