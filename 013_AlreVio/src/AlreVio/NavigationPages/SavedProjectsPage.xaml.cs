@@ -42,7 +42,7 @@ namespace AlreVio.NavigationPages
             // When no folder has been remembered yet, the list is left empty.
             string path = UserPreferenceController.LastSaveAndOpenFolder;
 
-            if (!String.IsNullOrEmpty(path))
+            if (!String.IsNullOrEmpty(path) && Directory.Exists(path))
             {
                 DirectoryInfo folderInfo = new DirectoryInfo(path);
                 FileInfo[] files = folderInfo.GetFiles();
@@ -184,6 +184,7 @@ namespace AlreVio.NavigationPages
                         MemoryStream tiffmemstream = new MemoryStream();
                         // Save leaves the stream positioned at its end.
                         tiffenc.Save(tiffmemstream);
+                        tiffmemstream.Position = 0;
 
                         // Now read it back as a BitmapImage which we'll put into the image.  Why? Because
                         // BitmapSources don't allow the purging of their memory.  BitmapImages do (calling Freeze() at the end).
@@ -224,9 +225,11 @@ namespace AlreVio.NavigationPages
         // <returns></returns>
         private bool ShowXMLThumbnail(string filePath)
         {
-            // Reads the whole file as text, including binary files. An exception here is not
-            // caught, so the caller receives it before the binary fallback runs.
-            string s = File.ReadAllText(filePath);
+            // Reads the whole file as text, including binary files. A file that cannot be read
+            // yields false, so the caller falls back to the binary reader.
+            string s;
+            try { s = File.ReadAllText(filePath); }
+            catch (Exception) { return false; }
             string startTag = "<stream Index=\"512\">";
             string endTag = "</stream>";
             int ndx = s.IndexOf(startTag);
