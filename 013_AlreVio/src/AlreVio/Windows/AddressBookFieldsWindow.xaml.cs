@@ -383,7 +383,9 @@ namespace AlreVio.Windows
 
             if (e.Key == Key.Return)
             {
-                this.SelectedText = "\\r\\n";
+                this.SelectedText = "\r\n";
+                this.Select(this.SelectionStart + this.SelectionLength, 0);
+                e.Handled = true;
             }
         }
         void add_TextBox_PreviewKeyUp(object sender, KeyEventArgs e)
