@@ -36,6 +36,8 @@ namespace AlreVio.Windows
             bool calendar = radioCalendar.IsChecked.Value;
 
             string path1 = textBox1.Text;
+            if (!Directory.Exists(path1))
+                return;
             string[] filenames = Directory.GetFiles(path1, "*.lyt", SearchOption.AllDirectories);
             StringBuilder sb = new StringBuilder();
             foreach (string filename in filenames)
