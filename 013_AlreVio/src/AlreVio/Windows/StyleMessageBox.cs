@@ -138,7 +138,7 @@ namespace AlreVio.Windows
                 }
             }
             // CenterOwner in the XAML positions the box relative to this owner.
-            window.Owner = owner;
+            window.Owner = (owner == window) ? null : owner;
             // Both a null and an empty caption give the assembly title.
             window.Title = (null == caption) ? ConfigReader.AssemblyTitle : ((caption.Length > 0) ? caption : ConfigReader.AssemblyTitle);
             window.PH_Text.Text = messageBoxText;
