@@ -228,7 +228,8 @@ namespace AlreVio
             {
                 XmlElement contentElement = contentNode as XmlElement;
                 XmlNodeList styleCountList = contentElement.GetElementsByTagName("StyleCount");
-                // Throws if a Style element has no StyleCount descendant.
+                // A Style element with no StyleCount descendant is skipped.
+                if (styleCountList.Count <= 0) continue;
                 XmlNode styleCountNode = styleCountList[0];
 
                 int styleCount = 0;
