@@ -164,20 +164,25 @@ namespace AlreVio
         /// <summary>
         /// Order matters: fetch missing updates, then unpack or merge and load, publish, and only
         /// then refresh for the next run. Exceptions are swallowed so the background thread never
-        /// takes the process down. If MergeAndLoad throws, nothing is published and LoadError stays
-        /// unchanged.
+        /// takes the process down. If loading throws before publishing, LoadError is set.
         /// </summary>
         public void Execute()
         {
+            bool published = false;
             try
             {
                 PreLoad();
                 IStorageCategory category = MergeAndLoad();
                 ZENMEZOContentAsyncLoader.SetContentRootStorage(UserDbPath, category);
+                published = true;
                 PostLoad();
             }
             catch (System.Exception)
             {
+                if (!published)
+                {
+                    ZENMEZOContentAsyncLoader.SetContentRootStorage(UserDbPath, null);
+                }
             }
         }
 
@@ -420,6 +425,10 @@ namespace AlreVio
                     {
                        BuildLayoutDbFromCategory builder = new BuildLayoutDbFromCategory(destpath);
                        builder.Build(merger.MainCategory, merger.MainKeywordList);
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
 

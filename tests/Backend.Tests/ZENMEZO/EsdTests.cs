@@ -174,6 +174,27 @@ namespace Backend.Tests.ZENMEZO
         }
 
         [Fact]
+        public void ACardPackThatCannotBeMergedLeavesTheLayoutCatalogueAsItWas()
+        {
+            string userDb = Path.Combine(ConfigReader.GetContentTreePath(), "Layout.cti");
+            string update = ZENMEZOContentAsyncLoader.Utility.GetUpdatePath(userDb);
+            string pack = ZENMEZOContentAsyncLoader.Utility.GetUpdatePath("Layout_1.cti");
+            string local = Catalogue.BuildLayoutDb(_tmp, "local.db", new Dictionary<string, int> { { "CAT", 0 } }, ("Old.lyt", new[] { 0 }));
+            string main = Catalogue.BuildLayoutDb(_tmp, "main.db", new Dictionary<string, int> { { "CAT", 0 } }, ("Main.lyt", new[] { 0 }));
+            File.Copy(local, userDb);
+            zlib.ZlibHelper.CompressFile(main, update);
+            File.WriteAllBytes(pack, Encoding.ASCII.GetBytes("not zlib data"));
+            File.WriteAllBytes(update + ".config", new byte[] { 1 });
+            File.WriteAllBytes(pack + ".config", new byte[] { 1 });
+
+            new LayoutContentLoadProcessor(userDb, @"Layouts\en-US\", new RecordingUpdater(), new Factory<LayoutItem>()).Execute();
+
+            Assert.True(File.Exists(userDb));
+            IStorageCategory root = ContentDbLoader.Load(userDb, new Factory<LayoutItem>());
+            Assert.Equal("Old.lyt", root.Child("Cards").Child("Birthday").ContentChildren.Single().Name);
+        }
+
+        [Fact]
         public void CardPackItemsJoinTheMatchingBrowserCategory()
         {
             StorageCategory root = new StorageCategory { Name = "Layout" };
