@@ -487,7 +487,7 @@ namespace ElvoTia
         }
 
         /// <summary>
-        /// uniform handler for the kepress events. Sets event as handled unless the additon of the character would be invalid for a positive double
+        /// uniform handler for the kepress events. Sets event as handled unless the additon of the character would be invalid for a double
         /// </summary>
         /// <param name="sender">DataGridViewTextBoxEditingControl</param>
         /// <param name="e">KeyPressEventArgs</param>
@@ -497,10 +497,10 @@ namespace ElvoTia
             double value;
             // Appending '1' to the proposed text lets partial entries such as "-", "." or "1e"
             // parse while typing. A keystroke is accepted only if the resulting text parses to a
-            // value of zero or more, or if it is a control character such as backspace. With the
-            // appended digit, a leading "-" becomes "-1", which is negative, so a minus sign is
-            // rejected.
-            if (!((double.TryParse(view.EditingControlFormattedValue.ToString().Remove(view.SelectionStart, view.SelectionLength).Insert(view.SelectionStart, (e.KeyChar.ToString()+'1')), out value) && value >= 0)
+            // number, or if it is a control character such as backspace. With the
+            // appended digit, a leading "-" becomes "-1", which parses, so a minus sign is
+            // accepted.
+            if (!((double.TryParse(view.EditingControlFormattedValue.ToString().Remove(view.SelectionStart, view.SelectionLength).Insert(view.SelectionStart, (e.KeyChar.ToString()+'1')), out value))
                 || Char.IsControl(e.KeyChar)))
             {
                 // Marking the key as handled discards the character before it reaches the editing
