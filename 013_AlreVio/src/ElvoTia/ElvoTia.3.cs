@@ -144,7 +144,7 @@ namespace ElvoTia {
             // to its readability. Hold times are formatted to 0.1. For example, a hold of 10.04
             // shows as 10.0.
             ConvertListToDataGrid(loaded.Item2.Select(x => new string[] {
-                FormatNumber(ConvertUnits(x.Item1, "lbf", sequenceUnitSelection.SelectedItem.ToString()), GetDisplayReadibility(sequenceUnitSelection.SelectedItem.ToString()), true),
+                FormatNumber(ConvertUnits(x.Item1, "lbf", testSequenceUnitSelection.SelectedItem.ToString()), GetDisplayReadibility(testSequenceUnitSelection.SelectedItem.ToString()), true),
                 FormatNumber(x.Item2, 0.1)
             }).ToList(), sequenceDisplay);
             sequenceSelection.Focus();
