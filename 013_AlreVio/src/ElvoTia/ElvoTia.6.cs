@@ -426,7 +426,8 @@ namespace ElvoTia
             }
 
             foreach (DataGridViewColumn column in activeTestDisplay.Columns)
-                ReplaceUnitsInString(column.HeaderText, DisplayUnit);
+                if (column.HeaderText.StartsWith("Actual Load"))
+                    column.HeaderText = ReplaceUnitsInString(column.HeaderText, DisplayUnit);
         }
 
         private void AddRowsForActiveTestDisplay(int currentPoint)
@@ -542,7 +543,8 @@ namespace ElvoTia
             }
 
             foreach (DataGridViewColumn column in resultsDisplay.Columns)
-                ReplaceUnitsInString(column.HeaderText, DisplayUnit);
+                if (column.HeaderText.StartsWith("Actual Load"))
+                    column.HeaderText = ReplaceUnitsInString(column.HeaderText, DisplayUnit);
         }
 
         private void AddRowsForResultsDisplay(int currentPoint)
