@@ -173,6 +173,8 @@ namespace ElvoTia
 
                 // The form is modeless, so the loop below watches for it to be disposed, or for
                 // the run to be cancelled, instead of using ShowDialog.
+                if (EntryForm.IsDisposed)
+                    EntryForm = new ManualMeterEntryForm(message);
                 EntryForm.Show(this);
                 // Polls every 500 ms. A run cancelled from elsewhere will close the form within
                 // about half a second.
@@ -194,8 +196,8 @@ namespace ElvoTia
                 }
                 else
                 {
-                    // EntryForm has already been closed at this point. Showing it again on the
-                    // next pass relies on the form allowing a second Show.
+                    // EntryForm has already been closed at this point. The next pass shows a
+                    // new form in its place.
                     if (MessageBox.Show("Cancel Run?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         readingNeeded = false;
