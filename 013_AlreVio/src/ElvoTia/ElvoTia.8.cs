@@ -397,9 +397,11 @@ namespace ElvoTia
 			DataGridViewCell cell = sequenceDisplay.Rows[e.RowIndex].Cells[1];
 
 			// When the grid's blank new-row is the one just added, the hold time goes to the real
-			// row above it; this assumes RowIndex is at least 1 in that case.
+			// row above it; if there is no row above it, nothing is set.
 			if (e.RowIndex == sequenceDisplay.RowCount - 1)
 			{   //'last' row just added may actually be an extra empty row that should be deleted
+				if (e.RowIndex == 0)
+					return;
 				cell = sequenceDisplay.Rows[e.RowIndex - 1].Cells[1];
 			}
 
@@ -594,6 +596,10 @@ namespace ElvoTia
 				{
 					if (checkedUUTMetersAndCapacities.Count != 0)	//we removed all the from checklist, but there was a different # rows.  (nulls b/c out of bounds)
 						return false;
+				}
+				catch (FormatException)
+				{
+					return false;
 				}
 			}
 			if (checkedUUTMetersAndCapacities.Count != 0)
