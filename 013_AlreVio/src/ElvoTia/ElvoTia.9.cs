@@ -45,7 +45,7 @@ namespace ElvoTia
             if (input is not double && !double.TryParse(input as string, NumberStyles.Any, CultureInfo.InvariantCulture, out _)) throw new ArgumentException("Not a number");
             double inputValue;
             if (input is string)
-                inputValue = double.Parse(input as string, NumberStyles.Any);
+                inputValue = double.Parse(input as string, NumberStyles.Any, CultureInfo.InvariantCulture);
             else
                 inputValue = Convert.ToDouble(input);
             string numberFormat;
