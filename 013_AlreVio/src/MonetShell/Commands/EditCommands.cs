@@ -37,6 +37,10 @@ namespace MonetShell.Commands
             SetLineSpacingCommand = new RoutedCommand("SetLineSpacingCommand", typeof(EditCommands));
             SetTextVerticalAlignmentCommand = new RoutedCommand("SetTextVerticalAlignmentCommand", typeof(EditCommands));
             SetTextHorizontalAlignmentCommand = new RoutedCommand("SetTextHorizontalAlignmentCommand", typeof(EditCommands));
+            SetTextCurveEffectUpCommand = new RoutedCommand("SetTextCurveEffectUpCommand", typeof(EditCommands));
+            SetTextCurveEffectDownCommand = new RoutedCommand("SetTextCurveEffectDownCommand", typeof(EditCommands));
+            SetTextCurveEffectUpFixToPointSizeCommand = new RoutedCommand("SetTextCurveEffectUpFixToPointSizeCommand", typeof(EditCommands));
+            SetTextCurveEffectDownFixToPointSizeCommand = new RoutedCommand("SetTextCurveEffectDownFixToPointSizeCommand", typeof(EditCommands));
 
             // When no element on the route binds a command, CanExecute reports false. Buttons and
             // menu items tied to that command are then disabled rather than failing when clicked.
