@@ -35,6 +35,7 @@ namespace PAShell.Calendar
         private MonetCalendarCell _cellProp;
         private MonetPreviewView _preview;
         private bool _isInitFontControl;
+        private string _editedGraphicPath;
 
         /// <summary>
         /// Edits cellProp in place and updates a private preview as it goes. Cancel only sets
@@ -297,7 +298,7 @@ namespace PAShell.Calendar
                 {
                     // A file from an earlier edit is deleted before the new one replaces it.
                     // Deletion errors are ignored, so a file that is locked just stays on disk.
-                    if (File.Exists(this.GraphicPath))
+                    if ((this._editedGraphicPath != null) && (this.GraphicPath == this._editedGraphicPath) && File.Exists(this.GraphicPath))
                     {
                         try
                         {
@@ -308,6 +309,7 @@ namespace PAShell.Calendar
                         }
                     }
                     this.GraphicPath = str;
+                    this._editedGraphicPath = str;
                     this.ActionToGraphic = GraphicAction.ReplaceFromFile;
                     this._preview.CalendarController.DoRemoveDayCellGraphic(this._cellProp.CellDate);
                     this._preview.CalendarController.DoInsertDayCellImportGraphic(str, this._cellProp.CellDate);
