@@ -27,8 +27,7 @@ namespace PrintArtistNetShell.SpellCheck
         /// </summary>
         private System.Windows.Controls.CheckBox _checkBox = null;
         /// <summary>
-        /// The stored handler is never attached to the check box's Click event here, so clicks do
-        /// not reach it.
+        /// The stored handler is called from the check box's Click event once it has been bound.
         /// </summary>
         private System.EventHandler _handler = null;
 
@@ -78,6 +77,16 @@ namespace PrintArtistNetShell.SpellCheck
         public void BindClickEvent(System.EventHandler handler)
         {
             _handler = handler;
+            _checkBox.Click -= CheckBox_Click;
+            _checkBox.Click += CheckBox_Click;
+        }
+
+        private void CheckBox_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (_handler != null)
+            {
+                _handler(sender, e);
+            }
         }
     }
 }
