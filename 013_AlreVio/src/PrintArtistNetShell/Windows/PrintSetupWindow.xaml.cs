@@ -231,6 +231,7 @@ namespace PrintArtistNetShell.Windows
             {
                 _listPaperSizes.Add(ps);
             }
+            _paperSizeCbx.ItemsSource = null;
             _paperSizeCbx.ItemsSource = _listPaperSizes;
 
             int index = _listPaperSizes.FindIndex(pk => (int)pk.RawKind == _printerSetting.PaperSize);
@@ -443,6 +444,7 @@ namespace PrintArtistNetShell.Windows
             PrinterController.GetPrinterSetting(printerName1, ref printerSetting);
             PrinterSetting = printerSetting;
             SetMediaTypes();
+            UpdateData(false);
         }
 
         /// <summary>
