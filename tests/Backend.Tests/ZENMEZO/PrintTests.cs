@@ -37,10 +37,10 @@ namespace Backend.Tests.ZENMEZO
         [Fact]
         public void SelfMailer_TakesTheEnvelopePaperOfItsFold()
         {
-            Assert.Equal(-2, zenmezoPaperMapping.GetSelfMailerSelectionEnvelopPaper(1033, 1, PrintFoldFormat.SingleFold2Page));
-            Assert.Equal(-1, zenmezoPaperMapping.GetSelfMailerSelectionEnvelopPaper(1033, 1, PrintFoldFormat.PrintFoldFormatDoubleFold));
+            Assert.Equal(102, zenmezoPaperMapping.GetSelfMailerSelectionEnvelopPaper(1033, 1, PrintFoldFormat.SingleFold2Page));
+            Assert.Equal(101, zenmezoPaperMapping.GetSelfMailerSelectionEnvelopPaper(1033, 1, PrintFoldFormat.PrintFoldFormatDoubleFold));
             Assert.Equal(1, zenmezoPaperMapping.GetSelfMailerSelectionEnvelopPaper(1033, 1, PrintFoldFormat.NONE));
-            Assert.Equal(20, zenmezoPaperMapping.GetPaperDMCode(-2, 1033));
+            Assert.Equal(20, zenmezoPaperMapping.GetPaperDMCode(102, 1033));
         }
 
         [Fact]

@@ -79,9 +79,9 @@ namespace Telranix.ZENMEZO.Data
             // The filter compares numbers as quoted strings, so matching is made case insensitive
             // before Select.
             store.Data.CaseSensitive = false;
-            // Only rows with both envelope numbers below zero pass this filter, so any value
-            // returned from a match is negative.
-            string filterExpression = string.Format("Paper_Number='{0}' AND (Locale_ID='{1:D}' OR Locale_ID='-1') AND Half_Fold_Envelope_Paper_Number < 0 AND Quarter_Fold_Envelope_Paper_Number < 0", paperNumber, locale);
+            // Only rows with both envelope numbers above zero pass this filter, so any value
+            // returned from a match is positive.
+            string filterExpression = string.Format("Paper_Number='{0}' AND (Locale_ID='{1:D}' OR Locale_ID='-1') AND Half_Fold_Envelope_Paper_Number > 0 AND Quarter_Fold_Envelope_Paper_Number > 0", paperNumber, locale);
             DataRow[] rowArray = store.Data.Select(filterExpression, "Locale_ID Desc");
             if (rowArray.Length != 0)
             {
