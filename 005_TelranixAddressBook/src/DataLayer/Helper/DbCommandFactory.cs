@@ -15,10 +15,7 @@ namespace Telranix.AddressBook.DataLayer.Helper
     internal class DbCommandFactory
     {
         public const string op_equal = "=";
-        /// <summary>
-        /// The name says less-than, but the operator is "&lt;=", which also includes equal values.
-        /// </summary>
-        public const string op_lessthan = "<=";
+        public const string op_lessorequal = "<=";
         
        public static DbCommand SelectRecordCount(DbConnection conn, string tableName)
         {
