@@ -136,8 +136,7 @@ namespace AlreVio
             // already replaced the original.
             FixDFT090886(filePath, true);
 
-            MonetDocument docFromFile = MonetDocument.OpenDocument(filePath);
-            return docFromFile;
+            return MonetDocument.OpenDocument(filePath);
         }
 
         public static MonetDocument OpenCopyDocument(string filePath)
@@ -146,8 +145,7 @@ namespace AlreVio
             // warning when a copy is opened.
             FixDFT090886(filePath, false);
 
-            MonetDocument docFromFile = MonetDocument.OpenCopyDocument(filePath);
-            return docFromFile;
+            return MonetDocument.OpenCopyDocument(filePath);
         }
 
 

@@ -236,7 +236,7 @@ namespace MonetEngine.Controller
             foreach (PaperSize paper in job.PrinterSettings.PaperSizes)
                 if (paper.RawKind == setting.PaperSize)
                     page.PaperSize = paper;
-            if (setting.PaperSize == 256 && setting.PaperWidth > 0 && setting.PaperLength > 0)
+            if (setting.PaperSize == PrintPaperSizeDesc.DMPAPER_USER && setting.PaperWidth > 0 && setting.PaperLength > 0)
                 page.PaperSize = new PaperSize("Custom", (int)(setting.PaperWidth / 2.54), (int)(setting.PaperLength / 2.54));
             foreach (PaperSource source in job.PrinterSettings.PaperSources)
                 if (source.RawKind == setting.DefaultSource)

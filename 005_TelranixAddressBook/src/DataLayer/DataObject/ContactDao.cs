@@ -58,8 +58,7 @@ namespace Telranix.AddressBook.DataLayer.DataObject
                         object recordCount = cmd.ExecuteScalar();
                         // Convert.ToInt32 turns a DBNull scalar into 0, which matches the
                         // documented result for an empty table.
-                        int count = Convert.ToInt32(recordCount);
-                        return count;
+                        return Convert.ToInt32(recordCount);
                     }
                 }
             }

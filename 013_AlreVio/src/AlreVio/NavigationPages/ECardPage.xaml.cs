@@ -577,8 +577,7 @@ namespace AlreVio.NavigationPages
 			int val = listView1.SelectedIndex;
 			// True only for an index inside the list. SelectedIndex is -1 when nothing is
 			// selected.
-			bool isValid = (val >= 0 && val < listView1.Items.Count);
-			return isValid;
+			return (val >= 0 && val < listView1.Items.Count);
 		}
 
 		private void OnAddMusic(object sender, RoutedEventArgs e)

@@ -236,7 +236,7 @@ namespace AlreVio.Windows
         public void SetPreviewControl(MonetPreviewView view)
         {
             _thePreview = view;
-            _previewHolder.Content = (object)view;
+            _previewHolder.Content = view;
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace AlreVio.Windows
             // preview
             MonetPreviewView previewView = MonetPreviewView.CreatePreview(
             MonetApplication.Me.ActiveView.Document, PreviewType.PROJECT_PREVIEW);
-            Color color = Color.FromArgb(0xFF, ((byte)(200)), ((byte)(240)), ((byte)(216)));
+            Color color = Color.FromArgb(0xFF, 200, 240, 216);
             previewView.SetWorkspaceColor(color);
 
             FaceDimensionsWindow dimensionsWindow = new FaceDimensionsWindow();

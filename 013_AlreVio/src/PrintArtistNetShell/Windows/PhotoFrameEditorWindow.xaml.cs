@@ -132,7 +132,7 @@ namespace PrintArtistNetShell.Windows
         private void PhotoEditor_UELogNotify(object sender, RoutedEventArgs e)
         {
             // The editor raises this event with UEEventArgs, so the cast relies on that sender.
-            UEEventArgs args = (UEEventArgs)(object)e;
+            UEEventArgs args = (UEEventArgs)e;
             if (ZENMEZOUserExperience.IsEnabled)
             {
                 ZENMEZOUserExperience.Log(ZenmezoUeEventType.Command, (ZenmezoUeEvent)args.EventId, args.EventMessage);

@@ -236,7 +236,7 @@ namespace PrintArtistNetShell.Windows
 
             int index = _listPaperSizes.FindIndex(pk => (int)pk.RawKind == _printerSetting.PaperSize);
             //Determine whether it depends on the current document size 
-            if (bAutoSize && PrinterSetting.PaperSize != 256)
+            if (bAutoSize && PrinterSetting.PaperSize != PrintPaperSizeDesc.DMPAPER_USER)
             {
                 index = MatchCurrentDocSizeToPaper();
             }
