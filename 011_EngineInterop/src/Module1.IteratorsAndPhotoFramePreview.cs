@@ -1192,7 +1192,7 @@ internal partial class Module1
         return result;
     }
 
-#if false // Repeats GetEditor in Module1.8.cs, which reads the same field directly; that copy is built.
+#if false // Repeats GetEditor in Module1.TreesAndCellRanges.cs, which reads the same field directly; that copy is built.
     internal static unsafe pf_Editor* GetEditor(std.EditorHolder* self)
     {
         pf_Editor* editor = xjs(self);
