@@ -207,18 +207,17 @@ internal partial class Module1 {
         return result;
     }
     /// <summary>
-    /// The name says record count, but this is the capacity: end of storage at offset 20 minus the
+    /// End of storage at offset 20 minus the
     /// start, divided by 24. A null start gives 0.
     /// </summary>
-    internal static unsafe uint GetRecordCount(ItemList* self) {
+    internal static unsafe uint GetRecordCapacity(ItemList* self) {
         int capacity;
-        if (*(int*)((nint)self + 12) == 0) {
+        if (*(int*)((nint)self + FirstOffset) == 0) {
             capacity = 0;
         } else {
-            capacity = (*(int*)((nint)self + 20) - *(int*)((nint)self + 12)) / 24;
+            capacity = (*(int*)((nint)self + EndOffset) - *(int*)((nint)self + FirstOffset)) / 24;
         }
-        uint result = (uint)capacity;
-        return result;
+        return (uint)capacity;
     }
     internal static unsafe RecordRangeIterator* CreateRecordIteratorEnd(ItemList* self, RecordRangeIterator* iterator) {
         InitRecordIterator(iterator, (DataSourceSizeView*)*(int*)((nint)self + 16), (std._Container_base_aux*)self);
@@ -791,7 +790,7 @@ internal partial class Module1 {
                 DataSourceSizeView* newLast = CopyRecords(*(int*)((nint)_Right + 12), *(int*)((nint)_Right + 16), *(int*)((nint)self + 12));
                 FreeEntryRange(self, newLast, (DataSourceSizeView*)*(int*)((nint)self + 16));
                 *(int*)((nint)self + 16) = *(int*)((nint)self + 12) + (int)GetItemListCount(_Right) * 24;
-            } else if (GetItemListCount(_Right) <= GetRecordCount(self)) {
+            } else if (GetItemListCount(_Right) <= GetRecordCapacity(self)) {
                 // middle splits the source at self's current size. Rows before it are assigned
                 // over live rows. Rows after it must be constructed into uninitialized slots.
                 // Example: self holds 2 rows and the source holds 4, so middle is the source start

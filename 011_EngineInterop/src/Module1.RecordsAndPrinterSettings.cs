@@ -611,20 +611,20 @@ unsafe static partial class Module1
         return ((CopyableRefOl*)self);
     }
     /// <summary>
-    /// Despite the name, this returns capacity (capacity-end minus begin, divided by 24), and 0
+    /// This returns capacity-end minus begin, divided by 24, and 0
     /// when no buffer exists.
     /// </summary>
-    internal static uint GetRecordSize(std.ok* self)
+    internal static uint GetRecordCapacity(std.ok* self)
     {
         int capacity;
 
-        if ((*(int*)((uint)self+0xc) == 0))
+        if ((*(int*)((uint)self+FirstOffset) == 0))
         {
             capacity = 0;
         }
         else
         {
-            capacity = (*(int*)((uint)self+0x14) - *(int*)((uint)self+0xc)) / 24;
+            capacity = (*(int*)((uint)self+EndOffset) - *(int*)((uint)self+FirstOffset)) / 24;
         }
 
         return ((uint)capacity);
