@@ -196,8 +196,7 @@ internal partial class Module1 {
         return result;
     }
     /// <summary>
-    /// Bounds-checked against GetRecordCount, which is the capacity, so a position past the used
-    /// rows but inside the buffer passes this check.
+    /// Bounds-checked against GetRecordCount, the number of used rows.
     /// </summary>
     internal static unsafe int* GetEntryAt(EntryList* self, uint _Pos) {
         if (_Pos >= GetRecordCount(self)) {

@@ -1111,9 +1111,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GuidEquals(_GUID* guidOne, _GUID* guidOther)
     {
-        int notEqual = (CompareGuidsCore(guidOne, guidOther) != 0) ? 1 : 0;
-        int result = notEqual;
-        return result;
+        return (CompareGuidsCore(guidOne, guidOther) != 0) ? 1 : 0;
     }
 
     internal static unsafe void OnChildFocus(CWnd* b, CWnd* pNewWnd)
