@@ -429,9 +429,9 @@ namespace ElvoTia
 			// format is "iterations.base64Salt.base64Key", which VerifyPassword splits on '.'
 			// (Base64 never contains '.').
 			var deriveBytes = new Rfc2898DeriveBytes(password, 16, iterations, HashAlgorithmName.SHA512);
-			string salt = Convert.ToBase64String(deriveBytes.GetBytes(KeySize));
-			string rfcString = Convert.ToBase64String(deriveBytes.Salt);
-			return $"{iterations}.{rfcString}.{salt}";
+			string key = Convert.ToBase64String(deriveBytes.GetBytes(KeySize));
+			string salt = Convert.ToBase64String(deriveBytes.Salt);
+			return $"{iterations}.{salt}.{key}";
 		}
 		public bool VerifyPassword(string hash, string password)
 		{
