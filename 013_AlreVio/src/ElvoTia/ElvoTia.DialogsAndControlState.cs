@@ -82,8 +82,7 @@ namespace ElvoTia
 
 		private double GetUUTCapLbs()
 		{
-			double minLbs = programInterface.UUTs.Select(x => x.Item3).Min();
-			return minLbs;
+			return programInterface.UUTs.Select(x => x.Item3).Min();
 		}
 
 		private void ConvertListToDataGrid(List<string[]> sequence, DataGridView grid)

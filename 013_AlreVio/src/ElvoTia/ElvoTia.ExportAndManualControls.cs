@@ -426,8 +426,7 @@ namespace ElvoTia
         {
             // The reference resolution is kept in lbf and converted on demand. Its sign is
             // ignored.
-            var output = Helpers.UnitsHelpers.ConvertUnits(Math.Abs(DisplayReferenceResolutionLbs), "lbf", units);
-            return output;
+            return Helpers.UnitsHelpers.ConvertUnits(Math.Abs(DisplayReferenceResolutionLbs), "lbf", units);
         }
         private string ReplaceUnitsInString(string input, string units)
         {
