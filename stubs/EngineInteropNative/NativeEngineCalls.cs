@@ -1,4 +1,4 @@
-// Stand-in declarations for the native engine and spell-engine calls behind the parts of 011_EngineInterop's
+// Stand-in declarations for the native engine and spell-engine calls behind the parts of EngineInterop's
 // partial classes that were missing (window creation of the HwndHosts, print documents, controller queries,
 // the spell-check run). They live in the native engine image and the spell engine's library.
 using System.Collections.Generic;

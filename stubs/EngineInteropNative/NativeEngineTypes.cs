@@ -1,4 +1,4 @@
-// Stand-in for the native document/rendering engine's own C++ types that 011_EngineInterop handles only
+// Stand-in for the native document/rendering engine's own C++ types that EngineInterop handles only
 // through pointers (views, documents, controllers, tables, mail merge, e-card, printing, ...).
 // Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
 // casts to and from int.

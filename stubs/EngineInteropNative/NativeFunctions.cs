@@ -1,4 +1,4 @@
-// Stand-in declarations for the native functions and globals that 011_EngineInterop calls but that live in the
+// Stand-in declarations for the native functions and globals that EngineInterop calls but that live in the
 // native engine image (engine, MFC, std/boost/ATL helpers, CRT), in Win32 (user32, gdi32, kernel32, oleaut32) or in
 // the spell engine. Signatures are those the calling code uses. Nothing here runs without the native engine.
 

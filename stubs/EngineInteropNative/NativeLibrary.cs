@@ -1,4 +1,4 @@
-// Stand-in: the name under which 011_EngineInterop's native functions are imported. In the shipped program they are
+// Stand-in: the name under which EngineInterop's native functions are imported. In the shipped program they are
 // linked into the same mixed-mode image as the managed code; here they are declared against the native engine library.
 internal static class NativeLibrary
 {

@@ -1,4 +1,4 @@
-// Stand-in for the native MFC classes (CWnd, CView, CDocument, CDC, ...) that 011_EngineInterop handles
+// Stand-in for the native MFC classes (CWnd, CView, CDocument, CDC, ...) that EngineInterop handles
 // only through pointers. The real ones live in the native engine image.
 // Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
 // casts to and from int.

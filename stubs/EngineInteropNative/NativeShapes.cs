@@ -1,4 +1,4 @@
-// Stand-in shapes for the Win32/MFC structures that 011_EngineInterop passes by value to native code (POINT
+// Stand-in shapes for the Win32/MFC structures that EngineInterop passes by value to native code (POINT
 // and MFC's CPoint, which is a POINT): two 32-bit coordinates, as in the Win32 SDK.
 public partial struct tagPOINT
 {

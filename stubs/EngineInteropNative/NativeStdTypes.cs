@@ -1,5 +1,5 @@
 // Stand-in for the native C++ standard library, boost and ATL/CRT helper types that the engine's
-// mixed-mode code (011_EngineInterop) handles only through pointers. The real ones live in the native engine image.
+// mixed-mode code (EngineInterop) handles only through pointers. The real ones live in the native engine image.
 // Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
 // casts to and from int.
 

@@ -1,4 +1,4 @@
-// Stand-in: native types that 011_EngineInterop names both with and without their C++ namespace (or under two names):
+// Stand-in: native types that EngineInterop names both with and without their C++ namespace (or under two names):
 // one type, two spellings.
 
 global using AllocatorRebind = std.AllocatorRebind;

@@ -1,4 +1,4 @@
-// Stand-in for the Win32 SDK / CRT structures that 011_EngineInterop handles only through pointers.
+// Stand-in for the Win32 SDK / CRT structures that EngineInterop handles only through pointers.
 // Empty structs (the code passes them around as pointers and reads fields by offset), and the nested enums it
 // casts to and from int.
 

@@ -1,4 +1,4 @@
-// Stand-in for the engine's Win32Exposure helper, which 011_EngineInterop uses to reach user32 from managed code.
+// Stand-in for the engine's Win32Exposure helper, which EngineInterop uses to reach user32 from managed code.
 using System;
 using System.Runtime.InteropServices;
 

@@ -60,7 +60,7 @@ namespace Backend.Tests.ZENMEZO
         {
             string path = Path.Combine(AppContext.BaseDirectory, relative);
             for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); !File.Exists(path) && dir != null; dir = dir.Parent)
-                path = Path.Combine(dir.FullName, "013_AlreVio", "src", "AlreVio", "Content", relative);
+                path = Path.Combine(dir.FullName, "AlreVio", "src", "AlreVio", "Content", relative);
             Assert.True(File.Exists(path), relative);
             return path;
         }

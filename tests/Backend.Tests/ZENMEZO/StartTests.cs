@@ -34,10 +34,10 @@ namespace Backend.Tests.ZENMEZO
             get
             {
                 DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-                while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "013_AlreVio")))
+                while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "AlreVio")))
                     dir = dir.Parent;
                 Assert.NotNull(dir);
-                return Path.Combine(dir.FullName, "013_AlreVio", "src");
+                return Path.Combine(dir.FullName, "AlreVio", "src");
             }
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the program's archive reader: the native .lax/.aex archive format is not read here. The content
 // archives are read as a ZIP layout of this reader's own (see AexProcessor below); the archives shipped under
-// 013_AlreVio/src/AlreVio/Content are written in it.
+// AlreVio/src/AlreVio/Content are written in it.
 using System;
 using System.Collections.Generic;
 using System.IO;
