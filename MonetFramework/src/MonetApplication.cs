@@ -129,7 +129,7 @@ namespace MonetFramework
             this.AddViewEventConsumer(cmManager);
             if (this.ActiveView != null)
             {
-                ((IViewEventConsumer)cmManager).ConnectEvent(this.ActiveView);
+                cmManager.ConnectEvent(this.ActiveView);
             }
         }
         public void UnregisterContextMenuManager()

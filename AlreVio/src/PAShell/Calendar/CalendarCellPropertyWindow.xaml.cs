@@ -298,7 +298,7 @@ namespace PAShell.Calendar
                 {
                     // A file from an earlier edit is deleted before the new one replaces it.
                     // Deletion errors are ignored, so a file that is locked just stays on disk.
-                    if ((this._editedGraphicPath != null) && (this.GraphicPath == this._editedGraphicPath) && File.Exists(this.GraphicPath))
+                    if ((this.GraphicPath == this._editedGraphicPath) && File.Exists(this.GraphicPath))
                     {
                         try
                         {

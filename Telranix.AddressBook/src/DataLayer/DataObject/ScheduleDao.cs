@@ -202,8 +202,7 @@ namespace Telranix.AddressBook.DataLayer.DataObject
             if (trigger != null)
             {
                 MemoryStream ms = new MemoryStream();
-                XmlSerializer ss = _triggerSerializer;
-                ss.Serialize(ms, trigger);
+                _triggerSerializer.Serialize(ms, trigger);
                 byte[] xmlByte = ms.ToArray();
                 ms.Close();
                 StringBuilder sb = new StringBuilder();
@@ -230,8 +229,7 @@ namespace Telranix.AddressBook.DataLayer.DataObject
                     xmlByte[i] = (byte)(strXML[i]);
                 }
                 MemoryStream ms = new MemoryStream(xmlByte);
-                XmlSerializer ss = _triggerSerializer;
-                trigger = (Trigger)ss.Deserialize(ms);
+                trigger = (Trigger)_triggerSerializer.Deserialize(ms);
             }
             return trigger;
         }
