@@ -38,10 +38,13 @@ namespace AlreVio.UserControls.ColorUI
 			if (IsInitialized)
 			{
 				var combobox = sender as ComboBox;
-				// Every combo box must hold BrushDesc items with a solid brush; any other item
-				// type or no selection makes desc null and the color lookup throws.
+				// Every combo box holds BrushDesc items with a solid brush; a drop-down closed with
+				// nothing selected leaves the color as it was.
 				var desc = combobox.SelectedItem as BrushDesc;
-				picker.Color = desc.Brush.Color;
+				if (desc != null)
+				{
+					picker.Color = desc.Brush.Color;
+				}
 			}
 		}
 		#endregion Data Event Bindings
