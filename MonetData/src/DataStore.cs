@@ -16,6 +16,7 @@ namespace MonetData
         /// </summary>
         public DataStore(IStoreReaderWriter s) : base(s)
         {
+            m_writer = s;
         }
 
         /// <summary>
@@ -85,7 +86,7 @@ namespace MonetData
         /// Writes only when something changed since loading, so an untouched table is never written
         /// back.
         /// </summary>
-        private void Save()
+        public void Save()
         {
             if (m_dirty)
             {

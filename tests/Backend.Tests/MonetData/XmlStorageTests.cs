@@ -111,5 +111,31 @@ namespace Backend.Tests.MonetData
             reread.ReadInt(saved, "Paper_Number", out int number);
             Assert.Equal(2, number);
         }
+
+        private class TableStore : IStoreReaderWriter
+        {
+            public DataTable Saved;
+
+            public DataTable LoadData()
+            {
+                DataTable table = new DataTable();
+                table.Columns.Add("Paper_Number", typeof(int));
+                return table;
+            }
+
+            public void SaveData(DataTable dt) { Saved = dt; }
+        }
+
+        [Fact]
+        public void DataStore_WritesAnEditedTableBackOnSave()
+        {
+            TableStore tables = new TableStore();
+            DataStore store = new DataStore(tables);
+            store.Data.Rows.Add(11);
+
+            store.Save();
+
+            Assert.Same(store.Data, tables.Saved);
+        }
     }
 }
