@@ -28,11 +28,13 @@ namespace MonetData
         {
             m_uri = uri;
             // AbsoluteUri throws for a relative URI, so a relative local path fails here.
-            XmlTextReader reader = new XmlTextReader(m_uri.AbsoluteUri);
-            // A null resolver keeps the reader from fetching external resources such as DTDs or
-            // entities.
-            reader.XmlResolver = null;
-            Document.Load(reader);
+            using (XmlTextReader reader = new XmlTextReader(m_uri.AbsoluteUri))
+            {
+                // A null resolver keeps the reader from fetching external resources such as DTDs or
+                // entities.
+                reader.XmlResolver = null;
+                Document.Load(reader);
+            }
             if (schema != null)
             {
                 Document.Schemas.Add(schema);

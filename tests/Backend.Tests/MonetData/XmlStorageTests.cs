@@ -112,6 +112,15 @@ namespace Backend.Tests.MonetData
             Assert.Equal(2, number);
         }
 
+        [Fact]
+        public void ALoadedFileIsNotHeldOpen()
+        {
+            string path = WriteFile("<PCode_Data />");
+            XmlFileStorage storage = new XmlFileStorage(path, null);
+
+            using (new FileStream(new Uri(path).LocalPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+        }
+
         private class TableStore : IStoreReaderWriter
         {
             public DataTable Saved;
