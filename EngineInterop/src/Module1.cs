@@ -972,7 +972,7 @@ internal partial class Module1
         }
         else
         {
-            OnLButtonDown((CWnd*)b, nHitTest, point);
+            OnMouseMove((CWnd*)b, nHitTest, point);
         }
     }
 
