@@ -76,6 +76,7 @@ namespace ShareModule.Facebook
                 {
                     m_uploadTarget.AddUploadTarget(profile);
                 }
+                m_uploadTarget.SetUploadModeToFriends();
             }
         }
 

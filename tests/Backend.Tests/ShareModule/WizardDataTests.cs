@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using ShareModule.Facebook;
 using Xunit;
@@ -20,6 +21,18 @@ namespace Backend.Tests.ShareModule
             Assert.Equal(new[] { "", "inside text" }, data.GetDescriptions());
             Assert.Equal("", data.GetDescription(-1));
             Assert.Equal("", data.GetDescription(2));
+        }
+
+        [Fact]
+        public void Chosen_friends_make_the_upload_no_longer_a_simple_one()
+        {
+            FBWizard_WizardData data = new FBWizard_WizardData(new StringCollection { "front.jpg" });
+            Assert.True(data.IsSimpleUpload);
+
+            data.UploadTarget = new List<FBProfile> { new FBProfile("Ann", "42") };
+
+            Assert.False(data.IsSimpleUpload);
+            Assert.Equal("42", Assert.Single(data.GetUploadTargets()).Id);
         }
     }
 }
