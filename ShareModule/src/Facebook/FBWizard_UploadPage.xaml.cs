@@ -12,6 +12,9 @@ using System.IO;
 using System.Text;
 using System.Net;
 using System.Collections.Specialized;
+using System.Runtime.Serialization.Json;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace ShareModule.Facebook
 {
@@ -202,16 +205,17 @@ namespace ShareModule.Facebook
         }
 
         /// <summary>
-        /// Uploads a photo to the user's photos on a background thread.
+        /// Uploads a photo to the target profile's photos on a background thread, tagging the given
+        /// people.
         /// </summary>
         void UploadCard(string path, string description, string destinationProfile, List<string> tags)
         {
-            // Only the path and message go to the thread; the target profile and tag list are not
-            // passed on.
             dynamic reply = new ExpandoObject();
 
             reply.path = path;
             reply.message = description;
+            reply.target = destinationProfile;
+            reply.tags = tags;
 
             Thread uploadThread = new Thread(new ParameterizedThreadStart(UploadThread));
             // A background thread does not keep the process alive if the window closes mid-upload.
@@ -221,8 +225,8 @@ namespace ShareModule.Facebook
         }
 
         /// <summary>
-        /// Posts the file to the Graph photos endpoint with the token and the escaped caption in
-        /// the query string; a null caption becomes empty.
+        /// Posts the file to the target's Graph photos endpoint with the token, the escaped caption
+        /// and the people to tag in the query string; a null caption becomes empty.
         /// </summary>
         void UploadThread(object param)
         {
@@ -231,8 +235,20 @@ namespace ShareModule.Facebook
                 WebClient myWebClient = new WebClient();
                 dynamic reply = param;
 
-                byte[] responseArray = myWebClient.UploadFile("https://graph.facebook.com/me/photos?access_token=" + FBClient.AccessToken + "&message=" + Uri.EscapeDataString((string)(reply.message ?? "")), "POST", (string)reply.path);
+                // The people to tag go as the Graph API's JSON list of tag_uid entries.
+                List<string> tags = reply.tags;
+                string strTags = tags.Count == 0 ? "" : "&tags=" + Uri.EscapeDataString("[" + string.Join(",", tags.ConvertAll(id => "{\"tag_uid\":\"" + id + "\"}")) + "]");
+                byte[] responseArray = myWebClient.UploadFile("https://graph.facebook.com/" + Uri.EscapeDataString((string)reply.target) + "/photos?access_token=" + FBClient.AccessToken + "&message=" + Uri.EscapeDataString((string)(reply.message ?? "")) + strTags, "POST", (string)reply.path);
                 string strReturn = System.Text.Encoding.ASCII.GetString(responseArray);
+
+                // The answer is a Graph result like the one UploadComplete reads; its non-empty
+                // "link" is kept the same way.
+                XElement photoUploadResult = XElement.Load(JsonReaderWriterFactory.CreateJsonReader(responseArray, XmlDictionaryReaderQuotas.Max));
+                string strUploadLink = (string)photoUploadResult.Element("link");
+                if (!string.IsNullOrEmpty(strUploadLink))
+                {
+                    m_strUploadLink.Add(strUploadLink);
+                }
             }
             catch (WebException exc)
             {
